@@ -1,0 +1,608 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using CreativeSpore;
+using CreativeSpore.RpgMapEditor;
+using DG.Tweening;
+using LitJson;
+using MTransition;
+using RzPurchasing;
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+
+public partial class ScenePlayUI : Singleton<ScenePlayUI> {
+
+	public void BattleMonsterAttack() {
+		if (isLocalBossMonster) {
+			currentGOBoss.GetComponent<Animator>().SetTrigger("DoAttack");
+		}
+		else {
+			MonsterAnim.GetComponent<Animator>().SetTrigger("DoAction");
+		}
+		long defChar = rzkSlot.DEF_FINAL;
+		long atkMob = (long)(Balance.MonsterATK(rzkSlot.MobLV)*rzkSlot.DIFF_STAT_MOB_ATK);
+
+		if(current_stage_idx >= 10)
+			atkMob = Balance.MonsterATK(rzkSlot.MobLV)*4;
+
+		if(isLocalBossMonster && localBossMonsterIdx < 7)
+			atkMob = (long)((float)atkMob*1.7f);
+
+		if(IsWorldBoss)
+			atkMob = (long)(Balance.MonsterATK(rzkSlot.MobLV)*3.5f);
+
+		long damageFinal = Balance.GetDamage(atkMob, defChar);
+        Debug.LogFormat("BattleMonsterAttack : mobAtk = {0}, diffstat_mobatk = {1}", atkMob, rzkSlot.DIFF_STAT_MOB_ATK);
+
+		Debug.LogFormat("BattleMonsterAttack : dmgPlayergot = {0}", damageFinal);
+		float dodgePercent = 0f;
+
+		dodgePercent = rzkSlot.DODGE_FINAL - rzkSlot.MobTarget;
+		if (dodgePercent < 0) {
+			dodgePercent = 0f;
+		}
+		bool isCrit = false;
+        var randNum = UnityEngine.Random.Range(0, 1001);
+        if (randNum < dodgePercent) {
+			damageFinal = 0;
+		} else {
+
+			// BOSS CRIT
+			int monsterCritPercent = 0;
+			monsterCritPercent = rzkSlot.MobLV / 10 * 2;
+			int monsterLimit = 20;
+			if (monsterCritPercent > monsterLimit) {
+				monsterCritPercent = monsterLimit;
+			}
+			int boostPercent = monsterCritPercent*2;
+			int fluc = UnityEngine.Random.Range(30+boostPercent, 70+boostPercent);
+			
+            float bossCritRate = monsterCritPercent;
+			if (bossCritRate > UnityEngine.Random.Range(0,101)) {
+				damageFinal = (long)(damageFinal + (damageFinal * fluc / 100f));
+				ApplyHitFX (HIT_TARGET.PLAYER, RzConst.SKILL_CODE.CRITICAL);
+                isCrit = true;
+                Debug.Log ("MOB CRIT");
+			} else {
+				ApplyHitFX (HIT_TARGET.PLAYER, RzConst.SKILL_CODE.NORMAL1);
+                Debug.Log ("MOB NORMAL");
+			}
+		}
+
+		int iskill = 0;
+		int skillPower = UnityEngine.Random.Range(0,2);
+		if(skillPower == 0)
+			iskill = 5;
+		
+		if(isCrit)
+			iskill = 4;
+
+		myAHL.showDMG_CharacterGot (damageFinal, iskill);
+
+		rzkSlot.HP -= damageFinal;
+		if (rzkSlot.HP < 0) {
+			rzkSlot.HP = 0;
+		}
+		float characterHP = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
+		
+		Debug.LogFormat("rzkSlot.HP / rzkSlot.HPMAX_FINAL = characterHP ::: {0} / {1} = {2}",rzkSlot.HP,rzkSlot.HPMAX_FINAL,characterHP);
+		
+		if (characterHP <= 0.15f) {
+			EnableBloodSplatter (true);
+		} else {
+			EnableBloodSplatter (false);
+		}
+
+		if (characterHP <= 0f) {
+			CharacterAnim.GetComponent<Animator>().SetTrigger("DoDie");
+			
+			if(!IsWorldBoss)
+			{
+				TogglePanelGameOver (true);
+				long loseGold = (long)(rzkCommon.GOLD * -0.10f);
+				AddGold (loseGold);
+				sprCharacterHP.fillAmount = characterHP;
+				sprCharHP.fillAmount = characterHP;
+				lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+				lblCharHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+			}
+			else
+			{
+				rzkSlot.HP = rzkSlot.HPMAX_FINAL;
+				rzkSlot.MP = rzkSlot.MPMAX_FINAL;
+
+				sprCharacterHP.fillAmount = 1.0f;
+				sprCharHP.fillAmount = 1.0f;
+				lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+				lblCharHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+
+				sprCharMP.fillAmount = 1.0f;
+				sprCharacterMP.fillAmount = 1.0f;
+				lblCharMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
+				lblCharacterMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
+				TogglePanelBattle(false, true);
+			}
+			
+			isBattleOver = true;
+        } else {
+			sprCharacterHP.fillAmount = characterHP;
+			sprCharHP.fillAmount = characterHP;
+			lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+			lblCharHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+        }
+	}
+
+	public void BattleGiveup(){
+		TogglePanelBattleResult (true, false);
+		Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.GOLD_SPEND);
+		AddGold (rzkCommon.GOLD/-10L);
+		isBattleOver = true;
+	}
+
+	IEnumerator DelayedDoEnding(){
+		yield return new WaitForSeconds (2.5f);
+		Singleton<RzSceneManager>.Instance.LoadSceneEnding ();
+	}
+
+	public void HideBattleResult() {
+		PhysicCharBehaviour.MonsterRadarIndicator = 0;
+		TogglePanelBattleResultDO ();
+		TogglePanelBattle (false);
+        if(showWorldBossClassUp)
+        {
+            showWorldBossClassUp = false;
+            Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.LEVEL_UP);
+            myAHL.showWorldBossClassUp(rzkCommon.WORLDRANK_TIER/5);
+        }
+		else if (showEventLetter) {
+			if (rzkCommon.EVENT_LETTER_ON) {
+				showEventLetter = false;
+				Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.LEVEL_UP);
+				int effIdx = UnityEngine.Random.Range (0, 7);
+				myAHL.showEventLetter (effIdx);
+				rzkCommon.EVENT_LETTER [effIdx] = true;
+				CheckEventLetter ();
+			}
+		}
+	}
+
+	public void ApplyMonsterSpriteSize(RzConst.MonsterSize size)
+	{
+		switch(size)
+		{	
+			case RzConst.MonsterSize.EMPTY:
+				ui2dMonster.height = 1;
+				ui2dMonster.width = 1;
+			break;
+			case RzConst.MonsterSize.NORMAL:
+				ui2dMonster.height = 319;
+				ui2dMonster.width = 385;
+			break;
+		}
+	}
+
+    public void ApplyCurrentBossWorld(int bossIdxWorld)
+    {
+        int worldBossIdx = (rzkCommon.WORLDRANK_TIER / 5 + 1);
+        int floor = (rzkCommon.WORLDRANK_TIER % 5 + 1);
+
+        lblBossName.text = string.Format("WORLD BOSS {0}-{1} Fl.", worldBossIdx, floor);
+        switch (bossIdxWorld)
+        {
+        case 0:
+            lblBattleClass.text = "General";
+            break;
+        case 1:
+            lblBattleClass.text = "Transcendence";
+            break;
+        case 2:
+            lblBattleClass.text = "Boss Monster";
+            break;
+        case 3:
+            lblBattleClass.text = "Phys. Immune";
+            break;
+        case 4:
+            lblBattleClass.text = "Magic Immune";
+            break;
+        }
+        EnableBossName(true);
+        IsWorldBoss = true;
+    }
+
+	public void ApplyCurrentBoss(int bossIdx){
+		lblBossName.text = RzConst.BossNameEng [bossIdx];
+		EnableBossName (true);
+		EnableBossBalloon (false);
+		switch (bossIdx) {
+		case 0:
+			lblBattleClass.text = "Master of Forest";
+			break;
+		case 1:
+			lblBattleClass.text = "Devil of Flame";
+			break;
+		case 2:
+			lblBattleClass.text = "Warlord of Ruin";
+			break;
+		case 3:
+			lblBattleClass.text = "Frozen Aura";
+			break;
+		case 4:
+			lblBattleClass.text = "Dark Ruler";
+			break;
+		case 5:
+			lblBattleClass.text = "Red Dragon";
+			break;
+		case 6:
+			lblBattleClass.text = "Another King";
+			break;
+        
+		case 7:
+		case 8:
+		case 9:
+			lblBattleClass.text = "Devil King";
+			break;
+		case 10:
+		case 11:
+			lblBattleClass.text = "Fatal Ghost";
+			break;
+		}
+
+	}
+
+	public void ApplyHitFX(HIT_TARGET target, RzConst.SKILL_CODE type = RzConst.SKILL_CODE.NORMAL1){
+		if (target == HIT_TARGET.PLAYER) {
+			if (type == RzConst.SKILL_CODE.NORMAL1) {
+				switch (UnityEngine.Random.Range (0, 6)) {
+				case 0:
+					myAHL.showFX_CharacterGot(RzConst.SKILL_CODE.NORMAL1);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT1);
+					break;
+				case 1:
+					myAHL.showFX_CharacterGot(RzConst.SKILL_CODE.NORMAL2);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT2);
+					break;
+				case 2:
+					myAHL.showFX_CharacterGot(RzConst.SKILL_CODE.NORMAL3);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT3);
+					break;
+				case 3:
+					myAHL.showFX_CharacterGot(RzConst.SKILL_CODE.NORMAL4);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT4);
+					break;
+				case 4:
+					myAHL.showFX_CharacterGot(RzConst.SKILL_CODE.FIRE);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT5);
+					break;
+				case 5:
+					myAHL.showFX_CharacterGot(RzConst.SKILL_CODE.ICE);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT6);
+					break;
+				}
+			} else {
+				myAHL.showFX_CharacterGot(RzConst.SKILL_CODE.COMBO2);
+				Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT_RED);
+			}
+		} else {
+			switch (type) {
+			case RzConst.SKILL_CODE.BLUE1:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.BLUE1);
+				break;
+			case RzConst.SKILL_CODE.BLUE2:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.BLUE2);
+				break;
+			case RzConst.SKILL_CODE.BLUE3:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.BLUE3);
+				break;
+			case RzConst.SKILL_CODE.BLUE4:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.BLUE4);
+				break;
+			case RzConst.SKILL_CODE.GREEN1:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.GREEN1);
+				break;
+			case RzConst.SKILL_CODE.GREEN2:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.GREEN2);
+				break;
+			case RzConst.SKILL_CODE.GREEN3:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.GREEN3);
+				break;
+			case RzConst.SKILL_CODE.GREEN4:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.GREEN4);
+				break;
+			case RzConst.SKILL_CODE.PURPLE1:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.PURPLE1);
+				break;
+			case RzConst.SKILL_CODE.PURPLE2:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.PURPLE2);
+				break;
+			case RzConst.SKILL_CODE.PURPLE3:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.PURPLE3);
+				break;
+			case RzConst.SKILL_CODE.PURPLE4:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.PURPLE4);
+				break;
+			case RzConst.SKILL_CODE.RED1:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.RED1);
+				break;
+			case RzConst.SKILL_CODE.RED2:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.RED2);
+				break;
+			case RzConst.SKILL_CODE.RED3:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.RED3);
+				break;
+			case RzConst.SKILL_CODE.RED4:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.RED4);
+				break;
+			case RzConst.SKILL_CODE.DODGE:
+				break;
+			case RzConst.SKILL_CODE.CRITICAL:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.COMBO1);
+				Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT_RED);
+				break;
+			case RzConst.SKILL_CODE.COMBO3:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.COMBO3);
+				Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.EQUIP_MIXER_SHORT);
+				break;
+			case RzConst.SKILL_CODE.ROCK2:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.ROCK2);
+				Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT_RED);
+				break;
+			case RzConst.SKILL_CODE.ROCK3:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.ROCK3);
+				Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT_RED);
+				break;
+			case RzConst.SKILL_CODE.ROCK4:
+				myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.ROCK4);
+				Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT_RED);
+				break;
+
+			case RzConst.SKILL_CODE.SET1_1:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET1_1);
+				break;
+			case RzConst.SKILL_CODE.SET1_2:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET1_2);
+				break;
+			case RzConst.SKILL_CODE.SET2_1:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET2_1);
+				break;
+			case RzConst.SKILL_CODE.SET2_2:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET2_2);
+				break;
+
+			case RzConst.SKILL_CODE.SET3_1:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET3_1);
+				break;
+			case RzConst.SKILL_CODE.SET3_2:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET3_2);
+				break;
+
+			case RzConst.SKILL_CODE.SET4_1:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET4_1);
+				break;
+			case RzConst.SKILL_CODE.SET4_2:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET4_2);
+				break;
+
+			case RzConst.SKILL_CODE.SET5_1:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET5_1);
+				break;
+			case RzConst.SKILL_CODE.SET5_2:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET5_2);
+				break;
+
+			case RzConst.SKILL_CODE.SET6_1:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET6_1);
+				break;
+			case RzConst.SKILL_CODE.SET6_2:
+				myAHL.showFX_MonsterGot_SET(RzConst.SKILL_CODE.SET6_2);
+				break;
+			default:
+				switch (UnityEngine.Random.Range (0, 6)) {
+				case 0:
+					myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.NORMAL1);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT1);
+					break;
+				case 1:
+					myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.NORMAL2);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT2);
+					break;
+				case 2:
+					myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.NORMAL3);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT3);
+					break;
+				case 3:
+					myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.NORMAL4);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT4);
+					break;
+				case 4:
+					myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.FIRE);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT5);
+					break;
+				case 5:
+					myAHL.showFX_MonsterGot(RzConst.SKILL_CODE.ICE);
+					Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.HIT6);
+					break;
+				}
+				break;
+			}
+		}
+	}
+
+	private void InitStats(){
+		AddGold (0);
+		AddRuby (0);
+		AddMask (0);
+		AddKey (0);
+		AddBone (0);
+
+		for (int i = 0; i < rzkSlot.Material.Length; i++) {
+			if (rzkSlot.Material [i] > 0) {
+				rzkCommon.Material[i] += rzkSlot.Material[i];
+				rzkSlot.Material[i] = 0;
+			}
+		}
+
+		if (rzkSlot.CAT_JOB+rzkSlot.WIZARD_JOB+rzkSlot.KNIGHT_JOB > 0) {
+			rzkCommon.ANY_JOB = 7;
+		}
+
+		if (rzkCommon.QUEST_LV [10] == 0 && (rzkCommon.GoldResearchLv[0] >= 100)) {
+			AddQuestValue (10, 1);
+		}
+		else if (rzkCommon.QUEST_LV [10] == 1 && (rzkCommon.GoldResearchLv[1] >= 100)) {
+			AddQuestValue (10, 2);
+		}
+		else if (rzkCommon.QUEST_LV [10] == 2 && (rzkCommon.GoldResearchLv[2] >= 100)) {
+			AddQuestValue (10, 3);
+		}
+		else if (rzkCommon.QUEST_LV [10] == 3 && (rzkCommon.GoldResearchLv[3] >= 100)) {
+			AddQuestValue (10, 4);
+		}
+		else if (rzkCommon.QUEST_LV [10] == 4 && (rzkCommon.GoldResearchLv[4] >= 100)) {
+			AddQuestValue (10, 5);
+		}
+		else if (rzkCommon.QUEST_LV [10] == 5 && (rzkCommon.GoldResearchLv[5] >= 100)) {
+			AddQuestValue (10, 6);
+		}
+
+		if(rzkCommon.QUEST_VALUE[10] < 0)
+		{
+            rzkCommon.QUEST_VALUE[10] = 0;
+		}
+	}
+
+	public void ApplyZone(int zoneLv){
+		lastZoneLv = zoneLv;
+		int monsterLv = Balance.MonsterLvByZoneLv (zoneLv);
+		rzkSlot.ZoneLv = zoneLv;
+		float characterHP = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
+		if (characterHP <= 0.15f) {
+			EnableBloodSplatter (true);
+		} else {
+			EnableBloodSplatter (false);
+		}
+
+		if (zoneLv == 0) {
+			EnableWarning (false);
+		} else {
+			EnableWarning (true);
+		}
+	}
+
+    public void TogglePanelGameOver(bool flag) {
+        PhysicCharBehaviour.MonsterRadarLock = flag;
+	    Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.EVENT1);
+		NGUITools.SetActive (panelGameOver, flag);
+		if (flag) {
+			TogglePanelShadow (true, panelGameOver.GetComponent<UIPanel>().depth);
+		}
+	}
+
+    public void TogglePanelToast(bool flag, string messageKor = "", string messageEng = "", string messageTh = "", string messageInd = "", 
+        string messageTw = "", float second = 1.5f) {
+        NGUITools.SetActive(goToast, flag);
+        if (flag) {
+            if (Application.systemLanguage == SystemLanguage.Thai) {
+                lblToast.text = messageTh;
+            }
+            else if (Application.systemLanguage == SystemLanguage.Indonesian) {
+                lblToast.text = messageInd;
+			}
+			else if (Application.systemLanguage == SystemLanguage.ChineseTraditional) {
+                lblToast.text = messageTw;
+            }
+            else {
+                lblToast.text = messageEng;
+            }
+			Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.BUTTON_NORMAL);
+            StartCoroutine(HideInSeconds(second));
+        }
+    }
+
+    public IEnumerator HideInSeconds(float second = 1.5f) {
+        yield return new WaitForSeconds(second);
+        TogglePanelToast(false, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 1.5f);
+    }
+
+    #region SKILLS
+
+    public void CastSkill(RzConst.ACTIVE_SKILL_TYPE skillIdx) {
+        if (rzkSlot.MobHP < 1L) {
+            return;
+        }
+
+        int atvCode = rzkSlot.SELECTED_SKILL_IDX[(int)skillIdx];
+        Debug.LogFormat("CastSkill: activeskilltype = {0}, skillIdx = {1}",atvCode, skillIdx);
+        sprSkillCoverInBattle[(int)skillIdx].fillAmount = 0f;
+        skillGauge[(int)skillIdx-1] = 0f;
+        switch ((int)skillIdx) {
+            case 1:
+                switch (atvCode) {
+                    case 1:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.BLUE1);
+                        break;
+                    case 2:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.BLUE2);
+                        break;
+                    case 3:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.BLUE3);
+                        break;
+                    case 4:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.BLUE4);
+                        break;
+                }
+            break;
+            case 2:
+                switch (atvCode) {
+                    case 1:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.GREEN1);
+                        break;
+                    case 2:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.GREEN2);
+                        break;
+                    case 3:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.GREEN3);
+                        break;
+                    case 4:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.GREEN4);
+                        break;
+                }
+            break;
+            case 3:
+                switch (atvCode) {
+                    case 1:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.PURPLE1);
+                        break;
+                    case 2:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.PURPLE2);
+                        break;
+                    case 3:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.PURPLE3);
+                        break;
+                    case 4:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.PURPLE4);
+                        break;
+                }
+            break;
+            case 4:
+                switch (atvCode) {
+                    case 1:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.RED1);
+                        break;
+                    case 2:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.RED2);
+                        break;
+                    case 3:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.RED3);
+                        break;
+                    case 4:
+                        BattlePlayerSkill(RzConst.SKILL_CODE.RED4);
+                        break;
+                }
+            break;
+        }
+    }
+	#endregion
+
+}

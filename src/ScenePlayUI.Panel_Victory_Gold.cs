@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public partial class ScenePlayUI
+{
+	void ProcessVictoryGold(long earnedGold, long earnedXP)
+	{
+		Debug.Log("Victory Gold");
+
+		StartCoroutine( this.earnedGold(earnedGold, earnedXP) );
+	}
+
+	/// <summary>
+	/// The gold and XP counts each rise in 50 steps of 2% of their total, about 0.045 s apart, and
+	/// are capped at the total. This is affected by timeScale.
+	/// </summary>
+	System.Collections.IEnumerator earnedGold(long earnedGold, long earnedXP)
+	{
+		float step = earnedGold * 0.02f;
+		float stepXP = earnedXP * 0.02f;
+		float goldReward = 0;
+		float xpReward = 0;
+
+		// With zero earned gold the step is 0, so i never grows and this loop never ends.
+		for( float i = 0; i <= earnedGold; i+=step )
+		{
+			goldReward += step;
+			xpReward += stepXP;
+			
+			if( goldReward > earnedGold ) goldReward = earnedGold;
+			if( xpReward > earnedXP ) xpReward = earnedXP;
+			
+			lblBattleResultGold.text	= string.Format("{0:N0}",goldReward);
+			lblBattleResultXP.text		= string.Format("{0:N0}",xpReward);
+
+			yield return new WaitForSeconds(0.045f);
+		}
+	}
+}

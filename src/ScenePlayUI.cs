@@ -1,0 +1,596 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using CreativeSpore;
+using CreativeSpore.SmartColliders;
+using DarkTonic.MasterAudio;
+using DG.Tweening;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public partial class ScenePlayUI : Singleton<ScenePlayUI>
+{
+	/// <summary>
+	/// Opens or closes the boss-hunter dialog. purpose picks the message and which of the three
+	/// buttons shows, and only cases 0 to 6 set text, so any other value leaves the previous
+	/// message and buttons in place.
+	/// </summary>
+	public void TogglePanelNPCHunter(bool flag, int purpose = 0)
+	{
+		// Opening a panel locks the monster radar and disables the joystick, but closing does not
+		// re-enable the joystick here. The matching ...DO method does that when the slide-out
+		// finishes.
+		PhysicCharBehaviour.MonsterRadarLock = flag;
+		if (flag)
+		{
+			EnableJoystick(flag: false);
+		}
+		IsPanelOn = flag;
+		// A default call is promoted to the reward stage once GetBossHuntQuest() reaches 5, so
+		// callers can pass 0 and still get the reward dialog after all five bosses are hunted.
+		if (purpose == 0 && GetBossHuntQuest() >= 5)
+		{
+			purpose = 1;
+		}
+		if (flag)
+		{
+			switch (purpose)
+			{
+			case 0:
+				if (Application.systemLanguage == SystemLanguage.Thai)
+				{
+					lblNPCHunterNote.text = "กลับมาอีกครั้งเมื่อคุณไล่ล่ามอนสเตอร์ทั้งหมด 5 นาย \n แล้วฉันจะให้ผลตอบแทนแก่คุณ 3 ก้อน";
+				}
+				else if (Application.systemLanguage == SystemLanguage.Indonesian)
+				{
+					lblNPCHunterNote.text = "Kembalilah saat Anda berburu semua 5 monster bos \nKemudian, saya akan memberi Anda 3 BATU DARK sebagai balasannya";
+				}
+				else if (Application.systemLanguage == SystemLanguage.ChineseTraditional)
+				{
+					lblNPCHunterNote.text = "當你狩獵所有5個老闆的怪物回來的時候，我會給你3個黑石頭作為回報";
+				}
+				else
+				{
+					lblNPCHunterNote.text = "Come back when you hunt all 5 boss monsters\nThen, I will give you 3 DARK STONES in return";
+				}
+				goNPCHunterButton[0].SetActive(value: true);
+				goNPCHunterButton[1].SetActive(value: false);
+				goNPCHunterButton[2].SetActive(value: false);
+				break;
+			case 1:
+				// Only Catalan selects the Korean text, and every other language, including Thai,
+				// Indonesian and Chinese, gets English for stages 1 to 6.
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					lblNPCHunterNote.text = "Brilliant! All right, here are the gifts for you!\nNow, go see The Dark in the center.";
+				}
+				else
+				{
+					lblNPCHunterNote.text = "수고하셨어요. 자 그럼 보상을 드리죠!\n더다크에게 가면 마계로 인도할 거에요";
+				}
+				goNPCHunterButton[0].SetActive(value: false);
+				goNPCHunterButton[1].SetActive(value: false);
+				goNPCHunterButton[2].SetActive(value: true);
+				// Reaching the reward stage marks the first THEDARK_OPEN entry. This is set each
+				// time the dialog opens at stage 1, not only once.
+				rzkCommon.THEDARK_OPEN[0] = true;
+				break;
+			case 2:
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					lblNPCHunterNote.text = "Well done, really! I'm impressed.\nYou might be able to hunt other bosses too.";
+				}
+				else
+				{
+					lblNPCHunterNote.text = "잘 하셨어요- 다른 보스들도 잘 부탁해요\n사냥 솜씨가 아주 맘에 들어요";
+				}
+				goNPCHunterButton[0].SetActive(value: false);
+				goNPCHunterButton[1].SetActive(value: true);
+				goNPCHunterButton[2].SetActive(value: false);
+				break;
+			case 3:
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					lblNPCHunterNote.text = "Unbelievable! But I knew it!\nSee me back in the town!";
+				}
+				else
+				{
+					lblNPCHunterNote.text = "역시 대단한 분이시군요!\n이제 마을로 와서 저를 찾아오세요";
+				}
+				goNPCHunterButton[0].SetActive(value: false);
+				goNPCHunterButton[1].SetActive(value: true);
+				goNPCHunterButton[2].SetActive(value: false);
+				break;
+			case 4:
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					lblNPCHunterNote.text = "Oh my god! You even hunted The Dragon!!\nHowever, higher tiers are waiting for you.";
+				}
+				else
+				{
+					lblNPCHunterNote.text = "드래곤까지 무찔렀군요!\n하지만 더 높은 단계가 기다리고 있답니다";
+				}
+				goNPCHunterButton[0].SetActive(value: false);
+				goNPCHunterButton[1].SetActive(value: true);
+				goNPCHunterButton[2].SetActive(value: false);
+				break;
+			case 5:
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					lblNPCHunterNote.text = "Holy god! I didn't know you'd beat him!\nGreat job! Amazaing!!";
+				}
+				else
+				{
+					lblNPCHunterNote.text = "악령의 문을 점령하셨군요!\n슬프지만 숨겨진 스테이지는 더 있을거에요";
+				}
+				goNPCHunterButton[0].SetActive(value: false);
+				goNPCHunterButton[1].SetActive(value: true);
+				goNPCHunterButton[2].SetActive(value: false);
+				break;
+			case 6:
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					lblNPCHunterNote.text = "Congratulations! What an incredible hero!\nOnce you get back to town, you'll be awaken.";
+				}
+				else
+				{
+					lblNPCHunterNote.text = "대천사의 축복이 그대와 함께 하길!\n마을로 가시면 전직 됩니다.";
+				}
+				goNPCHunterButton[0].SetActive(value: false);
+				goNPCHunterButton[1].SetActive(value: true);
+				goNPCHunterButton[2].SetActive(value: false);
+				break;
+			}
+		}
+		// The shadow goes under the panel at the panel's own depth. Here it is set before
+		// activation, while the other panels activate first.
+		TogglePanelShadow(flag, panelNPCHunter.GetComponent<UIPanel>().depth);
+		NGUITools.SetActive(panelNPCHunter, flag);
+	}
+
+	/// <summary>
+	/// Close path used by the panel's button. It restores the joystick and starts the slide-out and
+	/// shadow fade instead of deactivating immediately.
+	/// </summary>
+	public void TogglePanelNPCHunterDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCHunter.GetComponent<DtMove_Bottom_NPCHunter>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	/// <summary>
+	/// Shows material 6 three times, 0.5 s apart, one for each of the three stones the hunter
+	/// promises. Run it as a coroutine.
+	/// </summary>
+	private IEnumerator NPCHunterDDTicket3()
+	{
+		CoolFXGold(flag: false);
+		myAHL.showMaterial(6, 1);
+		yield return new WaitForSeconds(0.5f);
+		myAHL.showMaterial(6, 1);
+		yield return new WaitForSeconds(0.5f);
+		myAHL.showMaterial(6, 1);
+	}
+
+	public void TogglePanelNPCSynthesis(bool flag)
+	{
+		PhysicCharBehaviour.MonsterRadarLock = flag;
+		if (flag)
+		{
+			EnableJoystick(flag: false);
+		}
+		IsPanelOn = flag;
+		if (flag)
+		{
+			// Refreshes each count label from rzkCommon.Material by index. lblNPCChangeMaterial
+			// must not be longer than Material.
+			for (int i = 0; i < lblNPCChangeMaterial.Length; i++)
+			{
+				lblNPCChangeMaterial[i].text = rzkCommon.Material[i].ToString();
+			}
+		}
+		NGUITools.SetActive(panelNPCSynthesis, flag);
+		TogglePanelShadow(flag, panelNPCSynthesis.GetComponent<UIPanel>().depth);
+	}
+
+	public void TogglePanelNPCSynthesisDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCSynthesis.GetComponent<DtMove_Bottom_NPCSynthesis>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	/// <summary>
+	/// Combines 10 of material idx into 1 of idx+1. idx+1 must be a valid material index, so the
+	/// highest tier cannot be passed.
+	/// </summary>
+	public void MaterialChange(int idx)
+	{
+		if (rzkCommon.Material[idx] >= 10)
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.UPGRADE_SUCCESS);
+			AddMaterial(-10, idx);
+			AddMaterial(1, idx + 1);
+		}
+		else
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
+			TogglePanelToast(flag: true, "재료가 부족합니다", "Not enough MATERIALS", "วัสดุไม่เพียงพอ", "Tidak cukup bahan", "材料不夠");
+		}
+	}
+
+	/// <summary>
+	/// The reverse trade gives 5 lower-tier materials for 1 higher-tier material, half of the 10 it
+	/// costs going up. Combining and splitting back loses materials, so repeating the round trip
+	/// cannot create any.
+	/// </summary>
+	public void MaterialChangeReverse(int idx)
+	{
+		if (rzkCommon.Material[idx + 1] >= 1)
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.UPGRADE_SUCCESS);
+			AddMaterial(-1, idx + 1);
+			AddMaterial(5, idx);
+		}
+		else
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
+			TogglePanelToast(flag: true, "재료가 부족합니다", "Not enough MATERIALS", "วัสดุไม่เพียงพอ", "Tidak cukup bahan", "材料不夠");
+		}
+	}
+
+	/// <summary>
+	/// Spends 25 rubies for 70 of material 3. Only Korean and English toasts are passed here, so
+	/// other languages get empty strings.
+	/// </summary>
+	public void MatBuy()
+	{
+		if (rzkCommon.GEMSTONE < 25)
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NOT_ENOUGH_RUBY_F);
+			TogglePanelToast(flag: true, RzConst.KOR_NOT_ENOUGH_RUBY, RzConst.ENG_NOT_ENOUGH_RUBY, string.Empty, string.Empty, string.Empty);
+		}
+		else
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.UPGRADE_SUCCESS);
+			AddMaterial(70, 3);
+			AddRuby(-25);
+		}
+	}
+
+	public void TogglePanelQuest(bool flag)
+	{
+		PhysicCharBehaviour.MonsterRadarLock = flag;
+		if (flag)
+		{
+			EnableJoystick(flag: false);
+		}
+		IsPanelOn = flag;
+		if (flag)
+		{
+			CheckQuestUI();
+		}
+		NGUITools.SetActive(panelQuest, flag);
+		TogglePanelShadow(flag, panelQuest.GetComponent<UIPanel>().depth);
+	}
+
+	public void TogglePanelQuestDO()
+	{
+		EnableJoystick(flag: true);
+		panelQuest.GetComponent<DtMove_Bottom_Quest>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	/// <summary>
+	/// Refreshes all 16 quest rows, which requires the quest arrays and button and label arrays to
+	/// have at least 16 entries. Each row is in one state: maxed, with the button off; claimable,
+	/// with the button on; or in progress.
+	/// </summary>
+	private void CheckQuestUI()
+	{
+		for (int i = 0; i < 16; i++)
+		{
+			if (rzkCommon.QUEST_LV[i] >= RzConst.QuestMaxLv[i])
+			{
+				btnQuestReward[i].isEnabled = false;
+				if (Application.systemLanguage == SystemLanguage.Thai)
+				{
+					lblQuestProg[i].text = "สมบูรณ์";
+				}
+				else if (Application.systemLanguage == SystemLanguage.Indonesian)
+				{
+					lblQuestProg[i].text = "lengkap";
+				}
+				else if (Application.systemLanguage == SystemLanguage.ChineseTraditional)
+				{
+					lblQuestProg[i].text = "完成";
+				}
+				else
+				{
+					lblQuestProg[i].text = "All Done";
+				}
+			}
+			else if (rzkCommon.QUEST_VALUE[i] >= Balance.GetQuestMaxValueByIdx(i, rzkCommon.QUEST_LV[i]))
+			{
+				btnQuestReward[i].isEnabled = true;
+				if (Application.systemLanguage == SystemLanguage.Thai)
+				{
+					lblQuestProg[i].text = "ได้รับรางวัล";
+				}
+				else if (Application.systemLanguage == SystemLanguage.Indonesian)
+				{
+					lblQuestProg[i].text = "menerima";
+				}
+				else if (Application.systemLanguage == SystemLanguage.ChineseTraditional)
+				{
+					lblQuestProg[i].text = "得到獎勵";
+				}
+				else
+				{
+					lblQuestProg[i].text = "Get Reward";
+				}
+			}
+			else
+			{
+				// Rows 6 to 12 show only the reward string with no value/max counter.
+				if (6 <= i && i <= 12)
+				{
+					lblQuestProg[i].text = $"{Balance.GetQuestRewardStringByIdx(i, rzkCommon.QUEST_LV[i])}";
+				}
+				else
+				{
+					lblQuestProg[i].text = $"{Balance.GetQuestRewardStringByIdx(i, rzkCommon.QUEST_LV[i])}{rzkCommon.QUEST_VALUE[i]:N0} / {Balance.GetQuestMaxValueByIdx(i, rzkCommon.QUEST_LV[i]):N0}";
+				}
+				btnQuestReward[i].isEnabled = false;
+			}
+			// The reward amount is looked up at the current level even for maxed rows, so Balance
+			// must accept QuestMaxLv as a level.
+			lblQuestRewardAmount[i].text = $"{Balance.GetQuestRewardAmountByIdx(i, rzkCommon.QUEST_LV[i]):N0}";
+		}
+	}
+
+	/// <summary>
+	/// Adds progress and raises the completion notice once. tempLock blocks further notices until
+	/// it is reset elsewhere, even for other quests.
+	/// </summary>
+	public void AddQuestValue(int questIdx, int val)
+	{
+		rzkCommon.QUEST_VALUE[questIdx] += val;
+		if (questIdx == 10)
+		{
+			// Quests 10, 5 and 4 stop notifying below their own level caps of 6, 7 and 7, while
+			// the other quests have no level check here.
+			if (rzkCommon.QUEST_LV[10] < 6 && rzkCommon.QUEST_VALUE[questIdx] >= Balance.GetQuestMaxValueByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]) && !tempLock)
+			{
+				EnableQuestNButton(flag: true);
+				myAHL.showQuestComplete(questIdx);
+				tempLock = true;
+			}
+		}
+		else if (questIdx == 5)
+		{
+			if (rzkCommon.QUEST_LV[5] < 7 && rzkCommon.QUEST_VALUE[questIdx] >= Balance.GetQuestMaxValueByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]) && !tempLock)
+			{
+				EnableQuestNButton(flag: true);
+				myAHL.showQuestComplete(questIdx);
+				tempLock = true;
+			}
+		}
+		else if (questIdx == 4)
+		{
+			if (rzkCommon.QUEST_LV[4] < 7 && rzkCommon.QUEST_VALUE[questIdx] >= Balance.GetQuestMaxValueByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]) && !tempLock)
+			{
+				EnableQuestNButton(flag: true);
+				myAHL.showQuestComplete(questIdx);
+				tempLock = true;
+			}
+		}
+		else if (rzkCommon.QUEST_VALUE[questIdx] >= Balance.GetQuestMaxValueByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]) && !tempLock)
+		{
+			EnableQuestNButton(flag: true);
+			myAHL.showQuestComplete(questIdx);
+			tempLock = true;
+		}
+	}
+
+	/// <summary>
+	/// Pays the reward for the current level before resetting the value and raising the level, so
+	/// the amount matches the level just finished. Swapping these steps would pay the next level's
+	/// reward. Unlisted indexes still reset and level up with no payout.
+	/// </summary>
+	public void QuestGetReward(int questIdx)
+	{
+		GameObjectUtil.Instantiate(goStarBright, Vector3.zero);
+		Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.UPGRADE_SUCCESS);
+		switch (questIdx)
+		{
+		case 0:
+		case 9:
+		case 15:
+			AddGold(Balance.GetQuestRewardAmountByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]));
+			break;
+		case 1:
+		case 2:
+		case 13:
+		case 14:
+			AddMaterial(Balance.GetQuestRewardAmountByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]), 5);
+			break;
+		case 3:
+		case 4:
+		case 7:
+		case 8:
+			AddRuby(Balance.GetQuestRewardAmountByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]));
+			break;
+		case 5:
+			AddGearTicket(Balance.GetQuestRewardAmountByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]), 3);
+			break;
+		case 6:
+			AddGearTicket(Balance.GetQuestRewardAmountByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]), 5);
+			break;
+		case 10:
+		case 11:
+		case 12:
+			AddGearTicket(Balance.GetQuestRewardAmountByIdx(questIdx, rzkCommon.QUEST_LV[questIdx]), 4);
+			break;
+		}
+		// Progress above the target is discarded rather than carried over.
+		rzkCommon.QUEST_VALUE[questIdx] = 0;
+		rzkCommon.QUEST_LV[questIdx]++;
+		CheckQuestUI();
+	}
+
+	public void TogglePanelNPCExchange(bool flag)
+	{
+		PhysicCharBehaviour.MonsterRadarLock = flag;
+		if (flag)
+		{
+			EnableJoystick(flag: false);
+		}
+		IsPanelOn = flag;
+		if (flag)
+		{
+			// The label shows the gold for one ruby at the current slot level. ExchangeCommit
+			// recomputes it, so the two agree only if the level does not change while the panel is
+			// open.
+			lblNPCExchangeGoldAmount.text = $"{Balance.GetGold_Exchange(rzkSlot.LV):N0}";
+		}
+		NGUITools.SetActive(panelNPCExchange, flag);
+		TogglePanelShadow(flag, panelNPCExchange.GetComponent<UIPanel>().depth);
+	}
+
+	public void TogglePanelNPCExchangeDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCExchange.GetComponent<DtMove_Bottom_NPCExchange>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	/// <summary>
+	/// Trades exactly 1 ruby for gold scaled by level. The ruby is removed before the gold is
+	/// added.
+	/// </summary>
+	public void ExchangeCommit()
+	{
+		if (rzkCommon.GEMSTONE >= 1)
+		{
+			AddRuby(-1);
+			AddGold(Balance.GetGold_Exchange(rzkSlot.LV));
+			Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.GOLD_EARN);
+			TogglePanelToast(flag: true, "골드가 지급되었습니다", "Successful transaction!", "การทำธุรกรรมที่ประสบความสำเร็จ", "Transaksi sukses", "成功交易");
+		}
+		else
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NOT_ENOUGH_RUBY_F);
+			TogglePanelToast(flag: true, RzConst.KOR_NOT_ENOUGH_RUBY, RzConst.ENG_NOT_ENOUGH_RUBY, RzConst.TH_NOT_ENOUGH_RUBY, RzConst.IND_NOT_ENOUGH_RUBY, RzConst.TW_NOT_ENOUGH_RUBY);
+		}
+	}
+
+	/// <summary>
+	/// Each area's hint shows once, tracked by K0PN. Area 1 needs area 0 to be seen first, since it
+	/// checks for 1, and areas 2 and 3 follow the same chain on K0PN[2]. Area 4 has no flag and
+	/// shows every time.
+	/// </summary>
+	public void CheckTutorialArea(int areaIdx)
+	{
+		switch (areaIdx)
+		{
+		case 0:
+			if (rzkCommon.K0PN[1] == 0)
+			{
+				rzkCommon.K0PN[1] = 1;
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialEng[areaIdx]);
+				}
+				else
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialKor[areaIdx]);
+				}
+			}
+			break;
+		case 1:
+			if (rzkCommon.K0PN[1] == 1)
+			{
+				rzkCommon.K0PN[1] = 2;
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialEng[areaIdx]);
+				}
+				else
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialKor[areaIdx]);
+				}
+			}
+			break;
+		case 2:
+			if (rzkCommon.K0PN[2] == 0)
+			{
+				rzkCommon.K0PN[2] = 1;
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialEng[areaIdx]);
+				}
+				else
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialKor[areaIdx]);
+				}
+			}
+			break;
+		case 3:
+			if (rzkCommon.K0PN[2] == 1)
+			{
+				rzkCommon.K0PN[2] = 2;
+				if (Application.systemLanguage != SystemLanguage.Catalan)
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialEng[areaIdx]);
+				}
+				else
+				{
+					TogglePanelNPCTutorial(flag: true, RzConst.TutorialKor[areaIdx]);
+				}
+			}
+			break;
+		case 4:
+			if (Application.systemLanguage != SystemLanguage.Catalan)
+			{
+				TogglePanelNPCTutorial(flag: true, RzConst.TutorialEng[areaIdx]);
+			}
+			else
+			{
+				TogglePanelNPCTutorial(flag: true, RzConst.TutorialKor[areaIdx]);
+			}
+			break;
+		}
+	}
+
+	public void TogglePanelBattleQuit(bool flag)
+	{
+		NGUITools.SetActive(panelBattleQuit, flag);
+	}
+
+	/// <summary>
+	/// Teleports the character to a fixed maze point. The collider is switched to a trigger during
+	/// the move and back to solid afterwards. Indexes outside 1 to 3 do nothing.
+	/// </summary>
+	public void SetCharacter_MazePosition(int idx)
+	{
+		switch (idx)
+		{
+		case 1:
+			goCharacter.GetComponent<CircleCollider2D>().isTrigger = true;
+			goCharacter.transform.position = new Vector3(0.61f, -18.854f, 0f);
+			goCharacter.GetComponent<CircleCollider2D>().isTrigger = false;
+			break;
+		case 2:
+			goCharacter.GetComponent<CircleCollider2D>().isTrigger = true;
+			goCharacter.transform.position = new Vector3(17.12f, -0.7f, 0f);
+			goCharacter.GetComponent<CircleCollider2D>().isTrigger = false;
+			break;
+		case 3:
+			goCharacter.GetComponent<CircleCollider2D>().isTrigger = true;
+			goCharacter.transform.position = new Vector3(7.835f, -18.853f, 0f);
+			goCharacter.GetComponent<CircleCollider2D>().isTrigger = false;
+			break;
+		}
+	}
+}
