@@ -21,9 +21,9 @@ public class SceneLobbyButtons : MonoBehaviour
                 // Hidden gesture. The post-increment makes only the fifth tap match, since the
                 // counter is 4 before it. Later taps never match again until the component is
                 // recreated. The curse is cleared only when it is above zero.
-                if (uncurseCount++ == 4 && Singleton<PrileraCommon>.Instance.CURSE > 0)
+                if (uncurseCount++ == 4 && Singleton<RzkCommon>.Instance.CURSE > 0)
                 {
-                    Singleton<PrileraCommon>.Instance.CURSE = 0;
+                    Singleton<RzkCommon>.Instance.CURSE = 0;
                     // The toast gives Korean and English text only. The other three language slots
                     // are left empty.
                     Singleton<SceneLobbyUI>.Instance.TogglePanelToast(
@@ -96,7 +96,7 @@ public class SceneLobbyButtons : MonoBehaviour
                 // Sign-in is requested right before the cloud action, so a player who is not
                 // signed in is asked at this point.
                 RzSocial.SignIn();
-                Singleton<PrileraCommon>.Instance.SaveToCloud();
+                Singleton<RzkCommon>.Instance.SaveToCloud();
                 break;
             case "Sprite Recall Common Load":
                 RzSocial.SignIn();
@@ -159,7 +159,7 @@ public class SceneLobbyButtons : MonoBehaviour
             case "Sprite CharOK":
                 if (Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_IDX == 3)
                 {
-                    if (Singleton<PrileraCommon>.Instance.ANY_JOB == 7)
+                    if (Singleton<RzkCommon>.Instance.ANY_JOB == 7)
                     {
                         // Stage 0 is the town scene, as in LoadingManager's index mapping.
                         Singleton<RzSceneManager>.Instance.LoadSceneStage(0);
@@ -217,7 +217,7 @@ public class SceneLobbyButtons : MonoBehaviour
                 Singleton<SceneLobbyUI>.Instance.CharacterSelect(2);
                 break;
             case "Sprite Noble":
-                if (Singleton<PrileraCommon>.Instance.ANY_JOB != 7)
+                if (Singleton<RzkCommon>.Instance.ANY_JOB != 7)
                 {
                     Singleton<SceneLobbyUI>.Instance.TogglePanelToast(
                         true,

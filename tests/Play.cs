@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// A player at the host: a fresh data folder, the game started at the lobby, and typed commands
+    /// whose printed output is returned.
+    /// </summary>
+    public sealed class Play
+    {
+        public readonly string DataDir;
+        private GameHost host;
+
+        public Play(SystemLanguage language = SystemLanguage.English, string dataDir = null)
+        {
+            DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+            Application.persistentDataPath = DataDir;
+            Application.systemLanguage = language;
+            Restart();
+        }
+
+        /// <summary>Starts the game again on the same data, as a second launch does.</summary>
+        public string Restart()
+        {
+            host = new GameHost();
+            return Capture(() => host.Start());
+        }
+
+        public string Do(params string[] commands)
+        {
+            return Capture(() =>
+            {
+                foreach (string c in commands)
+                    host.Execute(c);
+            });
+        }
+
+        public bool Ended
+        {
+            get { return host.Ended; }
+        }
+
+        private static string Capture(Action action)
+        {
+            TextWriter old = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(sw);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            return sw.ToString();
+        }
+
+        public static T Find<T>(string name) where T : Component
+        {
+            foreach (GameObject go in Engine.Live())
+                if (go.name == name && go.GetComponent<T>() != null)
+                    return go.GetComponent<T>();
+            return null;
+        }
+    }
+}
