@@ -490,6 +490,23 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		}
 	}
 
+	// The marks of the map and the battle: zone warning, low-HP blood, the boss's name and balloon.
+	public void EnableWarning(bool flag) {
+		NGUITools.SetActive (goWarning, flag);
+	}
+
+	public void EnableBloodSplatter(bool flag) {
+		NGUITools.SetActive (goBloodSplatter, flag);
+	}
+
+	public void EnableBossName(bool flag) {
+		NGUITools.SetActive (goBossName, flag);
+	}
+
+	public void EnableBossBalloon(bool flag) {
+		NGUITools.SetActive (goBossBalloon, flag);
+	}
+
     public void TogglePanelGameOver(bool flag) {
         PhysicCharBehaviour.MonsterRadarLock = flag;
 	    Singleton<ScenePlaySFX>.Instance.Play_SFX (RzConst.SFX_TAG.EVENT1);

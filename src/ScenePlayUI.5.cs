@@ -70,6 +70,11 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	#region SKILLS
 
+	public void TogglePanelSkills (bool flag)
+	{
+		TogglePanelOverMap (panelSkills, flag);
+	}
+
 	/// <summary>
 	/// Closes the skills panel and fades out its shadow, handing input back to the joystick.
 	/// </summary>

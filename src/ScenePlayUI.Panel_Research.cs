@@ -223,4 +223,20 @@ public partial class ScenePlayUI
 	}
 
 
+
+	public void TogglePanelResearch(bool flag)
+	{
+		if (flag)
+		{
+			LoadResearchData();
+		}
+		TogglePanelOverMap(panelResearch, flag);
+	}
+
+	public void TogglePanelResearchDO()
+	{
+		EnableJoystick(flag: true);
+		panelResearch.GetComponent<DtMove_Bottom_Research>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
 }

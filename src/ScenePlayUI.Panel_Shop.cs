@@ -212,4 +212,20 @@ public partial class ScenePlayUI
 		panelGuide.GetComponent<DtMove_Bottom_Tutorial>().Shutdown();
 		goShadow.GetComponent<Tw_Alpha>().HideTween();
 	}
+
+	// Blocks every tap while a cloud call runs.
+	public void TogglePanelCover(bool flag)
+	{
+		NGUITools.SetActive( panelCover, flag );
+	}
+
+	public void TogglePanelRecovery(bool flag)
+	{
+		NGUITools.SetActive( panelRecovery, flag );
+	}
+
+	public void TogglePanelAskReview(bool flag)
+	{
+		NGUITools.SetActive( panelAskReview, flag );
+	}
 }

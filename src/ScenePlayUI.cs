@@ -9,6 +9,326 @@ using UnityEngine;
 
 public partial class ScenePlayUI : Singleton<ScenePlayUI>
 {
+	public RzkSlot rzkSlot;
+	public RzkCommon rzkCommon;
+	public AHL myAHL;
+	public SceneStage1BGM sceneStageBGM;
+	public RzIAP rzIAP;
+	public GameObject goCharacter;
+	public GameObject goShadow;
+	public GameObject goJoystick;
+	public GameObject goHUDButtons;
+	public GameObject goHUDShowButton;
+	public GameObject goQuestN, goSkillN, goInventoryRN;
+	public GameObject goToast;
+	public UILabel lblToast;
+	public GameObject goStarBright;
+
+	// The counters of the HUD.
+	public UILabel lblGold, lblRuby, lblMask, lblKey, lblBone;
+	public UILabel lblCharHP, lblCharMP;
+	public UISprite sprCharHP, sprCharMP;
+
+	// The panels.
+	public GameObject panelBack, panelCover, panelRecovery, panelAskReview, panelLoading, panelGuide;
+	public GameObject panelQuest, panelShop, panelSkills, panelSpecialMask, panelResearch;
+	public GameObject panelNPCHunter, panelNPCSynthesis, panelNPCExchange, panelNPCArtisan, panelNPCAssassin;
+	public GameObject panelNPCPotion, panelNPCTheDark, panelNPCTutorial, panelNPCWeapon, panelNPCWheel;
+	public GameObject panelWorldMap, panelWorldMapConfirm, panelAct2Diff, panelWorldBoss;
+	public GameObject panelInvenL, panelInvenR, panelInvenCommon, panelInvenLGear, panelInvenRGear;
+	public GameObject panelSellAll, panelSalvageAll, panelSellSalvageWarning;
+	public GameObject panelEquipUpgrade, panelEquipLevelUp, panelEquipHellUp, panelEquipChange, panelSetFX;
+	public GameObject panelBattle, panelBattleResult, panelBattleQuit, panelGameOver;
+	public bool IsPanelOn;
+
+	// NPC panels.
+	public GameObject[] goNPCHunterButton;
+	public UILabel lblNPCHunterNote, lblNPCTutorialNote, lblNPCAssassinNote;
+	public UILabel lblNPCExchangeGoldAmount, lblNPCPotionAmount;
+	public UILabel[] lblNPCChangeMaterial;
+
+	// Quests and research.
+	public UIButton[] btnQuestReward;
+	public UILabel[] lblQuestProg, lblQuestRewardAmount;
+	public bool tempLock;
+	public UILabel[] lblGoldResearchLv, lblGoldResearchCurrent, lblGoldResearchNext, lblGoldResearchPrice;
+	public UILabel[] lblRubyResearchLv, lblRubyResearchCurrent, lblRubyResearchNext, lblRubyResearchPrice;
+
+	// World map and world boss.
+	public UIToggle[] togDifficulty;
+	public GameObject[] goWorldMapLock, goWorldMapCheck;
+	public UISprite sprSelectedDifficulty;
+	public UILabel lblSelectedDifficulty, lblSelectedDifficultyInPopup, lblSelectedAdvantage;
+	public UILabel lblWorldBossCurrentFloor, lblWorldBossTryGold;
+	public int ddTime;
+
+	// Shop.
+	public UIButton[] btnShopLimited, btnShopBuff;
+	public GameObject goEventMat1, goEventMat2, goOnePlusOne1, goOnePlusOne2, goOnePlusOne3;
+	public UILabel lblEventMat1, lblEventMat2;
+	public UISprite sprShopEventBtn, sprShopEventBack, sprShopEventBack2;
+
+	// Inventory.
+	public UIGrid uiGridInvenR, uiGridInvenCommon;
+	public GameObject goEquipIcon, goEquipIconCommon;
+	public List<EQItem> lstEQItemR = new List<EQItem>();
+	public List<EQItemCommon> lstEQItemCommon = new List<EQItemCommon>();
+	public UILabel[] lblInvenMaterial;
+	public UISprite[] sprInvenLGearSetFX;
+
+	// Battle.
+	public GameObject CharacterAnim, MonsterAnim, currentGOBoss;
+	public GameObject goWarning, goBloodSplatter, goBossName, goBossBalloon;
+	public UI2DSprite ui2dMonster;
+	public UILabel lblBossName, lblBattleClass, lblBattlePotion, lblBattleResultGold, lblBattleResultXP;
+	public UILabel lblCharacterHP, lblCharacterMP;
+	public UISprite sprCharacterHP, sprCharacterMP;
+	public UISprite[] sprSkillCoverInBattle;
+	public float[] skillGauge = new float[4];
+	public bool IsBattleOn, IsWorldBoss, isBattleOver, isLocalBossMonster, showEventLetter, showWorldBossClassUp;
+	public int localBossMonsterIdx;
+	public int current_stage_idx;
+	public int lastZoneLv;
+
+	private void Awake()
+	{
+		rzkSlot = Singleton<RzkSlot>.Instance;
+		rzkCommon = Singleton<RzkCommon>.Instance;
+		myAHL = Singleton<AHL>.Instance;
+		sceneStageBGM = Singleton<SceneStage1BGM>.Instance;
+		rzIAP = Singleton<RzIAP>.Instance;
+	}
+
+	private void Start()
+	{
+		current_stage_idx = Singleton<RzPlayerPrefs>.Instance.CURRENT_STAGE_IDX;
+		InitStats();
+		AddPotion(0);
+		LoadInvenRGears();
+		ToggleHUDButtons(!rzkCommon.HUD_BUTTONS_HIDDEN);
+		EnableJoystick(true);
+		sprCharHP.fillAmount = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
+		sprCharMP.fillAmount = (float)rzkSlot.MP / rzkSlot.MPMAX_FINAL;
+		lblCharHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+		lblCharMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
+
+		// The town and the first stages give a hint the first time, Act 2 every time.
+		if (current_stage_idx < 4)
+		{
+			CheckTutorialArea(current_stage_idx);
+		}
+		else if (current_stage_idx == 10)
+		{
+			CheckTutorialArea(4);
+		}
+	}
+
+	/// <summary>
+	/// The dim shadow sits just under the panel's depth while the panel is open.
+	/// </summary>
+	public void TogglePanelShadow(bool flag, int depth)
+	{
+		goShadow.GetComponent<UIPanel>().depth = depth - 1;
+		NGUITools.SetActive(goShadow, flag);
+	}
+
+	/// <summary>
+	/// The on-screen joystick shows only where the setting chose it.
+	/// </summary>
+	public void EnableJoystick(bool flag)
+	{
+		NGUITools.SetActive(goJoystick, flag && PhysicCharBehaviour.IsJoystick);
+	}
+
+	public void HideAllPanels()
+	{
+		GameObject[] panels = { panelBack, panelGuide, panelQuest, panelShop, panelSkills, panelSpecialMask, panelResearch,
+			panelNPCHunter, panelNPCSynthesis, panelNPCExchange, panelNPCArtisan, panelNPCAssassin, panelNPCPotion,
+			panelNPCTheDark, panelNPCTutorial, panelNPCWeapon, panelNPCWheel, panelWorldMap, panelWorldMapConfirm,
+			panelAct2Diff, panelWorldBoss, panelInvenL, panelInvenR, panelInvenCommon, panelInvenLGear, panelInvenRGear };
+		foreach (GameObject panel in panels)
+		{
+			NGUITools.SetActive(panel, false);
+		}
+		NGUITools.SetActive(goShadow, false);
+	}
+
+	/// <summary>
+	/// Hides or shows the HUD buttons; "Sprite Show" stands in for them while they are hidden.
+	/// </summary>
+	public void ToggleHUDButtons(bool flag)
+	{
+		NGUITools.SetActive(goHUDButtons, flag);
+		NGUITools.SetActive(goHUDShowButton, !flag);
+	}
+
+	// The "new" marks on the HUD buttons.
+	public void EnableQuestNButton(bool flag)
+	{
+		NGUITools.SetActive(goQuestN, flag);
+	}
+
+	public void EnableSkillNButton(bool flag)
+	{
+		NGUITools.SetActive(goSkillN, flag);
+	}
+
+	public void EnableInventoryRNButton(bool flag)
+	{
+		NGUITools.SetActive(goInventoryRN, flag);
+	}
+
+	/// <summary>
+	/// Opens a panel over the map: the character stops, the joystick hides and the shadow goes
+	/// under the panel.
+	/// </summary>
+	private void TogglePanelOverMap(GameObject panel, bool flag)
+	{
+		PhysicCharBehaviour.MonsterRadarLock = flag;
+		if (flag)
+		{
+			EnableJoystick(flag: false);
+		}
+		IsPanelOn = flag;
+		NGUITools.SetActive(panel, flag);
+		TogglePanelShadow(flag, panel.GetComponent<UIPanel>().depth);
+	}
+
+	/// <summary>
+	/// The way back: to the town, or to the lobby with the slot saved.
+	/// </summary>
+	public void TogglePanelBack(bool flag)
+	{
+		TogglePanelOverMap(panelBack, flag);
+		if (!flag)
+		{
+			EnableJoystick(flag: true);
+		}
+	}
+
+	public void TogglePanelNPCArtisan(bool flag)
+	{
+		TogglePanelOverMap(panelNPCArtisan, flag);
+	}
+
+	public void TogglePanelNPCArtisanDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCArtisan.GetComponent<DtMove_Bottom_NPCArtisan>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	public void TogglePanelNPCAssassin(bool flag, string message = null)
+	{
+		if (flag && !string.IsNullOrEmpty(message))
+		{
+			lblNPCAssassinNote.text = message;
+		}
+		TogglePanelOverMap(panelNPCAssassin, flag);
+	}
+
+	public void TogglePanelNPCAssassinDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCAssassin.GetComponent<DtMove_Bottom_NPCAssassin>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	public void TogglePanelNPCPotion(bool flag)
+	{
+		TogglePanelOverMap(panelNPCPotion, flag);
+	}
+
+	public void TogglePanelNPCPotionDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCPotion.GetComponent<DtMove_Bottom_NPCPotion>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	public void TogglePanelNPCTheDark(bool flag)
+	{
+		TogglePanelOverMap(panelNPCTheDark, flag);
+	}
+
+	public void TogglePanelNPCTheDarkDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCTheDark.GetComponent<DtMove_Bottom_NPCTheDark>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	/// <summary>
+	/// The tutorial NPC says the hint it is given, or the one it last said.
+	/// </summary>
+	public void TogglePanelNPCTutorial(bool flag, string message = null)
+	{
+		if (flag && !string.IsNullOrEmpty(message))
+		{
+			lblNPCTutorialNote.text = message;
+		}
+		TogglePanelOverMap(panelNPCTutorial, flag);
+	}
+
+	public void TogglePanelNPCTutorialDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCTutorial.GetComponent<DtMove_Bottom_NPCTutorial>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	public void TogglePanelNPCWeapon(bool flag)
+	{
+		TogglePanelOverMap(panelNPCWeapon, flag);
+	}
+
+	public void TogglePanelNPCWeaponDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCWeapon.GetComponent<DtMove_Bottom_NPCWeapon>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	public void TogglePanelNPCWheel(bool flag)
+	{
+		TogglePanelOverMap(panelNPCWheel, flag);
+	}
+
+	public void TogglePanelNPCWheelDO()
+	{
+		EnableJoystick(flag: true);
+		panelNPCWheel.GetComponent<DtMove_Bottom_NPCWheel>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	public void TogglePanelSpecialMask(bool flag)
+	{
+		TogglePanelOverMap(panelSpecialMask, flag);
+	}
+
+	public void TogglePanelSpecialMaskDO()
+	{
+		EnableJoystick(flag: true);
+		panelSpecialMask.GetComponent<DtMove_Bottom_SpecialMask>().Shutdown();
+		goShadow.GetComponent<Tw_Alpha>().HideTween();
+	}
+
+	/// <summary>
+	/// How many of the five stage bosses the hunter asked for are hunted.
+	/// </summary>
+	private int GetBossHuntQuest()
+	{
+		int hunted = 0;
+		foreach (int boss in rzkSlot.BOSS_HUNTER_QUEST)
+		{
+			if (boss != 0)
+			{
+				hunted++;
+			}
+		}
+		return hunted;
+	}
+
 	/// <summary>
 	/// Opens or closes the boss-hunter dialog. purpose picks the message and which of the three
 	/// buttons shows, and only cases 0 to 6 set text, so any other value leaves the previous

@@ -3,19 +3,15 @@ using UnityEngine;
 namespace CreativeSpore
 {
 	/// <summary>
-	/// The player character's movement on the map, and the state the game keeps beside it.
+	/// The character's collision against the tile map, as its pet's. The monster radar statics
+	/// (MonsterRadarLock, MonsterRadarIndicator) are the ones both share.
 	/// </summary>
-	public class PhysicCharBehaviour : MonoBehaviour
+	public class PhysicCharBehaviour : PhysicPetBehaviour
 	{
 		/// <summary>
 		/// Moves with the on-screen joystick instead of taps; copied from the saved setting before
 		/// character select.
 		/// </summary>
 		public static bool IsJoystick;
-		/// <summary>
-		/// While a panel is open, walking does not fill the encounter gauge.
-		/// </summary>
-		public static bool MonsterRadarLock;
-		public static int MonsterRadarIndicator;
 	}
 }
