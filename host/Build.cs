@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 namespace Host
@@ -62,6 +63,52 @@ namespace Host
             sfx.audioSrcVoice = sfx.gameObject.AddComponent<AudioSource>();
             sfx.lstSFX = Clips<RzConst.SFX_TAG>();
             sfx.lstVOICE = Clips<RzConst.VOICE_TAG>();
+        }
+    
+        /// <summary>
+        /// As the Inspector holds them: fills each empty object field (and array, of the size the
+        /// code reads) of a script with a fresh blank object named after the field, made under the
+        /// parent that place gives for the field's name. Only scene parts are filled, not scripts.
+        /// Fields of the same name in several scripts share one object, as one label in a scene.
+        /// </summary>
+        public static void Fill(Component script, Func<string, GameObject> place, IDictionary<string, int> sizes = null,
+            IDictionary<string, object> made = null)
+        {
+            made = made ?? new Dictionary<string, object>();
+            foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                if (!Blankable(t) || f.GetValue(script) is Array || f.GetValue(script) as UnityEngine.Object != null)
+                    continue;
+                if (made.TryGetValue(f.Name, out object same))
+                {
+                    f.SetValue(script, same);
+                    continue;
+                }
+                if (!f.FieldType.IsArray)
+                {
+                    f.SetValue(script, made[f.Name] = Blank(t, f.Name, place(f.Name)));
+                    continue;
+                }
+                Array a = Array.CreateInstance(t, sizes[f.Name]);
+                for (int i = 0; i < a.Length; i++)
+                    a.SetValue(Blank(t, f.Name + " " + (i + 1), place(f.Name)), i);
+                f.SetValue(script, made[f.Name] = a);
+            }
+        }
+
+        private static bool Blankable(Type t)
+        {
+            return t == typeof(GameObject) || t == typeof(Sprite) || t == typeof(SpriteRenderer) || t == typeof(Animator)
+                || typeof(UIRect).IsAssignableFrom(t) || typeof(UIWidgetContainer).IsAssignableFrom(t) || t == typeof(UIAtlas);
+        }
+
+        private static UnityEngine.Object Blank(Type t, string name, GameObject parent)
+        {
+            if (t == typeof(Sprite))
+                return new Sprite { name = name };
+            GameObject go = Obj(name, parent);
+            return t == typeof(GameObject) ? go : (UnityEngine.Object)go.AddComponent(t);
         }
     }
 }

@@ -35,6 +35,19 @@ namespace Host
 
         public void Execute(string line)
         {
+            try
+            {
+                Run(line);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("error: " + e.Message);
+                Report();
+            }
+        }
+
+        private void Run(string line)
+        {
             line = line.Trim();
             int space = line.IndexOf(' ');
             string verb = space < 0 ? line : line.Substring(0, space);
@@ -48,6 +61,9 @@ namespace Host
                     break;
                 case "press":
                     Tap(arg, "OnPress");
+                    break;
+                case "walk":
+                    Walk(arg);
                     break;
                 case "key":
                     if (!Enum.TryParse(arg, true, out KeyCode key))
@@ -102,6 +118,20 @@ namespace Host
             Engine.Step();
         }
 
+        /// <summary>The character walks onto a map object, so its trigger fires as the walk ends.</summary>
+        private void Walk(string name)
+        {
+            GameObject spot = Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy && g.GetComponent<Collider2D>() != null);
+            GameObject character = GameObject.Find("Character");
+            if (spot == null || character == null)
+            {
+                Console.WriteLine("no '" + name + "' to walk to in " + Engine.SceneName);
+                return;
+            }
+            character.transform.position = spot.transform.position;
+            Engine.Step();
+        }
+
         /// <summary>The renderer's stand-in: the active panels and the text of every active label.</summary>
         public static List<string> Screen()
         {
@@ -112,7 +142,7 @@ namespace Host
                     lines.Add(("[" + go.name + "] " + string.Join(" | ", Buttons(go.transform))).Trim());
                 UILabel label = go.GetComponent<UILabel>();
                 if (label != null && label.text.Length > 0)
-                    lines.Add(go.name + ": " + label.text);
+                    lines.Add(go.name + ": " + label.text.Replace("\n", " \\n "));
                 UIToggle toggle = go.GetComponent<UIToggle>();
                 if (toggle != null)
                     lines.Add(go.name + (toggle.value ? " (on)" : " (off)"));

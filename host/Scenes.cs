@@ -6,7 +6,7 @@ namespace Host
     /// <summary>A builder for every scene name that the scripts load.</summary>
     internal static class Scenes
     {
-        private static readonly int[] Stages = Enumerable.Range(1, 10)
+        internal static readonly int[] Stages = Enumerable.Range(1, 10)
             .Concat(new[] { 35, 36, 37, 38, 39, 45, 46, 47, 48, 49, 55, 56, 58, 59, 65, 67, 68, 69, 75, 76, 77, 78, 79, 80 })
             .ToArray();
 
@@ -16,9 +16,9 @@ namespace Host
             Engine.Register("Scene Prologue", () => Story("Prologue"));
             Engine.Register("Scene Ending", () => Story("Ending"));
             Engine.Register("Scene Loading", Loading);
-            Engine.Register("Scene Stage Town", Build.Sound);
+            Engine.Register("Scene Stage Town", () => PlayScene.Create(0));
             foreach (int stage in Stages)
-                Engine.Register("Scene Stage " + stage, Build.Sound);
+                Engine.Register("Scene Stage " + stage, () => PlayScene.Create(stage));
         }
 
         private static void Story(string name)

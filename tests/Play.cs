@@ -41,6 +41,15 @@ namespace Tests
             });
         }
 
+        /// <summary>A new player's first way into the town, past the prologue and the town's hint.</summary>
+        public static Play InTown(SystemLanguage language = SystemLanguage.English)
+        {
+            Play p = new Play(language);
+            p.Do("click Sprite Start", "wait 10.1", "click Sprite Start", "click Sprite CharOK", "wait 1",
+                "click Sprite NPC Tutorial OK", "wait 1");
+            return p;
+        }
+
         public bool Ended
         {
             get { return host.Ended; }

@@ -81,6 +81,15 @@ namespace UnityEngine
                     if ((a.GetComponent<Rigidbody2D>() != null || b.GetComponent<Rigidbody2D>() != null) && a.Overlaps(b))
                         now.Add((a, b));
                 }
+            // What was left is told before what was entered.
+            foreach ((Collider2D a, Collider2D b) in touching.Where(p => !now.Contains(p)).ToList())
+            {
+                if (a.isTrigger || b.isTrigger)
+                {
+                    Tell(a, "OnTriggerExit2D", b);
+                    Tell(b, "OnTriggerExit2D", a);
+                }
+            }
             foreach ((Collider2D a, Collider2D b) in now.Where(p => !touching.Contains(p)).ToList())
             {
                 if (a.isTrigger || b.isTrigger)
@@ -92,14 +101,6 @@ namespace UnityEngine
                 {
                     Tell(a, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject });
                     Tell(b, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject });
-                }
-            }
-            foreach ((Collider2D a, Collider2D b) in touching.Where(p => !now.Contains(p)).ToList())
-            {
-                if (a.isTrigger || b.isTrigger)
-                {
-                    Tell(a, "OnTriggerExit2D", b);
-                    Tell(b, "OnTriggerExit2D", a);
                 }
             }
             touching.Clear();

@@ -50,6 +50,11 @@ namespace UnityEngine
             get { return children.Count; }
         }
 
+        public Transform Find(string name)
+        {
+            return children.Find(c => c.name == name);
+        }
+
         public Transform GetChild(int index)
         {
             return children[index];

@@ -1,0 +1,105 @@
+using System.IO;
+using CreativeSpore;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class PlayTests
+    {
+        [Fact]
+        public void Town_ShowsTheHudCountersAndLabelsInTheDeviceLanguage()
+        {
+            Play p = new Play(SystemLanguage.Thai);
+            p.Do("click Sprite Start", "wait 10.1", "click Sprite Start");
+            string town = p.Do("click Sprite CharOK", "wait 1");
+
+            Assert.Contains("scene Scene Stage Town", town);
+            Assert.Contains("lblGold: 0", town);
+            Assert.Contains("lblRuby: 0", town);
+            Assert.Contains("lblCharHP: 130 / 130", town);
+            Assert.Contains("lblInventory: ช่องเก็บของ", town);
+            Assert.Contains("[panelNPCTutorial]", town);
+        }
+
+        [Theory]
+        [InlineData("NPC Hunter", "panelNPCHunter", "Sprite NPC Hunter OK")]
+        [InlineData("NPC Synthesis", "panelNPCSynthesis", "Sprite NPC Synthesis Cancel")]
+        [InlineData("NPC Exchange", "panelNPCExchange", "Sprite NPC Exchange Cancel")]
+        [InlineData("NPC The Dark", "panelNPCTheDark", "Sprite NPC TheDark Cancel")]
+        [InlineData("NPC Tutorial", "panelNPCTutorial", "Sprite NPC Tutorial OK")]
+        [InlineData("NPC Wheel", "panelNPCWheel", "Sprite NPC Wheel Cancel")]
+        [InlineData("NPC Potion", "panelNPCPotion", "Sprite NPC Potion Cancel")]
+        [InlineData("NPC Skill", "panelSkills", "Sprite Skills Close")]
+        [InlineData("NPC Artisan", "panelNPCArtisan", "Sprite NPC Artisan Cancel")]
+        [InlineData("NPC Assassin", "panelNPCAssassin", "Sprite NPC Assassin Close")]
+        [InlineData("NPC Weapon", "panelNPCWeapon", "Sprite NPC Weapon OK")]
+        [InlineData("NPC WorldMap", "panelWorldMap", "Sprite WorldMap Close")]
+        [InlineData("NPC Storage", "panelInvenCommon", "Sprite Inventory Close")]
+        public void WalkingOntoAnNpc_OpensItsPanel_AndItsCloseButtonSlidesItOut(string npc, string panel, string close)
+        {
+            Play p = Play.InTown();
+            string open = p.Do("walk " + npc, "wait 1");
+            Assert.Contains("+ [" + panel + "]", open);
+            Assert.Contains("+ [Panel Shadow]", open);
+            Assert.True(PhysicCharBehaviour.MonsterRadarLock);
+
+            string closed = p.Do("click " + close, "wait 1");
+            Assert.Contains("- [" + panel + "]", closed);
+            Assert.Contains("- [Panel Shadow]", closed);
+            Assert.False(PhysicCharBehaviour.MonsterRadarLock);
+        }
+
+        [Fact]
+        public void HideAndShow_TheHudButtons_AndTheChoiceIsKept()
+        {
+            Play p = Play.InTown();
+            Assert.Contains("~ [Panel HUD] Sprite Show", p.Do("click Sprite Hide"));
+            p.Do("walk NPC WorldMap", "wait 1", "click Sprite Stage Prog 1", "click Sprite Difficulty Yes", "wait 1");
+            Assert.Contains("[Panel HUD] Sprite Show", p.Do("show"));
+            Assert.Contains("~ [Panel HUD] Sprite Skill Frame", p.Do("click Sprite Show"));
+        }
+
+        [Fact]
+        public void WalkingIntoAZone_ShowsTheWarning_AndLeavingItClearsIt()
+        {
+            Play p = Play.InTown();
+            p.Do("walk NPC WorldMap", "wait 1", "click Sprite Stage Prog 1", "click Sprite Difficulty Yes", "wait 1",
+                "click Sprite NPC Tutorial OK", "wait 1");
+            Assert.Contains("+ lblWarning: WARNING", p.Do("walk ZONE 2"));
+            Assert.Equal(2, Singleton<RzkSlot>.Instance.ZoneLv);
+            Assert.Contains("- lblWarning: WARNING", p.Do("walk Boss 1"));
+            Assert.Equal(0, Singleton<RzPlayerPrefs>.Instance.CURRENT_ZONE_LEVEL);
+        }
+
+        [Fact]
+        public void AGate_LoadsItsStageThroughTheLoadingScreen()
+        {
+            Play p = Play.InTown();
+            Assert.Contains("Lv.100 is required", p.Do("walk AREA 5"));
+
+            Singleton<RzkSlot>.Instance.LV = 100;
+            string act2 = p.Do("walk GATE TEMP", "walk AREA 5", "wait 1");
+            Assert.Contains("scene Scene Loading", act2);
+            Assert.Contains("scene Scene Stage 10", act2);
+            string gate = p.Do("walk GATE 45", "wait 1");
+            Assert.Contains("scene Scene Loading", gate);
+            Assert.Contains("scene Scene Stage 45", gate);
+            Assert.Equal(10, Singleton<RzPlayerPrefs>.Instance.PREV_STAGE_IDX);
+        }
+
+        [Fact]
+        public void QuitThenBackOK_ReturnsToTheLobby_WithTheSlotSaved()
+        {
+            Play p = Play.InTown();
+            Singleton<RzkSlot>.Instance.LV = 7;
+            p.Do("press Sprite Quit");
+            Assert.Contains("scene Scene Lobby", p.Do("click Sprite BackOK"));
+
+            p.Restart();
+            p.Do("click Sprite Start");
+            Assert.Equal(7, Singleton<RzkSlot>.Instance.LV);
+            Assert.True(File.Exists(Path.Combine(p.DataDir, "TH3D4RK_SLOT_1")));
+        }
+    }
+}
