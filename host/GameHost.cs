@@ -114,11 +114,20 @@ namespace Host
                 Console.WriteLine((hidden ? "'" + name + "' is hidden" : "no '" + name + "' in " + Engine.SceneName));
                 return;
             }
+            UIButton button = go.GetComponent<UIButton>();
+            if (button != null && !button.isEnabled)
+            {
+                Console.WriteLine("'" + name + "' is disabled");
+                return;
+            }
             go.SendMessage(message, true);
             Engine.Step();
         }
 
-        /// <summary>The character walks onto a map object, so its trigger fires as the walk ends.</summary>
+        /// <summary>
+        /// The character walks to the road, along it and onto a map object, at walking speed, so
+        /// the triggers on the way fire; it stops where something stops it (a panel or a fight).
+        /// </summary>
         private void Walk(string name)
         {
             GameObject spot = Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy && g.GetComponent<Collider2D>() != null);
@@ -128,9 +137,22 @@ namespace Host
                 Console.WriteLine("no '" + name + "' to walk to in " + Engine.SceneName);
                 return;
             }
-            character.transform.position = spot.transform.position;
+            Vector3 from = character.transform.position;
+            Vector3 to = spot.transform.position;
+            foreach (Vector3 point in new[] { new Vector3(from.x, 0, 0), new Vector3(to.x, 0, 0), to })
+            {
+                while (character.transform.position != point)
+                {
+                    if (CreativeSpore.PhysicCharBehaviour.MonsterRadarLock)
+                        return;
+                    character.transform.position = Vector3.MoveTowards(character.transform.position, point, WalkSpeed * Engine.FrameTime);
+                    Engine.Step();
+                }
+            }
             Engine.Step();
         }
+
+        private const float WalkSpeed = 4f;
 
         /// <summary>The renderer's stand-in: the active panels and the text of every active label.</summary>
         public static List<string> Screen()

@@ -80,7 +80,7 @@ namespace Host
         // then by the longest prefix; the rest sit in no shown place.
         private static readonly string[] HudNames =
         {
-            "lblGold", "lblRuby", "lblMask", "lblKey", "lblBone", "lblCharHP", "lblCharMP", "sprCharHP", "sprCharMP",
+            "lblGold", "lblRuby", "lblMask", "lblKey", "lblBone", "lblCharLV", "lblCharHP", "lblCharMP", "sprCharXP", "sprCharHP", "sprCharMP",
             "lblMonsterGauge", "lblSkill", "lblItem", "lblInventory", "lblResearch", "lblQuest", "lblGuide", "lblRankings"
         };
 
@@ -96,12 +96,12 @@ namespace Host
             ("lblWorldMap", "panelWorldMap"), ("lblSelected", "panelWorldMap"), ("sprSelected", "panelWorldMap"), ("goWorldMap", "panelWorldMap"),
             ("lblDifficulty", "panelWorldMapConfirm"), ("lblSelectedDifficultyInPopup", "panelWorldMapConfirm"),
             ("lblWorldBoss", "panelWorldBoss"), ("lblSkill", "panelSkills"), ("lblSpecialMask", "panelSpecialMask"),
-            ("lblInvenL", "panelInvenL"), ("sprInvenLGearSetFX", "panelInvenL"), ("lblInvenR", "panelInvenR"), ("lblInvenMaterial", "panelInvenR"),
+            ("lblInvenL", "panelInvenL"), ("lblInvenLGear", "panelInvenLGear"), ("lblInvenRGear", "panelInvenRGear"), ("sprInvenLGearSetFX", "panelInvenL"), ("lblInvenR", "panelInvenR"), ("lblInvenMaterial", "panelInvenR"),
             ("lblInvenCommon", "panelInvenCommon"), ("lblGearUpgrade", "panelEquipUpgrade"), ("lblGearLevelUp", "panelEquipLevelUp"),
             ("lblGearChange", "panelEquipChange"), ("lblHellUp", "panelEquipHellUp"), ("lblSetFX", "panelSetFX"), ("lblSetName", "panelSetFX"),
             ("lblSalvage", "panelSalvageAll"), ("lblSell", "panelSellAll"), ("lblSellWarning", "panelSellSalvageWarning"),
-            ("lblBattle", "panelBattle"), ("lblCharacter", "panelBattle"), ("sprCharacter", "panelBattle"), ("lblBossName", "panelBattle"),
-            ("sprSkillCoverInBattle", "panelBattle"), ("ui2dMonster", "panelBattle"), ("lblBattleResult", "panelBattleResult"),
+            ("lblBattle", "panelBattle"), ("lblCharacter", "panelBattle"), ("sprCharacter", "panelBattle"), ("lblBossName", "bossName"), ("lblBattleClass", "bossName"), ("lblBattleBossMonster", "bossName"),
+            ("sprSkillCoverInBattle", "panelBattle"), ("ui2dMonster", "panelBattle"), ("lblMonsterHP", "panelBattle"), ("sprMonsterHP", "panelBattle"), ("lblBattleResult", "panelBattleResult"),
             ("lblGiveUp", "panelBattleQuit"), ("lblGameOver", "panelGameOver"), ("lblAskReview", "panelAskReview"),
             ("lblData", "panelBack"), ("lblGuide", "panelGuide"), ("lblTab", "panelGuide"), ("lblAct2", "panelAct2Diff"), ("lblLoading", "panelLoading"), ("lblWarning", "warning")
         };
@@ -117,7 +117,7 @@ namespace Host
             ["sprSkillCoverInBattle"] = 5, ["lblInvenLAttr"] = 17, ["lblNPCWeaponType"] = 16, ["lblQuestTitle"] = 16,
             ["lblQuestContent"] = 16, ["lblGuideGearClass"] = 8, ["lblGuideStageName"] = 7, ["lblGuideStageFeature"] = 7,
             ["lblGuideStageLimit"] = 7, ["lblGuideNPCName"] = 12, ["lblGuideNPCLocation"] = 12, ["lblGuideNPCFeature"] = 12,
-            ["lblAct2Diff"] = 3, ["lblAct2DiffDetail"] = 3, ["goFX"] = Enum.GetValues<RzConst.SKILL_CODE>().Length,
+            ["lblAct2Diff"] = 3, ["lblAct2DiffDetail"] = 3, ["goEventLetter"] = 7, ["goFX"] = Enum.GetValues<RzConst.SKILL_CODE>().Length,
         };
 
         // The NPCs of the town.
@@ -177,6 +177,7 @@ namespace Host
             ui.btnQuestReward = Numbered("Sprite Reward", 16).Select(n => at["panelQuest"].transform.Find(n).gameObject.AddComponent<UIButton>()).ToArray();
             ui.btnShopLimited = Numbered("Sprite IAP Limited", 4).Select(n => at["panelShop"].transform.Find(n).gameObject.AddComponent<UIButton>()).ToArray();
             ui.btnShopBuff = Numbered("Sprite IAP Buff", 7).Select(n => at["panelShop"].transform.Find(n).gameObject.AddComponent<UIButton>()).ToArray();
+            ui.btnBattleSkill = new[] { "A", "B", "C", "D" }.Select(n => at["panelBattle"].transform.Find("Sprite Battle Skill " + n).gameObject.AddComponent<UIButton>()).ToArray();
             ui.togDifficulty = Numbered("Sprite Diff", 7).Select(n => at["panelWorldMap"].transform.Find(n).gameObject.AddComponent<UIToggle>()).ToArray();
             foreach (UIToggle toggle in ui.togDifficulty)
                 toggle.group = 1;
@@ -187,7 +188,7 @@ namespace Host
             ui.CharacterAnim = Build.Add<Animator>("Character Anim", at["panelBattle"]).gameObject;
             ui.MonsterAnim = Build.Add<Animator>("Monster Anim", at["panelBattle"]).gameObject;
             ui.currentGOBoss = Build.Add<Animator>("Boss Anim", at["panelBattle"]).gameObject;
-            ui.goBossName = Build.Obj("Boss Name", at["panelBattle"], false);
+            ui.goBossName = at["bossName"] = Build.Obj("Boss Name", at["panelBattle"], false);
             ui.goBossBalloon = Build.Obj("Boss Balloon", at["panelBattle"], false);
 
             Func<string, GameObject> place = name => HudNames.Contains(name) ? hud
@@ -226,6 +227,7 @@ namespace Host
             popup.AddComponent<UISprite>();
             popup.AddComponent<Animator>();
             popup.AddComponent<EffectAutoHide>();
+            popup.AddComponent<TweenPos>();
             return Engine.Prefab(popup);
         }
 
@@ -264,11 +266,15 @@ namespace Host
                 else if (stage > 10)
                     names.Add("GATE 10");
             }
+            // Zones lie along the road (y 0) with a gap between them, after what stands beside it.
+            names = names.OrderBy(n => n.StartsWith("ZONE")).ToList();
             for (int i = 0; i < names.Count; i++)
             {
                 GameObject spot = Build.Obj(names[i]);
-                spot.transform.localPosition = new Vector3(3f * (i + 1), 0, 0);
-                spot.AddComponent<BoxCollider2D>().isTrigger = true;
+                bool zone = names[i].StartsWith("ZONE");
+                spot.transform.localPosition = new Vector3(3f * (i + 1), zone ? 0f : 3f, 0);
+                spot.AddComponent<BoxCollider2D>().size = zone ? new Vector2(2.5f, 2.5f) : new Vector2(1f, 1f);
+                spot.GetComponent<BoxCollider2D>().isTrigger = true;
             }
         }
     }

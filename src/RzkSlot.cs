@@ -16,8 +16,9 @@ public class RzkSlot : Singleton<RzkSlot>
     // The bag.
     public List<EquipInInven> lstEquipInvenR = new List<EquipInInven>();
     public int[] SET_COUNT = new int[6];
-    // Chosen skill of each colour (index 0 passive, then blue, green, purple, red).
-    public int[] SELECTED_SKILL_IDX = new int[5];
+    // Chosen skill of each colour (index 0 passive, then blue, green, purple, red); a new
+    // character has the first of each colour.
+    public int[] SELECTED_SKILL_IDX = { 0, 1, 1, 1, 1 };
     public int CAT_JOB;
     public int KNIGHT_JOB;
     public int WIZARD_JOB;

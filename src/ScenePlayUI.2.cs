@@ -141,6 +141,327 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		isBattleOver = true;
 	}
 
+	private float playerAP, monsterAP, battleTime;
+	private long mobHPMax;
+	private int mobDodge, mobResist;
+	private const float SKILL_CHARGE_SECONDS = 5f;
+	private const int MONSTER_RADAR_FULL = 60;
+
+	private void Update() {
+		if (!IsBattleOn) {
+			MonsterRadar();
+			return;
+		}
+		if (isBattleOver) {
+			return;
+		}
+		battleTime += Time.deltaTime;
+		ddTime = (int)battleTime;
+		for (int i = 0; i < skillGauge.Length; i++) {
+			skillGauge[i] = Math.Min(1f, skillGauge[i] + Time.deltaTime / SKILL_CHARGE_SECONDS);
+			sprSkillCoverInBattle[i + 1].fillAmount = skillGauge[i];
+			btnBattleSkill[i].isEnabled = skillGauge[i] >= 1f && rzkSlot.SELECTED_SKILL_IDX[i + 1] > 0;
+		}
+		playerAP += Time.deltaTime;
+		if (playerAP >= Balance.Get_BattlePlayerAPMAX()) {
+			playerAP = 0f;
+			BattlePlayerAttack();
+		}
+		monsterAP += Time.deltaTime;
+		if (!isBattleOver && monsterAP >= Balance.Get_BattleMonsterAPMAX(rzkSlot.MobLV)) {
+			monsterAP = 0f;
+			BattleMonsterAttack();
+		}
+	}
+
+	/// <summary>
+	/// Walking in a zone fills the encounter gauge; a full gauge meets a monster of the zone's level.
+	/// </summary>
+	private void MonsterRadar() {
+		Vector3 now = goCharacter.transform.position;
+		bool walked = now != lastCharacterPos;
+		lastCharacterPos = now;
+		if (!walked || PhysicCharBehaviour.MonsterRadarLock || rzkSlot.ZoneLv == 0) {
+			return;
+		}
+		PhysicCharBehaviour.MonsterRadarIndicator++;
+		if (PhysicCharBehaviour.MonsterRadarIndicator >= MONSTER_RADAR_FULL) {
+			UpdateBattleUI(false, 0);
+			TogglePanelBattle(true);
+			ApplyMonsterSpriteSize(RzConst.MonsterSize.NORMAL);
+		}
+	}
+
+	private Vector3 lastCharacterPos;
+
+	/// <summary>
+	/// Opens or closes the fight: the map and the joystick stop while it runs.
+	/// </summary>
+	public void TogglePanelBattle(bool flag, bool isBoss = false) {
+		PhysicCharBehaviour.MonsterRadarLock = flag;
+		EnableJoystick(!flag);
+		IsBattleOn = flag;
+		isBattleOver = false;
+		playerAP = 0f;
+		monsterAP = 0f;
+		battleTime = 0f;
+		NGUITools.SetActive(panelBattle, flag);
+		if (!flag) {
+			EnableBossName(false);
+		}
+	}
+
+	/// <summary>
+	/// Sets up the monster of MobLV: its HP by the difficulty, its aim, dodge and resist, and the
+	/// bars and labels of both sides.
+	/// </summary>
+	public void UpdateBattleUI(bool isBoss, int bossIdx) {
+		isLocalBossMonster = isBoss;
+		localBossMonsterIdx = bossIdx;
+		mobHPMax = (long)(Balance.MonsterHP(rzkSlot.MobLV) * rzkSlot.DIFF_STAT_MOB_HP);
+		SetUpMonster(isBoss);
+	}
+
+	/// <summary>
+	/// The world boss of the tier: MobLV is its floor's level, with fifteen times its HP.
+	/// </summary>
+	public void UpdateWorldBossBattleUI(bool flag, int tier) {
+		isLocalBossMonster = false;
+		mobHPMax = Balance.MonsterHP(rzkSlot.MobLV) * 15;
+		SetUpMonster(flag);
+	}
+
+	private void SetUpMonster(bool isBoss) {
+		rzkSlot.MobHP = mobHPMax;
+		rzkSlot.MobTarget = Balance.GetMob_Target(rzkSlot.MobLV, isBoss);
+		mobDodge = Balance.GetMob_Dodge(rzkSlot.MobLV, isBoss);
+		mobResist = Balance.GetMob_Resist(rzkSlot.MobLV, isBoss);
+		for (int i = 0; i < skillGauge.Length; i++) {
+			skillGauge[i] = 0f;
+			btnBattleSkill[i].isEnabled = false;
+		}
+		UpdateMonsterHP();
+		sprCharacterHP.fillAmount = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
+		sprCharacterMP.fillAmount = (float)rzkSlot.MP / rzkSlot.MPMAX_FINAL;
+		lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+		lblCharacterMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
+	}
+
+	private void UpdateMonsterHP() {
+		sprMonsterHP.fillAmount = (float)rzkSlot.MobHP / mobHPMax;
+		lblMonsterHP.text = string.Format("Lv.{0}  {1:N0} / {2:N0}", rzkSlot.MobLV, rzkSlot.MobHP, mobHPMax);
+	}
+
+	/// <summary>
+	/// The player's blow: magic for the INT type against the monster's resist, else plain. The
+	/// monster dodges by its dodge over the player's aim of 1000, and criticals follow the same rule
+	/// as the monster's, by the player's level.
+	/// </summary>
+	private void BattlePlayerAttack() {
+		CharacterAnim.GetComponent<Animator>().SetTrigger("DoAttack");
+		long atk = (long)(rzkSlot.ATK_FINAL * (1 + Balance.GetTotalBuff_ATK() * 0.01f));
+		long damage = Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_STAT_TYPE == 2 ? Balance.GetDamageMagic(atk, mobResist) : Balance.GetDamage(atk);
+		int atkType = 0;
+		if (UnityEngine.Random.Range(0, 1001) < mobDodge - 1000) {
+			damage = 0;
+			ApplyHitFX(HIT_TARGET.MONSTER, RzConst.SKILL_CODE.DODGE);
+		} else {
+			int critPercent = Math.Min(rzkSlot.LV / 10 * 2, 20);
+			if (critPercent > UnityEngine.Random.Range(0, 101)) {
+				damage += (long)(damage * UnityEngine.Random.Range(30 + critPercent * 2, 70 + critPercent * 2) / 100f);
+				ApplyHitFX(HIT_TARGET.MONSTER, RzConst.SKILL_CODE.CRITICAL);
+				myAHL.showCritical_MonsterGot();
+				atkType = 4;
+			} else {
+				ApplyHitFX(HIT_TARGET.MONSTER);
+			}
+		}
+		myAHL.showDMG_MonsterGot(damage, atkType);
+		DamageMonster(damage);
+	}
+
+	/// <summary>
+	/// A skill of a colour: its damage by the skill's number, against the monster's resist, for its
+	/// mana; without the mana it fails.
+	/// </summary>
+	public void BattlePlayerSkill(RzConst.SKILL_CODE code) {
+		int colour = (code - RzConst.SKILL_CODE.BLUE1) / 4;
+		int skillNo = (code - RzConst.SKILL_CODE.BLUE1) % 4 + 1;
+		int mana = Balance.Get_SkillMana(colour * 4 + skillNo, 1);
+		if (rzkSlot.MP < mana) {
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
+			TogglePanelToast(true, "마나가 부족합니다", "Not enough MANA", "มานาไม่เพียงพอ", "Tidak cukup mana", "法力不夠");
+			return;
+		}
+		rzkSlot.MP -= mana;
+		sprCharacterMP.fillAmount = (float)rzkSlot.MP / rzkSlot.MPMAX_FINAL;
+		lblCharacterMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
+		int power = colour == 0 ? Balance.Get_BlueSkill(skillNo) : colour == 1 ? Balance.Get_GreenSkill(skillNo)
+			: colour == 2 ? Balance.Get_PurpleSkill(skillNo) : Balance.Get_RedSkill(skillNo);
+		long damage = Balance.GetDamageMagic(power, mobResist);
+		ApplyHitFX(HIT_TARGET.MONSTER, code);
+		myAHL.showDMG_MonsterGot(damage, colour + 1);
+		DamageMonster(damage);
+	}
+
+	private void DamageMonster(long damage) {
+		rzkSlot.MobHP = Math.Max(0L, rzkSlot.MobHP - damage);
+		UpdateMonsterHP();
+		if (rzkSlot.MobHP == 0) {
+			BattleVictory();
+		}
+	}
+
+	/// <summary>
+	/// The monster falls: gold, XP with its level-ups, a gear drop unless the bag is full, the
+	/// quests, a boss's record and the world boss's floor, then the result.
+	/// </summary>
+	private void BattleVictory() {
+		isBattleOver = true;
+		myAHL.showFX_MonsterDead();
+		bool isBoss = isLocalBossMonster || IsWorldBoss;
+		long gold = Balance.GetGold_Hunt(isBoss);
+		long xp = Balance.CharacterRetrievedXP(isBoss);
+		AddGold(gold);
+		CoolFXGold(true);
+		AddXP(xp);
+		AddQuestValue(0, 1);
+
+		string eqCode = Balance.DropGear(rzkSlot.MobLV);
+		if (eqCode != "-1" && !IsInventoryFull()) {
+			rzkSlot.lstEquipInvenR.Add(NewGear(eqCode, rzkSlot.MobLV));
+			ReloadInvenGears();
+			EnableInventoryRNButton(true);
+		}
+
+		if (IsWorldBoss) {
+			rzkCommon.WORLDRANK_TIER++;
+			showWorldBossClassUp = rzkCommon.WORLDRANK_TIER % 5 == 0;
+			AddQuestValue(4, 1);
+		} else if (isLocalBossMonster) {
+			if (localBossMonsterIdx < rzkSlot.BOSS_HUNTER_QUEST.Length) {
+				rzkSlot.BOSS_HUNTER_QUEST[localBossMonsterIdx] = 1;
+				AddQuestValue(8, 1);
+			}
+			if (localBossMonsterIdx < rzkSlot.WORLDMAP_UNLOCK.Length) {
+				rzkSlot.WORLDMAP_UNLOCK[localBossMonsterIdx] = true;
+			}
+			if (localBossMonsterIdx == RzConst.BossLv.Length - 1) {
+				StartCoroutine(DelayedDoEnding());
+			}
+		}
+		showEventLetter = true;
+		ProcessVictoryGold(gold, xp);
+		TogglePanelBattleResult(true, true);
+	}
+
+	/// <summary>
+	/// Each level reached raises the stats and refills HP and MP.
+	/// </summary>
+	private void AddXP(long xp) {
+		rzkSlot.XP += xp;
+		while (rzkSlot.XP >= Balance.CharacterRequiredXP()) {
+			rzkSlot.XP -= Balance.CharacterRequiredXP();
+			rzkSlot.LV++;
+			CalcFinalStats();
+			rzkSlot.HP = rzkSlot.HPMAX_FINAL;
+			rzkSlot.MP = rzkSlot.MPMAX_FINAL;
+			Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.LEVEL_UP);
+			myAHL.showLevelUp();
+			AddQuestValue(3, 1);
+		}
+		UpdateCharacterHUD();
+	}
+
+	/// <summary>
+	/// The HUD's level, XP, HP and MP.
+	/// </summary>
+	private void UpdateCharacterHUD() {
+		lblCharLV.text = string.Format("Lv.{0}", rzkSlot.LV);
+		sprCharXP.fillAmount = Balance.CharacterXP();
+		sprCharHP.fillAmount = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
+		sprCharMP.fillAmount = (float)rzkSlot.MP / rzkSlot.MPMAX_FINAL;
+		lblCharHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+		lblCharMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
+	}
+
+	/// <summary>
+	/// The final stats from the level's base stats: the character type's main stat gives ATK, VIT
+	/// gives DEF and HP, INT gives MP, DEX gives dodge; luck comes from the difficulty and research.
+	/// </summary>
+	public void CalcFinalStats() {
+		int str = Balance.PlayerSTR(rzkSlot.LV), dex = Balance.PlayerDEX(rzkSlot.LV);
+		int intel = Balance.PlayerINT(rzkSlot.LV), vit = Balance.PlayerVIT(rzkSlot.LV);
+		int statType = Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_STAT_TYPE;
+		rzkSlot.ATK_FINAL = 2 * (statType == 0 ? str : statType == 1 ? dex : intel);
+		rzkSlot.DEF_FINAL = vit;
+		rzkSlot.HPMAX_FINAL = vit * 10;
+		rzkSlot.MPMAX_FINAL = intel * 5;
+		rzkSlot.DODGE_FINAL = 1000 + dex / 2;
+		rzkSlot.LUCK_FINAL = rzkSlot.DIFF_BUFF_LUCK_BOOST + rzkCommon.GoldResearchLv[2] * 0.003f + rzkCommon.RubyResearchLv[2] * 0.01f;
+		rzkSlot.ATTACK_SPEED_FINAL = 20;
+	}
+
+	public void UsePotion() {
+		if (rzkCommon.POTION <= 0) {
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
+			TogglePanelToast(true, "포션이 없습니다", "No potion left", "ไม่มียาเหลือ", "Tidak ada ramuan", "沒有藥水了");
+			return;
+		}
+		AddPotion(-1);
+		rzkSlot.HP = rzkSlot.HPMAX_FINAL;
+		sprCharacterHP.fillAmount = 1f;
+		lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+		EnableBloodSplatter(false);
+		UpdateCharacterHUD();
+	}
+
+	public void TogglePanelBattleResult(bool flag, bool won) {
+		NGUITools.SetActive(panelBattleResult, flag);
+		if (flag) {
+			lblBattleResultGold.text = "0";
+			lblBattleResultXP.text = "0";
+			TogglePanelShadow(true, panelBattleResult.GetComponent<UIPanel>().depth);
+		}
+	}
+
+	public void TogglePanelBattleResultDO() {
+		panelBattleResult.GetComponent<DtMove_Top_BattleResult>().Shutdown();
+	}
+
+	/// <summary>
+	/// Back on the map after the result: the encounter gauge starts again and a boss's music ends.
+	/// </summary>
+	public void AfterBattleReset() {
+		if (isLocalBossMonster || IsWorldBoss) {
+			sceneStageBGM.Play_BGM(RzConst.BGM_TAG.BGM);
+		}
+		isLocalBossMonster = false;
+		PhysicCharBehaviour.MonsterRadarIndicator = 0;
+		CoolFXGold(false);
+		UpdateCharacterHUD();
+	}
+
+	public void CoolFXGold(bool flag) {
+		NGUITools.SetActive(goCoolFXGold, flag);
+	}
+
+	/// <summary>
+	/// Lights the letters of "THEDARK" found so far; all seven give an artifact ticket and start over.
+	/// </summary>
+	public void CheckEventLetter() {
+		bool all = true;
+		for (int i = 0; i < rzkCommon.EVENT_LETTER.Length; i++) {
+			NGUITools.SetActive(goEventLetter[i], rzkCommon.EVENT_LETTER[i]);
+			all &= rzkCommon.EVENT_LETTER[i];
+		}
+		if (all) {
+			AddGearTicket(1, 5);
+			rzkCommon.EVENT_LETTER = new bool[rzkCommon.EVENT_LETTER.Length];
+			TogglePanelToast(true, "유물 뽑기권 1장 획득", "1 Artifact Ticket");
+		}
+	}
+
 	IEnumerator DelayedDoEnding(){
 		yield return new WaitForSeconds (2.5f);
 		Singleton<RzSceneManager>.Instance.LoadSceneEnding ();
@@ -475,6 +796,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 	public void ApplyZone(int zoneLv){
 		lastZoneLv = zoneLv;
 		int monsterLv = Balance.MonsterLvByZoneLv (zoneLv);
+		rzkSlot.MobLV = monsterLv;
 		rzkSlot.ZoneLv = zoneLv;
 		float characterHP = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
 		if (characterHP <= 0.15f) {

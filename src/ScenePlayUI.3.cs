@@ -37,4 +37,54 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
         uiGridInvenCommon.Reposition();
     }
 
+
+    private const int INVEN_R_MAX = 60;
+
+    public bool IsInventoryFull()
+    {
+        return rzkSlot.lstEquipInvenR.Count >= INVEN_R_MAX;
+    }
+
+    /// <summary>
+    /// Lays the bag and the storage out again after their lists changed.
+    /// </summary>
+    public void ReloadInvenGears()
+    {
+        foreach (UIGrid grid in new[] { uiGridInvenR, uiGridInvenCommon })
+        {
+            while (grid.transform.childCount > 0)
+            {
+                GameObject icon = grid.transform.GetChild(0).gameObject;
+                icon.transform.SetParent(null, false);
+                GameObjectUtil.Destroy(icon);
+            }
+        }
+        lstEQItemR.Clear();
+        lstEQItemCommon.Clear();
+        LoadInvenRGears();
+    }
+
+    /// <summary>
+    /// A new gear of the code for the required level: weapons deal damage and armor protects, by
+    /// the class's range; it has one attribute per class step, and weapons an attack speed.
+    /// </summary>
+    public EquipInInven NewGear(string eqCode, int requiredLv)
+    {
+        int type = int.Parse(eqCode[2].ToString(), System.Globalization.NumberStyles.HexNumber);
+        int eClass = int.Parse(eqCode[3].ToString());
+        int statType = type == RzConst.EQUIP_TYPE.LEFT || type == RzConst.EQUIP_TYPE.RIGHT ? 0 : 1;
+        int statValue = (int)Balance.GetSuitableValue(RzConst.STAT_DROP_BEGIN[statType, eClass], RzConst.STAT_DROP_END[statType, eClass], requiredLv);
+        int[] attrType = new int[5];
+        float[] attrValue = new float[5];
+        for (int i = 0; i < System.Math.Min(eClass, 5); i++)
+        {
+            attrType[i] = Random.Range(2, 17);
+            attrValue[i] = (int)Balance.GetSuitableValue(1, 20, requiredLv);
+        }
+        EquipInInven gear = new EquipInInven();
+        gear.SetItemDetails(eqCode, 0, Balance.GetGold_Sell(requiredLv, 0, eClass), statType, statValue, attrType[0], attrValue[0], requiredLv,
+            attrType[1], attrValue[1], attrType[2], attrValue[2], attrType[3], attrValue[3], attrType[4], attrValue[4],
+            statType == 0 ? Balance.Get_AtkSpd_ByGearClass(eClass) : 0);
+        return gear;
+    }
 }

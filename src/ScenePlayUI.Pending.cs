@@ -3,20 +3,8 @@ using System;
 // The actions that other open issues write; until then each says which issue it waits for.
 public partial class ScenePlayUI
 {
-	private const string BATTLE = "the issue \"Battle: encounters, boss and world-boss fights\"";
 	private const string GEAR = "the issue \"Inventory and gear\"";
 	private const string NPC = "the issue \"NPCs and progression\"";
-
-	public void TogglePanelBattle(bool flag, bool isBoss = false) { throw new NotImplementedException(BATTLE); }
-	public void UpdateBattleUI(bool isBoss, int bossIdx) { throw new NotImplementedException(BATTLE); }
-	public void UpdateWorldBossBattleUI(bool flag, int tier) { throw new NotImplementedException(BATTLE); }
-	public void BattlePlayerSkill(RzConst.SKILL_CODE code) { throw new NotImplementedException(BATTLE); }
-	public void UsePotion() { throw new NotImplementedException(BATTLE); }
-	public void TogglePanelBattleResult(bool flag, bool won) { throw new NotImplementedException(BATTLE); }
-	public void TogglePanelBattleResultDO() { throw new NotImplementedException(BATTLE); }
-	public void AfterBattleReset() { throw new NotImplementedException(BATTLE); }
-	public void CoolFXGold(bool flag) { throw new NotImplementedException(BATTLE); }
-	public void CheckEventLetter() { throw new NotImplementedException(BATTLE); }
 
 	public void LoadInvenLGears() { throw new NotImplementedException(GEAR); }
 	public void CurrentEQItem(string eqCode, int eClass, int upgLv, int type, long price, int statType, int statValue, int attrType1, float attrValue1, int extra, int attrType2, float attrValue2, int attrType3, float attrValue3, int attrType4, float attrValue4, int attrType5, float attrValue5, int atkSpd) { throw new NotImplementedException(GEAR); }
@@ -27,7 +15,6 @@ public partial class ScenePlayUI
 	public void InvenLTakeOff() { throw new NotImplementedException(GEAR); }
 	public void RemoveEquipFromInvenR(RzConst.INVEN_GEAR_REMOVE_TYPE removeType) { throw new NotImplementedException(GEAR); }
 	public void SellAllEquipFromInvenR(int eClass, bool isSell) { throw new NotImplementedException(GEAR); }
-	public bool IsInventoryFull() { throw new NotImplementedException(GEAR); }
 	public void MoveEquipToInvenCommon() { throw new NotImplementedException(GEAR); }
 	public void DoBoxOpen(int boxIdx) { throw new NotImplementedException(GEAR); }
 	public void TogglePanelEquipUpgrade(bool flag) { throw new NotImplementedException(GEAR); }

@@ -26,8 +26,9 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	// The counters of the HUD.
 	public UILabel lblGold, lblRuby, lblMask, lblKey, lblBone;
-	public UILabel lblCharHP, lblCharMP;
-	public UISprite sprCharHP, sprCharMP;
+	public UILabel lblCharLV, lblCharHP, lblCharMP;
+	public UISprite sprCharXP, sprCharHP, sprCharMP;
+	public GameObject[] goEventLetter;
 
 	// The panels.
 	public GameObject panelBack, panelCover, panelRecovery, panelAskReview, panelLoading, panelGuide;
@@ -84,6 +85,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	public UILabel lblCharacterHP, lblCharacterMP;
 	public UISprite sprCharacterHP, sprCharacterMP;
 	public UISprite[] sprSkillCoverInBattle;
+	public UIButton[] btnBattleSkill;
+	public UILabel lblMonsterHP;
+	public UISprite sprMonsterHP;
+	public GameObject goCoolFXGold;
 	public float[] skillGauge = new float[4];
 	public bool IsBattleOn, IsWorldBoss, isBattleOver, isLocalBossMonster, showEventLetter, showWorldBossClassUp;
 	public int localBossMonsterIdx;
@@ -103,14 +108,19 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	{
 		current_stage_idx = Singleton<RzPlayerPrefs>.Instance.CURRENT_STAGE_IDX;
 		InitStats();
+		CalcFinalStats();
+		// The town is where the character rests.
+		if (current_stage_idx == 0)
+		{
+			rzkSlot.HP = rzkSlot.HPMAX_FINAL;
+			rzkSlot.MP = rzkSlot.MPMAX_FINAL;
+		}
+		UpdateCharacterHUD();
 		AddPotion(0);
 		LoadInvenRGears();
+		CheckEventLetter();
 		ToggleHUDButtons(!rzkCommon.HUD_BUTTONS_HIDDEN);
 		EnableJoystick(true);
-		sprCharHP.fillAmount = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
-		sprCharMP.fillAmount = (float)rzkSlot.MP / rzkSlot.MPMAX_FINAL;
-		lblCharHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
-		lblCharMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
 
 		// The town and the first stages give a hint the first time, Act 2 every time.
 		if (current_stage_idx < 4)

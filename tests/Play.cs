@@ -50,6 +50,15 @@ namespace Tests
             return p;
         }
 
+        /// <summary>Into stage 1 through the world map, past its hint.</summary>
+        public static Play InStage1()
+        {
+            Play p = InTown();
+            p.Do("walk NPC WorldMap", "wait 1", "click Sprite Stage Prog 1", "click Sprite Difficulty Yes", "wait 1",
+                "click Sprite NPC Tutorial OK", "wait 1");
+            return p;
+        }
+
         public bool Ended
         {
             get { return host.Ended; }

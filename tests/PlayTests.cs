@@ -66,8 +66,8 @@ namespace Tests
             Play p = Play.InTown();
             p.Do("walk NPC WorldMap", "wait 1", "click Sprite Stage Prog 1", "click Sprite Difficulty Yes", "wait 1",
                 "click Sprite NPC Tutorial OK", "wait 1");
-            Assert.Contains("+ lblWarning: WARNING", p.Do("walk ZONE 2"));
-            Assert.Equal(2, Singleton<RzkSlot>.Instance.ZoneLv);
+            Assert.Contains("+ lblWarning: WARNING", p.Do("walk ZONE 1"));
+            Assert.Equal(1, Singleton<RzkSlot>.Instance.ZoneLv);
             Assert.Contains("- lblWarning: WARNING", p.Do("walk Boss 1"));
             Assert.Equal(0, Singleton<RzPlayerPrefs>.Instance.CURRENT_ZONE_LEVEL);
         }
