@@ -105,9 +105,14 @@ namespace Host
             Report();
         }
 
+        /// <summary>NGUI's tap; "NAME #N" taps the N-th active object of that name.</summary>
         private void Tap(string name, string message)
         {
-            GameObject go = Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            int nth = 1;
+            int mark = name.LastIndexOf(" #");
+            if (mark > 0 && int.TryParse(name.Substring(mark + 2), out nth))
+                name = name.Substring(0, mark);
+            GameObject go = Engine.Live().Where(g => g.name == name && g.activeInHierarchy).Skip(nth - 1).FirstOrDefault();
             if (go == null)
             {
                 bool hidden = Engine.Live().Any(g => g.name == name);

@@ -103,7 +103,8 @@ namespace Host
             ("lblBattle", "panelBattle"), ("lblCharacter", "panelBattle"), ("sprCharacter", "panelBattle"), ("lblBossName", "bossName"), ("lblBattleClass", "bossName"), ("lblBattleBossMonster", "bossName"),
             ("sprSkillCoverInBattle", "panelBattle"), ("ui2dMonster", "panelBattle"), ("lblMonsterHP", "panelBattle"), ("sprMonsterHP", "panelBattle"), ("lblBattleResult", "panelBattleResult"),
             ("lblGiveUp", "panelBattleQuit"), ("lblGameOver", "panelGameOver"), ("lblAskReview", "panelAskReview"),
-            ("lblData", "panelBack"), ("lblGuide", "panelGuide"), ("lblTab", "panelGuide"), ("lblAct2", "panelAct2Diff"), ("lblLoading", "panelLoading"), ("lblWarning", "warning")
+            ("lblData", "panelBack"), ("lblGuide", "panelGuide"), ("lblTab", "panelGuide"), ("lblAct2", "panelAct2Diff"), ("lblEquipUpg", "panelEquipUpgrade"), ("lblEquipLevelUp", "panelEquipLevelUp"),
+            ("lblEquipHellUp", "panelEquipHellUp"), ("lblEquipChange", "panelEquipChange"), ("lblLoading", "panelLoading"), ("lblWarning", "warning")
         };
 
         // Array sizes, as the code that reads each array needs them.
@@ -117,7 +118,7 @@ namespace Host
             ["sprSkillCoverInBattle"] = 5, ["lblInvenLAttr"] = 17, ["lblNPCWeaponType"] = 16, ["lblQuestTitle"] = 16,
             ["lblQuestContent"] = 16, ["lblGuideGearClass"] = 8, ["lblGuideStageName"] = 7, ["lblGuideStageFeature"] = 7,
             ["lblGuideStageLimit"] = 7, ["lblGuideNPCName"] = 12, ["lblGuideNPCLocation"] = 12, ["lblGuideNPCFeature"] = 12,
-            ["lblAct2Diff"] = 3, ["lblAct2DiffDetail"] = 3, ["goEventLetter"] = 7, ["goFX"] = Enum.GetValues<RzConst.SKILL_CODE>().Length,
+            ["lblAct2Diff"] = 3, ["lblAct2DiffDetail"] = 3, ["goEventLetter"] = 7, ["lblInvenLStatValue"] = 17, ["lblNPCWheelTicketCount"] = 6, ["goFX"] = Enum.GetValues<RzConst.SKILL_CODE>().Length,
         };
 
         // The NPCs of the town.
@@ -181,6 +182,8 @@ namespace Host
             ui.togDifficulty = Numbered("Sprite Diff", 7).Select(n => at["panelWorldMap"].transform.Find(n).gameObject.AddComponent<UIToggle>()).ToArray();
             foreach (UIToggle toggle in ui.togDifficulty)
                 toggle.group = 1;
+            ui.sprInvenL = Numbered("Sprite InvenL", 12).Select(n => at["panelInvenL"].transform.Find(n).gameObject.AddComponent<UISprite>()).ToArray();
+            ui.dtEquipUpgFX = Build.Add<Dt_Popup_Punch_EquipUpg>("Equip Upgrade FX", at["panelEquipUpgrade"]);
             ui.uiGridInvenR = Build.Add<UIGrid>("Grid InvenR", at["panelInvenR"]);
             ui.uiGridInvenCommon = Build.Add<UIGrid>("Grid InvenCommon", at["panelInvenCommon"]);
             ui.goEquipIcon = Icon<EQItem>("EQItem");
@@ -266,13 +269,23 @@ namespace Host
                 else if (stage > 10)
                     names.Add("GATE 10");
             }
+            if (stage != 0 && stage != 9)
+            {
+                // A chest of the stage's class now and then.
+                GameObject box = Build.Obj("Box" + Math.Min(stage, 6));
+                box.AddComponent<BoxCollider2D>().isTrigger = true;
+                Build.Add<ChestSpawner>("Chest Spawner").goChest = Engine.Prefab(box);
+                names.Add("Chest Spawner");
+            }
             // Zones lie along the road (y 0) with a gap between them, after what stands beside it.
             names = names.OrderBy(n => n.StartsWith("ZONE")).ToList();
             for (int i = 0; i < names.Count; i++)
             {
-                GameObject spot = Build.Obj(names[i]);
+                GameObject spot = GameObject.Find(names[i]) ?? Build.Obj(names[i]);
                 bool zone = names[i].StartsWith("ZONE");
                 spot.transform.localPosition = new Vector3(3f * (i + 1), zone ? 0f : 3f, 0);
+                if (spot.GetComponent<ChestSpawner>() != null)
+                    continue;
                 spot.AddComponent<BoxCollider2D>().size = zone ? new Vector2(2.5f, 2.5f) : new Vector2(1f, 1f);
                 spot.GetComponent<BoxCollider2D>().isTrigger = true;
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -13,8 +14,9 @@ public class RzkSlot : Singleton<RzkSlot>
     public long HP = 130;
     public long MP = 50;
     public int[] Material = new int[7];
-    // The bag.
+    // The bag, and the worn gear by slot (the gear type); an empty slot has type -1.
     public List<EquipInInven> lstEquipInvenR = new List<EquipInInven>();
+    public List<EquipInInven> lstEquipInvenL = Enumerable.Range(0, 12).Select(i => EmptySlot()).ToList();
     public int[] SET_COUNT = new int[6];
     // Chosen skill of each colour (index 0 passive, then blue, green, purple, red); a new
     // character has the first of each colour.
@@ -64,6 +66,13 @@ public class RzkSlot : Singleton<RzkSlot>
     private void Awake()
     {
         defaults = JsonUtility.ToJson(this);
+    }
+
+    public static EquipInInven EmptySlot()
+    {
+        EquipInInven empty = new EquipInInven();
+        empty.SetItemDetails("empty", 0, 0, 0, 0, 0, 0, 0);
+        return empty;
     }
 
     public void Save(string key)

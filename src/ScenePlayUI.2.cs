@@ -329,9 +329,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 
 		string eqCode = Balance.DropGear(rzkSlot.MobLV);
 		if (eqCode != "-1" && !IsInventoryFull()) {
-			rzkSlot.lstEquipInvenR.Add(NewGear(eqCode, rzkSlot.MobLV));
-			ReloadInvenGears();
-			EnableInventoryRNButton(true);
+			AddGear(eqCode);
 		}
 
 		if (IsWorldBoss) {
@@ -385,22 +383,6 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		lblCharMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
 	}
 
-	/// <summary>
-	/// The final stats from the level's base stats: the character type's main stat gives ATK, VIT
-	/// gives DEF and HP, INT gives MP, DEX gives dodge; luck comes from the difficulty and research.
-	/// </summary>
-	public void CalcFinalStats() {
-		int str = Balance.PlayerSTR(rzkSlot.LV), dex = Balance.PlayerDEX(rzkSlot.LV);
-		int intel = Balance.PlayerINT(rzkSlot.LV), vit = Balance.PlayerVIT(rzkSlot.LV);
-		int statType = Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_STAT_TYPE;
-		rzkSlot.ATK_FINAL = 2 * (statType == 0 ? str : statType == 1 ? dex : intel);
-		rzkSlot.DEF_FINAL = vit;
-		rzkSlot.HPMAX_FINAL = vit * 10;
-		rzkSlot.MPMAX_FINAL = intel * 5;
-		rzkSlot.DODGE_FINAL = 1000 + dex / 2;
-		rzkSlot.LUCK_FINAL = rzkSlot.DIFF_BUFF_LUCK_BOOST + rzkCommon.GoldResearchLv[2] * 0.003f + rzkCommon.RubyResearchLv[2] * 0.01f;
-		rzkSlot.ATTACK_SPEED_FINAL = 20;
-	}
 
 	public void UsePotion() {
 		if (rzkCommon.POTION <= 0) {
@@ -408,9 +390,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			TogglePanelToast(true, "포션이 없습니다", "No potion left", "ไม่มียาเหลือ", "Tidak ada ramuan", "沒有藥水了");
 			return;
 		}
+		// A potion restores 35% of the max HP, as the potion seller says.
 		AddPotion(-1);
-		rzkSlot.HP = rzkSlot.HPMAX_FINAL;
-		sprCharacterHP.fillAmount = 1f;
+		rzkSlot.HP = Math.Min(rzkSlot.HPMAX_FINAL, rzkSlot.HP + (long)(rzkSlot.HPMAX_FINAL * 0.35f));
+		sprCharacterHP.fillAmount = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
 		lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
 		EnableBloodSplatter(false);
 		UpdateCharacterHUD();

@@ -66,7 +66,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
     /// <summary>
     /// A new gear of the code for the required level: weapons deal damage and armor protects, by
-    /// the class's range; it has one attribute per class step, and weapons an attack speed.
+    /// the class's range; weapons have an attack speed.
     /// </summary>
     public EquipInInven NewGear(string eqCode, int requiredLv)
     {
@@ -74,17 +74,94 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
         int eClass = int.Parse(eqCode[3].ToString());
         int statType = type == RzConst.EQUIP_TYPE.LEFT || type == RzConst.EQUIP_TYPE.RIGHT ? 0 : 1;
         int statValue = (int)Balance.GetSuitableValue(RzConst.STAT_DROP_BEGIN[statType, eClass], RzConst.STAT_DROP_END[statType, eClass], requiredLv);
-        int[] attrType = new int[5];
-        float[] attrValue = new float[5];
-        for (int i = 0; i < System.Math.Min(eClass, 5); i++)
-        {
-            attrType[i] = Random.Range(2, 17);
-            attrValue[i] = (int)Balance.GetSuitableValue(1, 20, requiredLv);
-        }
         EquipInInven gear = new EquipInInven();
-        gear.SetItemDetails(eqCode, 0, Balance.GetGold_Sell(requiredLv, 0, eClass), statType, statValue, attrType[0], attrValue[0], requiredLv,
-            attrType[1], attrValue[1], attrType[2], attrValue[2], attrType[3], attrValue[3], attrType[4], attrValue[4],
-            statType == 0 ? Balance.Get_AtkSpd_ByGearClass(eClass) : 0);
+        gear.SetItemDetails(eqCode, 0, Balance.GetGold_Sell(requiredLv, 0, eClass), statType, statValue, 0, 0, requiredLv,
+            atkspd: statType == 0 ? Balance.Get_AtkSpd_ByGearClass(eClass) : 0);
+        RollAttributes(gear);
         return gear;
+    }
+
+    /// <summary>
+    /// One attribute per class step (up to five), each a row of the character info (2 to 16) with a
+    /// value by the gear's level.
+    /// </summary>
+    public void RollAttributes(EquipInInven gear)
+    {
+        int[] types = new int[5];
+        float[] values = new float[5];
+        for (int i = 0; i < System.Math.Min(gear.Class, 5); i++)
+        {
+            types[i] = Random.Range(2, 17);
+            values[i] = (int)Balance.GetSuitableValue(1, 20, gear.Extra);
+        }
+        gear.AttrType1 = types[0]; gear.AttrValue1 = values[0];
+        gear.AttrType2 = types[1]; gear.AttrValue2 = values[1];
+        gear.AttrType3 = types[2]; gear.AttrValue3 = values[2];
+        gear.AttrType4 = types[3]; gear.AttrValue4 = values[3];
+        gear.AttrType5 = types[4]; gear.AttrValue5 = values[4];
+    }
+
+    /// <summary>
+    /// A new gear of the code goes to the bottom of the bag.
+    /// </summary>
+    private void AddGear(string eqCode)
+    {
+        rzkSlot.lstEquipInvenR.Add(NewGear(eqCode, rzkSlot.LV));
+        ReloadInvenGears();
+        EnableInventoryRNButton(true);
+    }
+
+    /// <summary>
+    /// A chest: Box1 to Box6 hold a gear of at least their class (0 to 5) and some gold; the red box
+    /// holds rubies.
+    /// </summary>
+    public void DoBoxOpen(int boxIdx)
+    {
+        Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.EVENT2);
+        if (boxIdx == 6)
+        {
+            AddRuby(10);
+            myAHL.showGemPlus(10);
+            return;
+        }
+        AddGold(Balance.GetGold_Standard());
+        AddGear(Balance.PickGear(boxIdx));
+    }
+
+    /// <summary>
+    /// A gear ticket of a class gives a gear of at least that class, past the level caps.
+    /// </summary>
+    public void NPCWheelCommit(int idx, bool ticketUse)
+    {
+        if (rzkCommon.GEAR_TICKET[idx] < 1 || IsInventoryFull())
+        {
+            Singleton<ScenePlaySFX>.Instance.Play_VOICE(IsInventoryFull() ? RzConst.VOICE_TAG.INVENTORY_IS_FULL : RzConst.VOICE_TAG.NEGATIVE_F);
+            TogglePanelToast(true, "뽑기권이 없습니다", "No ticket of this class", "ไม่มีตั๋ว", "Tidak ada tiket", "沒有票");
+            return;
+        }
+        AddGearTicket(-1, idx);
+        AddGear(Balance.PickGear(idx, ticketUse));
+        TogglePanelNPCWheel(true);
+    }
+
+    /// <summary>
+    /// Rubies instead of a ticket: 30 for uncommon or better, 50 for rare or better.
+    /// </summary>
+    public void NPCWheelCommitRuby(int minClass, int priceIdx)
+    {
+        int price = new[] { 30, 50 }[priceIdx];
+        if (rzkCommon.GEMSTONE < price)
+        {
+            Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NOT_ENOUGH_RUBY_F);
+            TogglePanelToast(true, RzConst.KOR_NOT_ENOUGH_RUBY, RzConst.ENG_NOT_ENOUGH_RUBY, RzConst.TH_NOT_ENOUGH_RUBY, RzConst.IND_NOT_ENOUGH_RUBY, RzConst.TW_NOT_ENOUGH_RUBY);
+            return;
+        }
+        if (IsInventoryFull())
+        {
+            Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.INVENTORY_IS_FULL);
+            return;
+        }
+        AddRuby(-price);
+        AddGear(Balance.PickGear(minClass, true));
     }
 }

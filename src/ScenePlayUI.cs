@@ -76,6 +76,12 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	public List<EQItemCommon> lstEQItemCommon = new List<EQItemCommon>();
 	public UILabel[] lblInvenMaterial;
 	public UISprite[] sprInvenLGearSetFX;
+	public UISprite[] sprInvenL;
+	public UILabel[] lblInvenLStatValue;
+	public UILabel lblInvenRGearName, lblInvenRGearDetail, lblInvenRGearPriceValue, lblInvenLGearName, lblInvenLGearDetail;
+	public UILabel lblEquipUpgInfo, lblEquipLevelUpInfo, lblEquipHellUpInfo, lblEquipChangeInfo;
+	public Dt_Popup_Punch_EquipUpg dtEquipUpgFX;
+	public UILabel[] lblNPCWheelTicketCount;
 
 	// Battle.
 	public GameObject CharacterAnim, MonsterAnim, currentGOBoss;
@@ -301,6 +307,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	public void TogglePanelNPCWheel(bool flag)
 	{
+		for (int i = 0; i < lblNPCWheelTicketCount.Length; i++)
+		{
+			lblNPCWheelTicketCount[i].text = rzkCommon.GEAR_TICKET[i].ToString();
+		}
 		TogglePanelOverMap(panelNPCWheel, flag);
 	}
 

@@ -1,21 +1,12 @@
 using CreativeSpore;
 using UnityEngine;
 using Xunit;
+using static Tests.Play;
 
 namespace Tests
 {
     public class BattleTests
     {
-        private static RzkSlot Slot
-        {
-            get { return Singleton<RzkSlot>.Instance; }
-        }
-
-        private static RzkCommon Common
-        {
-            get { return Singleton<RzkCommon>.Instance; }
-        }
-
         [Fact]
         public void WalkingInAZone_LeadsToAFight_ThatEndsInTheResultWithGoldXPAndTheDrop()
         {
@@ -59,14 +50,14 @@ namespace Tests
         }
 
         [Fact]
-        public void APotion_RefillsHP_AndIsRefusedWhenNoneIsLeft()
+        public void APotion_Restores35PercentOfTheMaxHP_AndIsRefusedWhenNoneIsLeft()
         {
             Play p = Play.InStage1();
             p.Do("walk Boss 1");
             Slot.HP = 3;
             Common.POTION = 1;
             Assert.Contains("~ lblBattlePotion: 0", p.Do("click Sprite Battle Potion"));
-            Assert.Equal(Slot.HPMAX_FINAL, Slot.HP);
+            Assert.Equal(3 + (long)(Slot.HPMAX_FINAL * 0.35f), Slot.HP);
             Assert.Contains("No potion left", p.Do("click Sprite Battle Potion"));
         }
 

@@ -80,6 +80,16 @@ namespace Tests
             return sw.ToString();
         }
 
+        public static RzkSlot Slot
+        {
+            get { return Singleton<RzkSlot>.Instance; }
+        }
+
+        public static RzkCommon Common
+        {
+            get { return Singleton<RzkCommon>.Instance; }
+        }
+
         public static T Find<T>(string name) where T : Component
         {
             foreach (GameObject go in Engine.Live())
