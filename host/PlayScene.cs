@@ -87,7 +87,7 @@ namespace Host
         private static readonly (string prefix, string panel)[] Places =
         {
             ("lblNPCHunter", "panelNPCHunter"), ("lblNPCSynthesis", "panelNPCSynthesis"), ("lblNPCChangeMaterial", "panelNPCSynthesis"),
-            ("lblNPCExchange", "panelNPCExchange"), ("lblNPCTheDark", "panelNPCTheDark"), ("lblNPCPotion", "panelNPCPotion"),
+            ("lblNPCExchange", "panelNPCExchange"), ("lblNPCTheDark", "panelNPCTheDark"), ("goNPCTheDark", "panelNPCTheDark"), ("lblNPCPotion", "panelNPCPotion"),
             ("lblNPCArtisan", "panelNPCArtisan"), ("lblNPCTutorial", "panelNPCTutorial"), ("lblNPCWeapon", "panelNPCWeapon"),
             ("lblNPCAssassin", "panelNPCAssassin"), ("lblNPCWheel", "panelNPCWheel"), ("lblQuest", "panelQuest"),
             ("lblShop", "panelShop"), ("lblWatchAd", "panelShop"), ("lblRestore", "panelShop"), ("lblEventMat", "panelShop"),
@@ -118,7 +118,7 @@ namespace Host
             ["sprSkillCoverInBattle"] = 5, ["lblInvenLAttr"] = 17, ["lblNPCWeaponType"] = 16, ["lblQuestTitle"] = 16,
             ["lblQuestContent"] = 16, ["lblGuideGearClass"] = 8, ["lblGuideStageName"] = 7, ["lblGuideStageFeature"] = 7,
             ["lblGuideStageLimit"] = 7, ["lblGuideNPCName"] = 12, ["lblGuideNPCLocation"] = 12, ["lblGuideNPCFeature"] = 12,
-            ["lblAct2Diff"] = 3, ["lblAct2DiffDetail"] = 3, ["goEventLetter"] = 7, ["lblInvenLStatValue"] = 17, ["lblNPCWheelTicketCount"] = 6, ["goFX"] = Enum.GetValues<RzConst.SKILL_CODE>().Length,
+            ["lblAct2Diff"] = 3, ["lblAct2DiffDetail"] = 3, ["goEventLetter"] = 7, ["lblInvenLStatValue"] = 17, ["lblNPCWheelTicketCount"] = 6, ["goNPCTheDarkLock"] = 30, ["lblSpecialMaskCount"] = 10, ["lblSkillSelected"] = 5, ["goFX"] = Enum.GetValues<RzConst.SKILL_CODE>().Length,
         };
 
         // The NPCs of the town.
@@ -262,8 +262,13 @@ namespace Host
             else
             {
                 names.AddRange(Numbered("ZONE", 5));
-                int boss = stage <= 7 ? stage : stage < 35 ? 8 : Math.Min(12, stage / 10 + 5);
-                names.Add("Boss " + boss);
+                // The stage bosses, the assassin's three devils in stage 8, the ghosts of Act 2.
+                if (stage <= 7)
+                    names.Add("Boss " + stage);
+                else if (stage == 8)
+                    names.AddRange(new[] { "Boss 8", "Boss 9", "Boss 10" });
+                else if (stage > 10)
+                    names.Add(stage < 60 ? "Boss 11" : "Boss 12");
                 if (stage == 10)
                     names.AddRange(Scenes.Stages.Where(s => s > 10).Select(s => "GATE " + s));
                 else if (stage > 10)

@@ -21,6 +21,8 @@ public class RzkSlot : Singleton<RzkSlot>
     // Chosen skill of each colour (index 0 passive, then blue, green, purple, red); a new
     // character has the first of each colour.
     public int[] SELECTED_SKILL_IDX = { 0, 1, 1, 1, 1 };
+    // The three devils of the awakening challenge, and the awakening of each character.
+    public bool[] DEVIL_HUNTED = new bool[3];
     public int CAT_JOB;
     public int KNIGHT_JOB;
     public int WIZARD_JOB;

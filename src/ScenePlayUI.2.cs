@@ -333,20 +333,23 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		}
 
 		if (IsWorldBoss) {
+			// A floor's totem: a mask, a key or a bone by turns.
+			int totem = rzkCommon.WORLDRANK_TIER % 3;
+			if (totem == 0) {
+				AddMask(1);
+			} else if (totem == 1) {
+				AddKey(1);
+			} else {
+				AddBone(1);
+			}
 			rzkCommon.WORLDRANK_TIER++;
 			showWorldBossClassUp = rzkCommon.WORLDRANK_TIER % 5 == 0;
 			AddQuestValue(4, 1);
 		} else if (isLocalBossMonster) {
-			if (localBossMonsterIdx < rzkSlot.BOSS_HUNTER_QUEST.Length) {
-				rzkSlot.BOSS_HUNTER_QUEST[localBossMonsterIdx] = 1;
-				AddQuestValue(8, 1);
-			}
-			if (localBossMonsterIdx < rzkSlot.WORLDMAP_UNLOCK.Length) {
-				rzkSlot.WORLDMAP_UNLOCK[localBossMonsterIdx] = true;
-			}
-			if (localBossMonsterIdx == RzConst.BossLv.Length - 1) {
-				StartCoroutine(DelayedDoEnding());
-			}
+			BossBeaten(localBossMonsterIdx);
+		} else if (current_stage_idx > 10 && UnityEngine.Random.Range(0, 10) == 0) {
+			// Each region of Act 2 hides its devil mask.
+			AddSpecialMask(1, current_stage_idx / 10 - 3);
 		}
 		showEventLetter = true;
 		ProcessVictoryGold(gold, xp);
@@ -354,7 +357,35 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 	}
 
 	/// <summary>
-	/// Each level reached raises the stats and refills HP and MP.
+	/// A boss's record: the hunter's hunt and the next stage for the five stage bosses, the dark's
+	/// next level for the dragon in its dungeon, the awakening for the three devils, and the ending
+	/// for the last boss. The hunter has his word when the result closes.
+	/// </summary>
+	private void BossBeaten(int bossIdx) {
+		if (bossIdx < rzkSlot.BOSS_HUNTER_QUEST.Length && rzkSlot.BOSS_HUNTER_QUEST[bossIdx] == 0) {
+			rzkSlot.BOSS_HUNTER_QUEST[bossIdx] = 1;
+			AddQuestValue(8, 1);
+		}
+		if (bossIdx < rzkSlot.WORLDMAP_UNLOCK.Length) {
+			rzkSlot.WORLDMAP_UNLOCK[bossIdx] = true;
+		}
+		if (bossIdx == 5 && current_stage_idx == 6 && rzkSlot.CURRENT_DIFF_DD + 1 < rzkCommon.THEDARK_OPEN.Length) {
+			rzkCommon.THEDARK_OPEN[rzkSlot.CURRENT_DIFF_DD + 1] = true;
+		}
+		if (bossIdx >= 7 && bossIdx <= 9) {
+			rzkSlot.DEVIL_HUNTED[bossIdx - 7] = true;
+			CheckAwakening();
+		}
+		if (bossIdx == RzConst.BossLv.Length - 1) {
+			StartCoroutine(DelayedDoEnding());
+		}
+		hunterHasWord = true;
+	}
+
+	private bool hunterHasWord;
+
+	/// <summary>
+	/// Each level reached raises the stats and refills HP and MP, and some open a new skill.
 	/// </summary>
 	private void AddXP(long xp) {
 		rzkSlot.XP += xp;
@@ -367,6 +398,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.LEVEL_UP);
 			myAHL.showLevelUp();
 			AddQuestValue(3, 1);
+			ShowSkillUnlock();
 		}
 		UpdateCharacterHUD();
 	}
@@ -418,6 +450,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 	public void AfterBattleReset() {
 		if (isLocalBossMonster || IsWorldBoss) {
 			sceneStageBGM.Play_BGM(RzConst.BGM_TAG.BGM);
+		}
+		if (hunterHasWord) {
+			hunterHasWord = false;
+			NPCHunterAfterBoss(localBossMonsterIdx);
 		}
 		isLocalBossMonster = false;
 		PhysicCharBehaviour.MonsterRadarIndicator = 0;

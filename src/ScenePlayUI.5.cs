@@ -72,7 +72,98 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	public void TogglePanelSkills (bool flag)
 	{
+		ShowSelectedSkills ();
 		TogglePanelOverMap (panelSkills, flag);
+	}
+
+	// The four skills of each colour open at these levels.
+	private static readonly int[] SKILL_UNLOCK_LV = { 1, 20, 50, 100 };
+
+	private int SkillLv ()
+	{
+		return 1 + rzkSlot.LV / 20;
+	}
+
+	/// <summary>
+	/// A skill's name in the device language; skills are numbered passive, blue, green, purple,
+	/// red, four each.
+	/// </summary>
+	private static string SkillName (int skillIdx)
+	{
+		if (Application.systemLanguage == SystemLanguage.Thai) {
+			return RzConst.SKILL_NAME_TH [skillIdx];
+		} else if (Application.systemLanguage == SystemLanguage.Indonesian) {
+			return RzConst.SKILL_NAME_IND [skillIdx];
+		} else if (Application.systemLanguage == SystemLanguage.ChineseTraditional) {
+			return RzConst.SKILL_NAME_TW [skillIdx];
+		}
+		return RzConst.SKILL_NAME_ENG [skillIdx];
+	}
+
+	private void ShowSelectedSkills ()
+	{
+		for (int colour = 0; colour < lblSkillSelected.Length; colour++) {
+			int idx = rzkSlot.SELECTED_SKILL_IDX [colour];
+			lblSkillSelected [colour].text = idx == 0 ? "-" : SkillName (colour * 4 + idx - 1);
+		}
+	}
+
+	/// <summary>
+	/// The level just reached opens the next skill of every colour.
+	/// </summary>
+	private void ShowSkillUnlock ()
+	{
+		int tier = System.Array.IndexOf (SKILL_UNLOCK_LV, rzkSlot.LV);
+		if (tier > 0) {
+			myAHL.showSkillUnlock (4 + tier, 1, tier);
+			EnableSkillNButton (true);
+		}
+	}
+
+	/// <summary>
+	/// Chooses the skill of a colour (0 passive, 1 blue to 4 red), once its level is reached.
+	/// </summary>
+	private bool SetSkill (int colour, int idx)
+	{
+		if (rzkSlot.LV < SKILL_UNLOCK_LV [idx - 1]) {
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE (RzConst.VOICE_TAG.IMPOSSIBLE_F);
+			TogglePanelToast (true, string.Format ("Lv.{0} 이상 가능", SKILL_UNLOCK_LV [idx - 1]), string.Format ("Lv.{0} is required", SKILL_UNLOCK_LV [idx - 1]),
+				string.Format ("ต้องใช้ Lv.{0}", SKILL_UNLOCK_LV [idx - 1]), string.Format ("Lv.{0} diperlukan", SKILL_UNLOCK_LV [idx - 1]), string.Format ("需要Lv.{0}", SKILL_UNLOCK_LV [idx - 1]));
+			return false;
+		}
+		rzkSlot.SELECTED_SKILL_IDX [colour] = idx;
+		ShowSelectedSkills ();
+		return true;
+	}
+
+	/// <summary>
+	/// The passive skill lowers the mana of every skill by its value.
+	/// </summary>
+	public void SetSkill_Passive (int idx)
+	{
+		if (SetSkill (0, idx)) {
+			rzkSlot.PASSIVE_MANA_REDUCE = Balance.Get_PassiveSkill (idx, SkillLv ());
+		}
+	}
+
+	public void SetSkill_Blue (int idx)
+	{
+		SetSkill ((int)RzConst.ACTIVE_SKILL_TYPE.BLUE, idx);
+	}
+
+	public void SetSkill_Green (int idx)
+	{
+		SetSkill ((int)RzConst.ACTIVE_SKILL_TYPE.GREEN, idx);
+	}
+
+	public void SetSkill_Purple (int idx)
+	{
+		SetSkill ((int)RzConst.ACTIVE_SKILL_TYPE.PURPLE, idx);
+	}
+
+	public void SetSkill_Red (int idx)
+	{
+		SetSkill ((int)RzConst.ACTIVE_SKILL_TYPE.RED, idx);
 	}
 
 	/// <summary>

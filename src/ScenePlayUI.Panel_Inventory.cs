@@ -330,7 +330,7 @@ public partial class ScenePlayUI
 				}
 			}
 		}
-		finalStr = Balance.PlayerSTR( rzkSlot.LV ) + (int)attr[ 2 ];
+		finalStr = Balance.PlayerSTR( rzkSlot.LV ) + (int)attr[ 2 ] + ( rzkSlot.KNIGHT_JOB > 0 ? 70 : 0 );
 		finalDex = Balance.PlayerDEX( rzkSlot.LV ) + (int)attr[ 3 ];
 		finalInt = Balance.PlayerINT( rzkSlot.LV ) + (int)attr[ 4 ];
 		finalVit = Balance.PlayerVIT( rzkSlot.LV ) + (int)attr[ 5 ];
@@ -342,6 +342,20 @@ public partial class ScenePlayUI
 		rzkSlot.DODGE_FINAL = 1000 + finalDex / 2 + attr[ 15 ];
 		rzkSlot.LUCK_FINAL = rzkSlot.DIFF_BUFF_LUCK_BOOST + rzkCommon.GoldResearchLv[ 2 ] * 0.003f + rzkCommon.RubyResearchLv[ 2 ] * 0.01f + attr[ 16 ] * 0.01f;
 		rzkSlot.ATTACK_SPEED_FINAL = ( weaponSpeed > 0 ? weaponSpeed : 20 ) + (int)attr[ 8 ];
+		// The awakenings, as the assassin tells them (the sword master's STR is above).
+		if( rzkSlot.CAT_JOB > 0 )
+		{
+			rzkSlot.ATTACK_SPEED_FINAL = (int)( rzkSlot.ATTACK_SPEED_FINAL * 5.7f );
+			rzkSlot.DODGE_FINAL += 30;
+		}
+		if( rzkSlot.KNIGHT_JOB > 0 )
+		{
+			rzkSlot.HPMAX_FINAL += 6000;
+		}
+		if( rzkSlot.WIZARD_JOB > 0 )
+		{
+			rzkSlot.MPMAX_FINAL += 35;
+		}
 		rzkSlot.HP = Math.Min( rzkSlot.HP, rzkSlot.HPMAX_FINAL );
 		rzkSlot.MP = Math.Min( rzkSlot.MP, rzkSlot.MPMAX_FINAL );
 	}

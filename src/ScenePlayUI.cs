@@ -47,6 +47,9 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	public UILabel lblNPCHunterNote, lblNPCTutorialNote, lblNPCAssassinNote;
 	public UILabel lblNPCExchangeGoldAmount, lblNPCPotionAmount;
 	public UILabel[] lblNPCChangeMaterial;
+	public UILabel lblNPCArtisanInfo, lblNPCPotionPrice, lblNPCPotionMaxPrice;
+	public GameObject[] goNPCTheDarkLock;
+	public UILabel[] lblSpecialMaskCount, lblSkillSelected;
 
 	// Quests and research.
 	public UIButton[] btnQuestReward;
@@ -127,6 +130,12 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 		CheckEventLetter();
 		ToggleHUDButtons(!rzkCommon.HUD_BUTTONS_HIDDEN);
 		EnableJoystick(true);
+
+		// The maze starts at one of its three points.
+		if (current_stage_idx == 9)
+		{
+			SetCharacter_MazePosition(UnityEngine.Random.Range(1, 4));
+		}
 
 		// The town and the first stages give a hint the first time, Act 2 every time.
 		if (current_stage_idx < 4)
@@ -224,6 +233,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	public void TogglePanelNPCArtisan(bool flag)
 	{
+		ShowArtisan();
 		TogglePanelOverMap(panelNPCArtisan, flag);
 	}
 
@@ -252,6 +262,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	public void TogglePanelNPCPotion(bool flag)
 	{
+		ShowPotionPrices();
 		TogglePanelOverMap(panelNPCPotion, flag);
 	}
 
@@ -264,6 +275,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	public void TogglePanelNPCTheDark(bool flag)
 	{
+		for (int i = 0; i < goNPCTheDarkLock.Length; i++)
+		{
+			NGUITools.SetActive(goNPCTheDarkLock[i], !rzkCommon.THEDARK_OPEN[i]);
+		}
 		TogglePanelOverMap(panelNPCTheDark, flag);
 	}
 
@@ -323,6 +338,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 
 	public void TogglePanelSpecialMask(bool flag)
 	{
+		for (int i = 0; i < lblSpecialMaskCount.Length; i++)
+		{
+			lblSpecialMaskCount[i].text = rzkCommon.SPECIALMASK[i].ToString();
+		}
 		TogglePanelOverMap(panelSpecialMask, flag);
 	}
 
@@ -334,19 +353,202 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	}
 
 	/// <summary>
-	/// How many of the five stage bosses the hunter asked for are hunted.
+	/// How many of the five stage bosses the hunter asked for are hunted and not yet rewarded
+	/// (1 hunted, 2 rewarded).
 	/// </summary>
 	private int GetBossHuntQuest()
 	{
 		int hunted = 0;
 		foreach (int boss in rzkSlot.BOSS_HUNTER_QUEST)
 		{
-			if (boss != 0)
+			if (boss == 1)
 			{
 				hunted++;
 			}
 		}
 		return hunted;
+	}
+
+	/// <summary>
+	/// The hunter's word after a boss falls: the stage bosses one by one, then all five, the dragon,
+	/// the other great bosses, and the three devils once all of them awaken the character.
+	/// </summary>
+	private void NPCHunterAfterBoss(int bossIdx)
+	{
+		bool devil = bossIdx >= 7 && bossIdx <= 9;
+		if (devil && System.Array.IndexOf(rzkSlot.DEVIL_HUNTED, false) >= 0)
+		{
+			return;
+		}
+		int purpose = bossIdx < 5 ? (GetBossHuntQuest() >= 5 ? 3 : 2) : bossIdx == 5 ? 4 : devil ? 6 : 5;
+		TogglePanelNPCHunter(true, purpose);
+	}
+
+	/// <summary>
+	/// The hunter's promise: three dark stones for the five bosses, once.
+	/// </summary>
+	public void NPCHunterReward()
+	{
+		for (int i = 0; i < rzkSlot.BOSS_HUNTER_QUEST.Length; i++)
+		{
+			rzkSlot.BOSS_HUNTER_QUEST[i] = 2;
+		}
+		rzkCommon.Material[6] += 3;
+		AddMaterial(0, 6);
+		StartCoroutine(NPCHunterDDTicket3());
+	}
+
+	/// <summary>
+	/// The salvage tech: each level lets the next class be salvaged, up to artifacts.
+	/// </summary>
+	private const int ARTISAN_LV_MAX = 5;
+
+	private void ShowArtisan()
+	{
+		lblNPCArtisanInfo.text = string.Format("Lv.{0} / {1}\n{2:N0} G", rzkCommon.ARTISAN_LV, ARTISAN_LV_MAX, Balance.GetGold_ArtisanUpgrade());
+	}
+
+	public void NPCArtisanUpgrade()
+	{
+		if (rzkCommon.ARTISAN_LV >= ARTISAN_LV_MAX)
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.IMPOSSIBLE_F);
+			TogglePanelToast(true, "더이상 연구할 수 없습니다.", "Already upgraded to Max", "อัปเกรดเป็น Max แล้ว", "Sudah diupgrade ke Max", "已升級到最大");
+			return;
+		}
+		if (!Spend(Balance.GetGold_ArtisanUpgrade()))
+		{
+			return;
+		}
+		rzkCommon.ARTISAN_LV++;
+		Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.UPGRADE_SUCCESS);
+		ShowArtisan();
+	}
+
+	private void ShowPotionPrices()
+	{
+		lblNPCPotionPrice.text = string.Format("{0:N0} G", Balance.GetGold_Potion());
+		lblNPCPotionMaxPrice.text = string.Format("{0:N0} G", Balance.GetGold_PotionMaxUpgrade());
+		AddPotion(0);
+	}
+
+	/// <summary>
+	/// A potion, while there is room for it.
+	/// </summary>
+	public void NPCPotionPurchase()
+	{
+		if (rzkCommon.POTION >= rzkCommon.POTION_MAX)
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
+			TogglePanelToast(true, "포션이 가득 찼습니다", "Your potions are full", "ยาเต็มแล้ว", "Ramuan penuh", "藥水已滿");
+			return;
+		}
+		if (Spend(Balance.GetGold_Potion()))
+		{
+			AddPotion(1);
+		}
+	}
+
+	/// <summary>
+	/// One more potion can be carried.
+	/// </summary>
+	public void NPCPotionMaxPurchase()
+	{
+		if (Spend(Balance.GetGold_PotionMaxUpgrade()))
+		{
+			rzkCommon.POTION_MAX++;
+			ShowPotionPrices();
+		}
+	}
+
+	/// <summary>
+	/// The awakening challenge: from level 99 and for its fee, the three devils of stage 8 who hold
+	/// the angel's wings.
+	/// </summary>
+	private const long ASSASSIN_FEE = 1000000;
+
+	public void NPCAssassinEnter()
+	{
+		if (rzkSlot.LV < 99)
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.IMPOSSIBLE_F);
+			TogglePanelToast(true, "99 레벨 이상만 도전 가능합니다", "Lv.99 is required", "ต้องใช้ Lv.99", "Lv.99 diperlukan", "需要Lv.99");
+			return;
+		}
+		if (Spend(ASSASSIN_FEE))
+		{
+			TogglePanelLoading(true);
+			Singleton<RzSceneManager>.Instance.LoadSceneStage(8);
+		}
+	}
+
+	/// <summary>
+	/// The three devils (bosses 8 to 10) all beaten: the character of this slot awakens.
+	/// </summary>
+	private void CheckAwakening()
+	{
+		if (System.Array.IndexOf(rzkSlot.DEVIL_HUNTED, false) >= 0)
+		{
+			return;
+		}
+		switch (Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_IDX)
+		{
+		case 0:
+			rzkSlot.CAT_JOB = 1;
+			break;
+		case 1:
+			rzkSlot.KNIGHT_JOB = 1;
+			break;
+		default:
+			rzkSlot.WIZARD_JOB = 1;
+			break;
+		}
+		rzkCommon.ANY_JOB = 7;
+		Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.LEVEL_UP);
+		TogglePanelToast(true, "각성했습니다!", "You are awakened!", "คุณตื่นขึ้นแล้ว!", "Anda telah bangkit!", "你覺醒了！");
+		CalcFinalStats();
+	}
+
+	/// <summary>
+	/// The dark's dungeon levels: the first opens with the hunter's reward, each next one when the
+	/// dragon falls on the one before.
+	/// </summary>
+	public void NPCTheDarkSelect(int idx)
+	{
+		if (!rzkCommon.THEDARK_OPEN[idx])
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
+			TogglePanelToast(true, "아직 열리지 않았습니다", "Not open yet", "ยังไม่เปิด", "Belum terbuka", "尚未開放");
+			return;
+		}
+		rzkSlot.CURRENT_DIFF_DD = idx;
+	}
+
+	/// <summary>
+	/// Enters the chosen level with a soulstone (a dark stone) or with 10 rubies.
+	/// </summary>
+	public void NPCTheDarkOK(bool bySoulstone)
+	{
+		if (!rzkCommon.THEDARK_OPEN[rzkSlot.CURRENT_DIFF_DD])
+		{
+			NPCTheDarkSelect(rzkSlot.CURRENT_DIFF_DD);
+			return;
+		}
+		if (bySoulstone ? !Spend(0, 6, 1) : rzkCommon.GEMSTONE < 10)
+		{
+			if (!bySoulstone)
+			{
+				Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NOT_ENOUGH_RUBY_F);
+				TogglePanelToast(true, RzConst.KOR_NOT_ENOUGH_RUBY, RzConst.ENG_NOT_ENOUGH_RUBY, RzConst.TH_NOT_ENOUGH_RUBY, RzConst.IND_NOT_ENOUGH_RUBY, RzConst.TW_NOT_ENOUGH_RUBY);
+			}
+			return;
+		}
+		if (!bySoulstone)
+		{
+			AddRuby(-10);
+		}
+		TogglePanelLoading(true);
+		Singleton<RzSceneManager>.Instance.LoadSceneStage(6);
 	}
 
 	/// <summary>

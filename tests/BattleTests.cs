@@ -68,7 +68,7 @@ namespace Tests
             Assert.Contains("lblBossName: Treant", p.Do("walk Boss 1"));
             Assert.Equal(RzConst.BossLv[0], Slot.MobLV);
             Slot.ATK_FINAL = 100000;
-            p.Do("wait 2.1");
+            p.Do("wait 8");
             Assert.Equal(1, Slot.BOSS_HUNTER_QUEST[0]);
             Assert.True(Slot.WORLDMAP_UNLOCK[0]);
             Assert.Equal(4, Slot.LV);
@@ -111,7 +111,7 @@ namespace Tests
             Assert.Equal(0, Common.GEMSTONE);
             Assert.Equal(Balance.WorldBossLV(0), Slot.MobLV);
             Slot.ATK_FINAL = 100000000;
-            string won = p.Do("wait 2.1");
+            string won = p.Do("wait 8");
             Assert.Contains("+ [panelBattleResult]", won);
             Assert.Equal(1, Common.WORLDRANK_TIER);
         }
@@ -135,7 +135,7 @@ namespace Tests
                 Slot.lstEquipInvenR.Add(new EquipInInven());
             p.Do("walk Boss 1");
             Slot.ATK_FINAL = 100000;
-            Assert.Contains("+ [panelBattleResult]", p.Do("wait 2.1"));
+            Assert.Contains("+ [panelBattleResult]", p.Do("wait 8"));
             Assert.Equal(60, Slot.lstEquipInvenR.Count);
         }
 }

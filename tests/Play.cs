@@ -22,6 +22,7 @@ namespace Tests
             DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
             Application.persistentDataPath = DataDir;
             Application.systemLanguage = language;
+            UnityEngine.Random.InitState(1);
             Restart();
         }
 

@@ -79,7 +79,8 @@ namespace Tests
             Assert.Contains("Lv.100 is required", p.Do("walk AREA 5"));
 
             Singleton<RzkSlot>.Instance.LV = 100;
-            string act2 = p.Do("walk GATE TEMP", "walk AREA 5", "wait 1");
+            Assert.Contains("+ [panelAct2Diff]", p.Do("walk GATE TEMP", "walk AREA 5"));
+            string act2 = p.Do("click Sprite Act2 Diff 1", "wait 1");
             Assert.Contains("scene Scene Loading", act2);
             Assert.Contains("scene Scene Stage 10", act2);
             string gate = p.Do("walk GATE 45", "wait 1");

@@ -243,12 +243,8 @@ namespace CreativeSpore
                 }
                 else
                 {
-                    // Stage 10 is written to both the world-map selection and the current stage
-                    // index before the load.
-                    RzConst.selectedWorldMapStage = 10;
-
-                    RzPlayerPrefs.Instance.CURRENT_STAGE_IDX = RzConst.selectedWorldMapStage;
-                    RzSceneManager.Instance.LoadSceneStage(RzPlayerPrefs.Instance.CURRENT_STAGE_IDX);
+                    // The Act 2 difficulty is chosen first; its choice loads stage 10.
+                    ScenePlayUI.Instance.TogglePanelAct2Diff(true);
                 }
             }
             else if (mapCollider.gameObject.name == "Boss 1" || mapCollider.gameObject.name == "Boss 2" 

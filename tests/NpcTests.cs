@@ -1,0 +1,172 @@
+using UnityEngine;
+using Xunit;
+using static Tests.Play;
+
+namespace Tests
+{
+    public class NpcTests
+    {
+        [Fact]
+        public void TheArtisan_RaisesTheSalvageLevel_AndRefusesWithoutGoldOrAtTheTop()
+        {
+            Play p = Play.InTown();
+            Assert.Contains("Not enough GOLD", p.Do("walk NPC Artisan", "wait 1", "click Sprite NPC Artisan Upgrade"));
+            Common.GOLD = Balance.GetGold_ArtisanUpgrade();
+            Assert.Contains("~ lblNPCArtisanInfo: Lv.1 / 5", p.Do("click Sprite NPC Artisan Upgrade"));
+            Assert.Equal(0, Common.GOLD);
+            Common.ARTISAN_LV = 5;
+            Assert.Contains("Already upgraded to Max", p.Do("click Sprite NPC Artisan Upgrade"));
+        }
+
+        [Fact]
+        public void ThePotionSeller_SellsWhileThereIsRoom_AndRaisesTheMax()
+        {
+            Play p = Play.InTown();
+            Common.GOLD = 100000;
+            Assert.Contains("Your potions are full", p.Do("walk NPC Potion", "wait 1", "click Sprite NPC Potion Purchase"));
+            p.Do("click Sprite NPC Potion Max");
+            Assert.Equal(3, Common.POTION_MAX);
+            Assert.Contains("~ lblNPCPotionAmount: 3/3", p.Do("click Sprite NPC Potion Purchase"));
+            Assert.Equal(100000 - 780 - Balance.GetGold_Potion(), Common.GOLD);
+        }
+
+        [Fact]
+        public void TheAssassin_SendsALevel99ToTheDevils_AndBeatingAllThreeAwakens()
+        {
+            Play p = Play.InTown();
+            Assert.Contains("Lv.99 is required", p.Do("walk NPC Assassin", "wait 1", "click Sprite NPC Assassin Enter Gold"));
+            Slot.LV = 99;
+            Common.GOLD = 1000000;
+            Assert.Contains("scene Scene Stage 8", p.Do("click Sprite NPC Assassin Enter Gold", "wait 1"));
+            Assert.Equal(0, Common.GOLD);
+
+            string word = "";
+            foreach (string devil in new[] { "Boss 8", "Boss 9", "Boss 10" })
+            {
+                Assert.Equal(0, Slot.CAT_JOB);
+                Slot.DEF_FINAL = 1000000000;
+                Slot.HP = Slot.HPMAX_FINAL;
+                p.Do("walk " + devil);
+                Slot.ATK_FINAL = 100000000;
+                word = p.Do("wait 8", "click Sprite BattleResult OK", "wait 1");
+            }
+            Assert.Contains("you'll be awaken", word);
+            Assert.Equal(1, Slot.CAT_JOB);
+            Assert.Equal(7, Common.ANY_JOB);
+        }
+
+        [Fact]
+        public void TheHunter_RewardsTheFiveBosses_AndTheDarkThenLetsTheSoulstoneIn()
+        {
+            Play p = Play.InTown();
+            Assert.Contains("Come back when you hunt all 5 boss monsters", p.Do("walk NPC Hunter", "wait 1"));
+            p.Do("click Sprite NPC Hunter OK", "wait 1");
+            Assert.Contains("Not open yet", p.Do("walk NPC The Dark", "wait 1", "click Sprite TheDark Frame 1"));
+            p.Do("click Sprite NPC TheDark Cancel", "wait 1");
+
+            Slot.BOSS_HUNTER_QUEST = new[] { 1, 1, 1, 1, 1 };
+            Assert.Contains("here are the gifts", p.Do("walk NPC Hunter", "wait 1"));
+            p.Do("click Sprite NPC Hunter Reward", "wait 2");
+            Assert.Equal(3, Common.Material[6]);
+            Assert.Contains("Come back when", p.Do("walk NPC The Dark", "wait 1", "click Sprite NPC TheDark Cancel", "wait 1", "walk NPC Hunter"));
+
+            p.Do("click Sprite NPC Hunter OK", "wait 1", "walk NPC The Dark", "wait 1", "click Sprite TheDark Frame 1");
+            Assert.Contains("scene Scene Stage 6", p.Do("click Sprite NPC TheDark OK", "wait 1"));
+            Assert.Equal(2, Common.Material[6]);
+        }
+
+        [Fact]
+        public void AStageBoss_GetsTheHuntersWord()
+        {
+            Play p = Play.InStage1();
+            p.Do("walk Boss 1");
+            Slot.ATK_FINAL = 100000;
+            string word = p.Do("wait 8", "click Sprite BattleResult OK", "wait 1");
+            Assert.Contains("You might be able to hunt other bosses too", word);
+            Assert.Contains("scene Scene Stage Town", p.Do("click Sprite NPC Hunter Town", "wait 1"));
+        }
+
+        [Fact]
+        public void TheSkillChosen_IsTheOneTheBattleCasts()
+        {
+            Play p = Play.InTown();
+            Assert.Contains("Lv.20 is required", p.Do("walk NPC Skill", "wait 1", "click Sprite Skill Blue 2"));
+            Slot.LV = 20;
+            Assert.Contains("~ lblSkillSelected 2: Ice Lance", p.Do("click Sprite Skill Blue 2"));
+            p.Do("click Sprite Skill Passive 1");
+            Assert.Equal(Balance.Get_PassiveSkill(1, 2), Slot.PASSIVE_MANA_REDUCE);
+
+            p.Do("click Sprite Skills Close", "wait 1", "walk NPC WorldMap", "wait 1", "click Sprite Stage Prog 1", "click Sprite Difficulty Yes",
+                "wait 1", "click Sprite NPC Tutorial OK", "wait 1", "walk Boss 1");
+            Slot.ATK_FINAL = 1;
+            p.Do("wait 5.1");
+            long mp = Slot.MP;
+            p.Do("click Sprite Battle Skill A");
+            Assert.Equal(mp - Balance.Get_SkillMana(6, 1), Slot.MP);
+            Assert.Equal(Balance.Get_SkillMana(6, 1), 35 - Slot.PASSIVE_MANA_REDUCE);
+        }
+
+        [Fact]
+        public void AQuestWhoseTargetIsMet_EnablesItsRewardButton_AndPaysIt()
+        {
+            Play p = Play.InStage1();
+            Common.QUEST_VALUE[0] = 9;
+            p.Do("walk Boss 1");
+            Slot.ATK_FINAL = 100000;
+            p.Do("wait 8", "click Sprite BattleResult OK", "wait 1", "click Sprite NPC Hunter OK", "wait 1");
+            string quests = p.Do("press Sprite Mission Frame", "wait 1");
+            Assert.Contains("lblQuestProg 1: Get Reward", quests);
+            long gold = Common.GOLD;
+            p.Do("click Sprite Reward 1");
+            Assert.Equal(gold + Balance.GetQuestRewardAmountByIdx(0, 0), Common.GOLD);
+            Assert.Equal(1, Common.QUEST_LV[0]);
+            Assert.Contains("'Sprite Reward 1' is disabled", p.Do("click Sprite Reward 1"));
+        }
+
+        [Fact]
+        public void Research_RaisesItsLevelAndItsPercentages()
+        {
+            Play p = Play.InTown();
+            Common.GOLD = Balance.GetGold_Research(0);
+            string research = p.Do("press Sprite Research Frame", "wait 1", "click Sprite Gold Research 1");
+            Assert.Contains("~ lblGoldResearchLv 1: Lv.1", research);
+            Assert.Contains("~ lblGoldResearchCurrent 1: Current: 0.3%", research);
+            Assert.Contains("Not enough GOLD", p.Do("click Sprite Gold Research 1"));
+        }
+
+        [Fact]
+        public void Synthesis_TurnsTenIntoOneOfTheNext_AndOneBackIntoFive()
+        {
+            Play p = Play.InTown();
+            Common.Material[0] = 10;
+            p.Do("walk NPC Synthesis", "wait 1", "click Sprite Change 1");
+            Assert.Equal(new[] { 0, 1 }, new[] { Common.Material[0], Common.Material[1] });
+            Assert.Contains("~ lblNPCChangeMaterial 1: 5", p.Do("click Sprite Reverse 1"));
+            Assert.Contains("Not enough MATERIALS", p.Do("click Sprite Change 1"));
+        }
+
+        [Fact]
+        public void TheWorldMap_ChoosesTheDifficultyAndTheStage()
+        {
+            Play p = Play.InTown();
+            p.Do("walk NPC WorldMap", "wait 1", "click Sprite Diff 3");
+            Assert.Equal(2, Slot.CURRENT_DIFF_HUNTER);
+            Assert.Equal(RzConst.DIFF_STAT_MOB_HP[2], Slot.DIFF_STAT_MOB_HP);
+            Assert.Contains("Complete Prior Stages First", p.Do("click Sprite Stage Prog 2"));
+            Slot.WORLDMAP_UNLOCK[0] = true;
+            p.Do("click Sprite Stage Prog 2");
+            Assert.Contains("scene Scene Stage 2", p.Do("click Sprite Difficulty Yes", "wait 1"));
+        }
+
+        [Fact]
+        public void TheAct2Difficulty_IsRefusedBelowItsLevel_AndLoadsStage10()
+        {
+            Play p = Play.InTown();
+            Slot.LV = 100;
+            p.Do("walk AREA 5", "wait 1");
+            Assert.Contains("Your LV is not allowed to go any further", p.Do("click Sprite Act2 Diff 2"));
+            Assert.Contains("scene Scene Stage 10", p.Do("click Sprite Act2 Diff 1", "wait 1"));
+            Assert.Equal(1f, Slot.DIFF_STAT_MOB_HP);
+        }
+    }
+}
