@@ -188,9 +188,14 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	}
 
 	// The "new" marks on the HUD buttons.
+	// Once the quest mark is seen and cleared, the next completed quest may notify again.
 	public void EnableQuestNButton(bool flag)
 	{
 		NGUITools.SetActive(goQuestN, flag);
+		if (!flag)
+		{
+			tempLock = false;
+		}
 	}
 
 	public void EnableSkillNButton(bool flag)

@@ -114,8 +114,10 @@ namespace Tests
             p.Do("walk Boss 1");
             Slot.ATK_FINAL = 100000;
             p.Do("wait 8", "click Sprite BattleResult OK", "wait 1", "click Sprite NPC Hunter OK", "wait 1");
+            Assert.True(ScenePlayUI.Instance.tempLock);
             string quests = p.Do("press Sprite Mission Frame", "wait 1");
             Assert.Contains("lblQuestProg 1: Get Reward", quests);
+            Assert.False(ScenePlayUI.Instance.tempLock);
             long gold = Common.GOLD;
             p.Do("click Sprite Reward 1");
             Assert.Equal(gold + Balance.GetQuestRewardAmountByIdx(0, 0), Common.GOLD);
