@@ -5,7 +5,7 @@ using System.Collections;
 /// </summary>
 public class RzConst
 {
-    public static string MARKET_URL = "https://market.example/apps/details?id=com.briravio.dark";
+    public static string MARKET_URL = "https://market.example/apps/details?id=game";
 
     // Gear names by id ("eq" + type + class + index), filled by CSVLoader in the device language.
     public static Hashtable hashEquipName = new Hashtable();

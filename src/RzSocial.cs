@@ -20,19 +20,45 @@ public class RzSocial
         GameService.ShowLeaderboard(leaderboardId);
     }
 
+    /// <summary>
+    /// A save started in play (CloudSaveNext) lifts the cover when it ends, and allows a restore
+    /// again.
+    /// </summary>
     public static void SaveToCloud(int cloudSlot, string data)
     {
-        GameService.SaveGame("TH3D4RK_CLOUD_" + cloudSlot, data, success => Debug.LogFormat("[RzSocial] SaveToCloud: {0}", success));
+        GameService.SaveGame("TH3D4RK_CLOUD_" + cloudSlot, data, success =>
+        {
+            Debug.LogFormat("[RzSocial] SaveToCloud: {0}", success);
+            if (RzConst.CloudSaveNext)
+            {
+                RzConst.CloudSaveNext = false;
+                Singleton<ScenePlayUI>.Instance.TogglePanelCover(false);
+                if (success)
+                {
+                    Singleton<RzkSlot>.Instance.CloudCheck = 0;
+                }
+                Singleton<ScenePlayUI>.Instance.TogglePanelToast(true, success ? "저장되었습니다" : "저장하지 못했습니다", success ? "Saved to the cloud" : "Cloud save failed",
+                    success ? "บันทึกแล้ว" : "บันทึกไม่สำเร็จ", success ? "Tersimpan" : "Gagal menyimpan", success ? "已保存" : "保存失敗");
+            }
+        });
     }
 
     /// <summary>
     /// Replaces the common data and the saved slot with the ones in the cloud, and saves them here.
+    /// A restore started in play (CloudLoadNext) lifts the cover, blocks the next restore until a
+    /// save, and reloads the town.
     /// </summary>
     public static void LoadFromCloud(int cloudSlot)
     {
         GameService.LoadGame("TH3D4RK_CLOUD_" + cloudSlot, (success, json) =>
         {
             Debug.LogFormat("[RzSocial] LoadFromCloud: {0}", success && !string.IsNullOrEmpty(json));
+            bool inPlay = RzConst.CloudLoadNext;
+            RzConst.CloudLoadNext = false;
+            if (inPlay)
+            {
+                Singleton<ScenePlayUI>.Instance.TogglePanelCover(false);
+            }
             if (!success || string.IsNullOrEmpty(json))
             {
                 return;
@@ -44,6 +70,11 @@ public class RzSocial
             Singleton<RzPlayerPrefs>.Instance.SavePrefs();
             JsonUtility.FromJsonOverwrite(data.SLOT_DATA, Singleton<RzkSlot>.Instance);
             Singleton<RzkSlot>.Instance.Save("TH3D4RK_SLOT_" + data.SLOT);
+            if (inPlay)
+            {
+                Singleton<RzkSlot>.Instance.CloudCheck = 4;
+                Singleton<RzSceneManager>.Instance.LoadSceneStage(0);
+            }
         });
     }
 }

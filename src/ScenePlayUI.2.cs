@@ -399,6 +399,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			myAHL.showLevelUp();
 			AddQuestValue(3, 1);
 			ShowSkillUnlock();
+			// A player who reached level 10 is asked for a review.
+			if (rzkSlot.LV == 10) {
+				TogglePanelAskReview(true);
+			}
 		}
 		UpdateCharacterHUD();
 	}

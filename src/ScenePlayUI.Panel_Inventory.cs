@@ -337,7 +337,7 @@ public partial class ScenePlayUI
 		int statType = Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_STAT_TYPE;
 		rzkSlot.ATK_FINAL = 2 * ( statType == 0 ? finalStr : statType == 1 ? finalDex : finalInt ) + gearAtk;
 		rzkSlot.DEF_FINAL = finalVit + gearDef;
-		rzkSlot.HPMAX_FINAL = finalVit * 10 + (int)attr[ 10 ];
+		rzkSlot.HPMAX_FINAL = (int)( ( finalVit * 10 + (int)attr[ 10 ] ) * ( 1 + rzkCommon.BUFF_SHOP_HPMAX_BOOST * 0.01f ) );
 		rzkSlot.MPMAX_FINAL = finalInt * 5 + (long)attr[ 11 ];
 		rzkSlot.DODGE_FINAL = 1000 + finalDex / 2 + attr[ 15 ];
 		rzkSlot.LUCK_FINAL = rzkSlot.DIFF_BUFF_LUCK_BOOST + rzkCommon.GoldResearchLv[ 2 ] * 0.003f + rzkCommon.RubyResearchLv[ 2 ] * 0.01f + attr[ 16 ] * 0.01f;

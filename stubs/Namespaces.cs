@@ -1,7 +1,6 @@
 // Namespaces that the scripts only import; none of their types is used, so each holds only a
 // marker that makes it exist for the compiler.
 namespace UnityEngine.UI { internal static class NamespaceMarker { } }
-namespace UnityEngine.Purchasing { internal static class NamespaceMarker { } }
 namespace UnityEngine.Networking { internal static class NamespaceMarker { } }
 namespace MTransition { internal static class NamespaceMarker { } }
 namespace nk_tool { internal static class NamespaceMarker { } }
