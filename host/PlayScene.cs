@@ -135,6 +135,7 @@ namespace Host
             bgm.audioSrcDefault = bgm.gameObject.AddComponent<AudioSource>();
             bgm.lstBGM = Build.Clips<RzConst.BGM_TAG>();
 
+            GameObject character = Build.Obj("Character");
             GameObject root = Build.Add<UIRoot>("2.UI Root").gameObject;
             GameObject unplaced = Build.Obj("Unplaced", root, false);
             ScenePlayUI ui = Build.Add<ScenePlayUI>("ScenePlayUI");
@@ -188,6 +189,7 @@ namespace Host
             ui.uiGridInvenCommon = Build.Add<UIGrid>("Grid InvenCommon", at["panelInvenCommon"]);
             ui.goEquipIcon = Icon<EQItem>("EQItem");
             ui.goEquipIconCommon = Icon<EQItemCommon>("EQItemCommon");
+            ui.shake = at["panelBattle"].AddComponent<Shake>();
             ui.CharacterAnim = Build.Add<Animator>("Character Anim", at["panelBattle"]).gameObject;
             ui.MonsterAnim = Build.Add<Animator>("Monster Anim", at["panelBattle"]).gameObject;
             ui.currentGOBoss = Build.Add<Animator>("Boss Anim", at["panelBattle"]).gameObject;
@@ -209,9 +211,18 @@ namespace Host
             foreach (var f in typeof(AHL).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(ahl) == null))
                 f.SetValue(ahl, Popup(f.Name));
             ahl.goFX = Enumerable.Range(0, Sizes["goFX"]).Select(i => Popup("FX " + (RzConst.SKILL_CODE)i)).ToArray();
+            // The skills' effects fly off as projectiles, each colour its own way.
+            for (int i = 0; i < 16; i++)
+            {
+                GameObject fx = ahl.goFX[(int)RzConst.SKILL_CODE.BLUE1 + i];
+                fx.tag = "Skill" + "ABCD"[i / 4];
+                fx.AddComponent<Rigidbody2D>().gravityScale = 0f;
+                fx.AddComponent<Skill>();
+            }
             Build.Fill(ahl, name => unplaced);
 
-            Map(stage, ui);
+            Map(stage, ui, character);
+            Build.Add<FPSDisplay>("FPS");
         }
 
         /// <summary>An inventory icon, as the grids add it.</summary>
@@ -222,41 +233,89 @@ namespace Host
             return Engine.Prefab(icon);
         }
 
-        /// <summary>A pop-up of AHL: a label, a sprite and an animator, gone after a while.</summary>
+        // How each pop-up of AHL moves: damage numbers shake and rise, "+N" drifts up, the skill
+        // unlock shakes and sinks, the notices punch; the rest play their animation.
+        private static readonly Dictionary<string, Type[]> PopupMoves = new Dictionary<string, Type[]>
+        {
+            ["goAttackDMG"] = new[] { typeof(Dt_AHL_Text), typeof(EffectAutoHide) },
+            ["goCritical"] = new[] { typeof(TweenPos), typeof(Dt_AHL_Text), typeof(EffectAutoHide) },
+            ["goGoldPlus"] = new[] { typeof(Plus1AutoHide) },
+            ["goGemPlus"] = new[] { typeof(Plus1AutoHide) },
+            ["goSkillUnlock"] = new[] { typeof(Dt_AHL_Text_SkillUnlock), typeof(EffectAutoHide) },
+            ["goMaterial"] = new[] { typeof(Dt_Popup_Punch), typeof(EffectAutoHide) },
+            ["goTotem"] = new[] { typeof(Dt_Popup_Punch), typeof(EffectAutoHide) },
+            ["goMask"] = new[] { typeof(Dt_Popup_Punch), typeof(EffectAutoHide) },
+            ["goEventLetter"] = new[] { typeof(Dt_Popup_Punch), typeof(EffectAutoHide) },
+            ["goLevelUpLabel"] = new[] { typeof(Dt_Popup_Punch_Long), typeof(EffectAutoHide) },
+            ["goGearLevelUp"] = new[] { typeof(Dt_Popup_Punch_Long), typeof(EffectAutoHide) },
+            ["goQuestReward"] = new[] { typeof(Dt_Popup_Punch_Long), typeof(EffectAutoHide) },
+            ["goWorldBossClassUp"] = new[] { typeof(Dt_Popup_Punch_Long), typeof(EffectAutoHide) },
+            ["goExplosion"] = new[] { typeof(Dt_Scale_Horizontal), typeof(EffectAutoHide) },
+            ["goMonsterDied"] = new[] { typeof(Dt_Scale_Vertical), typeof(EffectAutoHide) },
+        };
+
+        /// <summary>A pop-up of AHL: a label, a sprite and an animator, and how it moves and goes.</summary>
         private static GameObject Popup(string name)
         {
             GameObject popup = Build.Obj(name);
             popup.AddComponent<UILabel>();
             popup.AddComponent<UISprite>();
             popup.AddComponent<Animator>();
-            popup.AddComponent<EffectAutoHide>();
-            popup.AddComponent<TweenPos>();
+            foreach (Type move in PopupMoves.TryGetValue(name, out Type[] moves) ? moves : new[] { typeof(EffectAutoHide) })
+                popup.AddComponent(move);
             return Engine.Prefab(popup);
         }
 
         /// <summary>
-        /// The character and its camera on the tile map, and the stage's map objects, each a trigger
-        /// of its own place.
+        /// The character with its skin, its pet and its camera on the tile map, the gold shower, and
+        /// the stage's map objects, each a trigger of its own place.
         /// </summary>
-        private static void Map(int stage, ScenePlayUI ui)
+        private static void Map(int stage, ScenePlayUI ui, GameObject character)
         {
             Build.Add<AutoTileMap>("Map");
-            GameObject character = Build.Obj("Character");
             character.tag = "Player";
             character.AddComponent<CharAnimationController>();
             character.AddComponent<PhysicCharBehaviour>();
             character.AddComponent<PlayerController>();
             character.AddComponent<CircleCollider2D>().radius = 0.14f;
             character.AddComponent<Rigidbody2D>().gravityScale = 0f;
+            ui.skinLoader = character.AddComponent<CharacterSkinLoader>();
+            Build.Fill(ui.skinLoader, n => character, Enumerable.Range(1, 8).ToDictionary(i => "sprChamp" + i, i => 10)
+                .Append(new KeyValuePair<string, int>("listWeapons", 1)).ToDictionary(p => p.Key, p => p.Value));
             ui.goCharacter = character;
+            GameObject pet = Build.Obj("Pet");
+            pet.AddComponent<CharAnimationController>();
+            pet.AddComponent<FollowObjectBehaviour>().Target = character.transform;
+            pet.AddComponent<PhysicPetBehaviour>();
             GameObject camera = Build.Obj("Main Camera");
             camera.transform.localPosition = new Vector3(0, 0, -10);
             camera.AddComponent<Camera2DController>();
             camera.AddComponent<FollowObjectBehaviour>();
 
+            // Coins fall from the shower spot onto the ground, then fly to the gold counter.
+            ui.goCoolFXGold = Build.Obj("Cool FX Gold", null, false);
+            ui.goCoolFXGold.transform.localPosition = new Vector3(0, 0.5f, 0);
+            GameObject coin = Build.Obj("Coin");
+            coin.tag = "Coin";
+            coin.AddComponent<Rigidbody2D>().gravityScale = 0.1f;
+            coin.AddComponent<CircleCollider2D>().radius = 0.05f;
+            coin.AddComponent<Coin>();
+            ui.goCoin = Engine.Prefab(coin);
+            GameObject ground = Build.Obj("Ground Boundary");
+            ground.transform.localPosition = new Vector3(0, -0.5f, 0);
+            ground.AddComponent<BoxCollider2D>().size = new Vector2(20f, 0.2f);
+            GameObject money = Build.Add<MoneyCollector>("Money Collector").gameObject;
+            money.transform.localPosition = new Vector3(-1.6f, 0.98f, 0);
+            money.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+            Build.Add<GemCollector>("Gem Collector").gameObject.AddComponent<BoxCollider2D>();
+
             List<string> names = new List<string>();
             if (stage == 0)
+            {
                 names.AddRange(TownNPCs);
+                Build.Add<MapColliders>("FirstEvent");
+                names.Add("FirstEvent");
+            }
             else if (stage == 9)
                 names.AddRange(new[] { "Maze Exit", "Maze Exit Fake", "Maze Reward", "Maze Reward Fake" });
             else
@@ -276,6 +335,18 @@ namespace Host
             }
             if (stage != 0 && stage != 9)
             {
+                // Rubies and coins lie about; half of them are gone each time.
+                foreach (string item in new[] { "Land Ruby 1", "Land Ruby 2", "Land Coin 1", "Land Coin 2" })
+                {
+                    GameObject land = Build.Obj(item);
+                    land.tag = "LandItem";
+                    if (item.StartsWith("Land Ruby"))
+                        land.AddComponent<LandRuby>();
+                    else
+                        land.AddComponent<LandCoin>();
+                    names.Add(item);
+                }
+                Build.Add<LandItemManager>("Land Items");
                 // A chest of the stage's class now and then.
                 GameObject box = Build.Obj("Box" + Math.Min(stage, 6));
                 box.AddComponent<BoxCollider2D>().isTrigger = true;

@@ -26,6 +26,7 @@ namespace Host
             Build.Sound();
             GameObject root = Build.Add<UIRoot>("UI Root").gameObject;
             Build.Panel("Panel " + name, root).AddComponent<SceneStory>();
+            Build.Add<CameraMove>("Main Camera");
         }
 
         private static void Loading()

@@ -219,6 +219,11 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		isLocalBossMonster = isBoss;
 		localBossMonsterIdx = bossIdx;
 		mobHPMax = (long)(Balance.MonsterHP(rzkSlot.MobLV) * rzkSlot.DIFF_STAT_MOB_HP);
+		if (!isBoss) {
+			// A monster of the zone; Act 2 has its own.
+			Sprite[] mobs = current_stage_idx >= 10 ? Singleton<MobLoader>.Instance.listMobsNew : Singleton<MobLoader>.Instance.listMobs;
+			ui2dMonster.sprite2D = mobs[rzkSlot.MobLV % mobs.Length];
+		}
 		SetUpMonster(isBoss);
 	}
 
@@ -271,6 +276,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 				damage += (long)(damage * UnityEngine.Random.Range(30 + critPercent * 2, 70 + critPercent * 2) / 100f);
 				ApplyHitFX(HIT_TARGET.MONSTER, RzConst.SKILL_CODE.CRITICAL);
 				myAHL.showCritical_MonsterGot();
+				shake.DoShake();
 				atkType = 4;
 			} else {
 				ApplyHitFX(HIT_TARGET.MONSTER);
@@ -465,8 +471,14 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		UpdateCharacterHUD();
 	}
 
+	/// <summary>
+	/// The gold shower of a victory: its coins drop and fly to the gold counter.
+	/// </summary>
 	public void CoolFXGold(bool flag) {
 		NGUITools.SetActive(goCoolFXGold, flag);
+		for (int i = 0; flag && i < 5; i++) {
+			GameObjectUtil.Instantiate(goCoin, goCoolFXGold.transform.position);
+		}
 	}
 
 	/// <summary>

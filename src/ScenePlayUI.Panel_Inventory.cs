@@ -366,9 +366,22 @@ public partial class ScenePlayUI
 	private void GearChanged()
 	{
 		CalcFinalStats();
+		UpdateSkinAndWeapon();
 		ReloadInvenGears();
 		LoadInvenLGears();
 		UpdateCharacterHUD();
+	}
+
+	/// <summary>
+	/// The character's skin (its awakened one, with wings, once awakened) and the look of its
+	/// main weapon by the weapon's class.
+	/// </summary>
+	private void UpdateSkinAndWeapon()
+	{
+		bool awakened = rzkSlot.CAT_JOB + rzkSlot.KNIGHT_JOB + rzkSlot.WIZARD_JOB > 0;
+		skinLoader.updateSkin( Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_IDX + ( awakened ? 4 : 0 ) );
+		EquipInInven weapon = rzkSlot.lstEquipInvenL[ RzConst.EQUIP_TYPE.LEFT ];
+		skinLoader.updateWeapon( weapon.Type < 0 ? 0 : weapon.Class + 1 );
 	}
 
 	/// <summary>

@@ -23,6 +23,8 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	public GameObject goToast;
 	public UILabel lblToast;
 	public GameObject goStarBright;
+	public Shake shake;
+	public CharacterSkinLoader skinLoader;
 
 	// The counters of the HUD.
 	public UILabel lblGold, lblRuby, lblMask, lblKey, lblBone;
@@ -97,7 +99,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	public UIButton[] btnBattleSkill;
 	public UILabel lblMonsterHP;
 	public UISprite sprMonsterHP;
-	public GameObject goCoolFXGold;
+	public GameObject goCoolFXGold, goCoin;
 	public float[] skillGauge = new float[4];
 	public bool IsBattleOn, IsWorldBoss, isBattleOver, isLocalBossMonster, showEventLetter, showWorldBossClassUp;
 	public int localBossMonsterIdx;
@@ -125,6 +127,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 			rzkSlot.MP = rzkSlot.MPMAX_FINAL;
 		}
 		UpdateCharacterHUD();
+		UpdateSkinAndWeapon();
 		AddPotion(0);
 		LoadInvenRGears();
 		CheckEventLetter();
@@ -509,6 +512,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 			break;
 		}
 		rzkCommon.ANY_JOB = 7;
+		UpdateSkinAndWeapon();
 		Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.LEVEL_UP);
 		TogglePanelToast(true, "각성했습니다!", "You are awakened!", "คุณตื่นขึ้นแล้ว!", "Anda telah bangkit!", "你覺醒了！");
 		CalcFinalStats();

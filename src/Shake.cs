@@ -11,6 +11,7 @@ public class Shake : MonoBehaviour
 
 	public void DoShake()
 	{
+		StartCoroutine(takeAction());
 	}
 
 	/// <summary>

@@ -30,6 +30,8 @@ public class XXLUnit
         if(charResult == 0)
         {
             resultFloat = xxlFloatA + xxlFloatB;
+            // Same unit: the sum keeps it, with one decimal place, as XXLSub does.
+            resultNumber = string.Format("{0:###.0} {1}", resultFloat, charA);
         }
         else if(charResult < 0)
         {
@@ -46,7 +48,7 @@ public class XXLUnit
                 resultFloat = xxlFloatA + (1000f * xxlFloatB);
                 // Splits the scaled sum into whole units of the larger letter and a tenths digit,
                 // tagged with the larger unit.
-                resultNumber = string.Format("{0:0}.{1:0} {2}", resultFloat / 1000f, (resultFloat % 1000) / 100, charB);
+                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, charB);
             }
         }
         else if(charResult > 0)
@@ -59,7 +61,7 @@ public class XXLUnit
             {
                 // Mirror of the branch above, with A as the larger unit.
                 resultFloat = xxlFloatB + (1000f * xxlFloatA);
-                resultNumber = string.Format("{0:0}.{1:0} {2}", resultFloat / 1000f, (resultFloat % 1000) / 100, charA);
+                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, charA);
             }
         }
    
@@ -106,7 +108,7 @@ public class XXLUnit
                 // A is rescaled into B's smaller unit before subtracting. For example, 2 in C
                 // minus 500 in B gives 1500 in B.
                 resultFloat = (1000f * xxlFloatA) - xxlFloatB;
-                resultNumber = string.Format("{0:0}.{1:0} {2}", resultFloat / 1000f, (resultFloat % 1000) / 100, charA);
+                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, charA);
             }
         }
 

@@ -74,52 +74,52 @@ public class XXLUnit2
                     resultXXLString = string.Format("{0},{1} 조", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 3));
                     break;
                 case 17:
-                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
                     break;
                 case 18:
-                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(3, 1));
+                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(2, 1));
                     break;
                 case 19:
-                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(3, 1));
                     break;
                 case 20:
-                    resultXXLString = string.Format("{0},{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(3, 3));
+                    resultXXLString = string.Format("{0},{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 3));
                     break;
                 case 21:
-                    resultXXLString = string.Format("{0}.{1} 해", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 해", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
                     break;
                 case 22:
-                    resultXXLString = string.Format("{0}.{1} 해", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(3, 1));
+                    resultXXLString = string.Format("{0}.{1} 해", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(2, 1));
                     break;
                 case 23:
-                    resultXXLString = string.Format("{0}.{1} 해", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 해", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(3, 1));
                     break;
                 case 24:
-                    resultXXLString = string.Format("{0},{1} 해", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(3, 3));
+                    resultXXLString = string.Format("{0},{1} 해", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 3));
                     break;
                 case 25:
-                    resultXXLString = string.Format("{0}.{1} 자", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 자", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
                     break;
                 case 26:
-                    resultXXLString = string.Format("{0}.{1} 자", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(3, 1));
+                    resultXXLString = string.Format("{0}.{1} 자", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(2, 1));
                     break;
                 case 27:
-                    resultXXLString = string.Format("{0}.{1} 자", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 자", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(3, 1));
                     break;
                 case 28:
-                    resultXXLString = string.Format("{0},{1} 자", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(3, 3));
+                    resultXXLString = string.Format("{0},{1} 자", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 3));
                     break;
                 case 29:
-                    resultXXLString = string.Format("{0}.{1} 양", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 양", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
                     break;
                 case 30:
-                    resultXXLString = string.Format("{0}.{1} 양", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(3, 1));
+                    resultXXLString = string.Format("{0}.{1} 양", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(2, 1));
                     break;
                 case 31:
-                    resultXXLString = string.Format("{0}.{1} 양", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 양", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(3, 1));
                     break;
                 case 32:
-                    resultXXLString = string.Format("{0},{1} 양", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(3, 3));
+                    resultXXLString = string.Format("{0},{1} 양", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 3));
                     break; 
             }
         } else
@@ -206,7 +206,7 @@ public class XXLUnit2
                     resultXXLString = string.Format("{0}.{1} Sp", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(3, 1));
                     break;
                 case 28:
-                    resultXXLString = string.Format("{0}.{1} Qt", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
+                    resultXXLString = string.Format("{0}.{1} X", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
                     break;
                 case 29:
                     resultXXLString = string.Format("{0}.{1} X", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(2, 1));
@@ -215,7 +215,7 @@ public class XXLUnit2
                     resultXXLString = string.Format("{0}.{1} X", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(3, 1));
                     break;
                 case 31:
-                    resultXXLString = string.Format("{0}.{1} X", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
+                    resultXXLString = string.Format("{0}.{1} XX", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
                     break;
                 case 32:
                     resultXXLString = string.Format("{0}.{1} XX", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(2, 1));

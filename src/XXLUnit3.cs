@@ -71,16 +71,16 @@ public class XXLUnit3
                     resultXXLString = string.Format("{0},{1} 조", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 3));
                     break;
                 case 17:
-                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 1));
                     break;
                 case 18:
-                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(3, 1));
+                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 2), stringBigInteger.Substring(2, 1));
                     break;
                 case 19:
-                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(2, 1));
+                    resultXXLString = string.Format("{0}.{1} 경", stringBigInteger.Substring(0, 3), stringBigInteger.Substring(3, 1));
                     break;
                 case 20:
-                    resultXXLString = string.Format("{0},{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(3, 3));
+                    resultXXLString = string.Format("{0},{1} 경", stringBigInteger.Substring(0, 1), stringBigInteger.Substring(1, 3));
                     break;
             }
         }

@@ -37,6 +37,7 @@ public class UISprite : UIBasicSprite
 
 public class UI2DSprite : UIBasicSprite
 {
+    public Sprite sprite2D { get; set; }
 }
 
 public class UIPanel : UIRect
