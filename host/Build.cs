@@ -7,7 +7,7 @@ using UnityEngine;
 namespace Host
 {
     /// <summary>What a scene file holds, made in code: objects, components and Inspector values.</summary>
-    internal static class Build
+    public static class Build
     {
         public static GameObject Obj(string name, GameObject parent = null, bool active = true)
         {
