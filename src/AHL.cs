@@ -505,9 +505,8 @@ public class AHL : MonoBehaviour
 	
 	public void showFX_EquipUpgSuccess()												//장비 강화 완료했을 때 
 	{
-		Vector3 		localPos			=	new Vector3(-300f, -75f, 0f);
-		// The fixed coordinates are also multiplied, so the final offset depends on manualHeight.
-		Vector3 		positemp		=	new Vector3(localPos.x * multiplier, localPos.y * multiplier, 0f);
+		// A fixed spot of the top panel, already in panel pixels.
+		Vector3 		positemp		=	new Vector3(-300f, -75f, 0f);
 		
 		// Index 34 is fixed, so goFX must have at least 35 entries.
 		GameObject temp = GameObjectUtil.Instantiate(goFX[34], positemp);

@@ -216,6 +216,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 	/// bars and labels of both sides.
 	/// </summary>
 	public void UpdateBattleUI(bool isBoss, int bossIdx) {
+		IsWorldBoss = false;
 		isLocalBossMonster = isBoss;
 		localBossMonsterIdx = bossIdx;
 		mobHPMax = (long)(Balance.MonsterHP(rzkSlot.MobLV) * rzkSlot.DIFF_STAT_MOB_HP);
@@ -464,6 +465,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		if (hunterHasWord) {
 			hunterHasWord = false;
 			NPCHunterAfterBoss(localBossMonsterIdx);
+		}
+		// After a world boss's fight, its panel slides out too.
+		if (IsWorldBoss) {
+			TogglePanelWorldBossDO();
 		}
 		isLocalBossMonster = false;
 		PhysicCharBehaviour.MonsterRadarIndicator = 0;

@@ -114,6 +114,8 @@ namespace Tests
             string won = p.Do("wait 8");
             Assert.Contains("+ [panelBattleResult]", won);
             Assert.Equal(1, Common.WORLDRANK_TIER);
+            Assert.Contains("- [panelWorldBoss]", p.Do("click Sprite BattleResult OK", "wait 1"));
+            Assert.False(ScenePlayUI.Instance.IsWorldBoss);
         }
     
         [Fact]
