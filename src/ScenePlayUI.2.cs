@@ -141,7 +141,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		isBattleOver = true;
 	}
 
-	private float playerAP, monsterAP, battleTime;
+	private float playerAP, monsterAP, battleTime, playerAPMax;
 	private long mobHPMax;
 	private int mobDodge, mobResist;
 	private const float SKILL_CHARGE_SECONDS = 5f;
@@ -163,7 +163,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			btnBattleSkill[i].isEnabled = skillGauge[i] >= 1f && rzkSlot.SELECTED_SKILL_IDX[i + 1] > 0;
 		}
 		playerAP += Time.deltaTime;
-		if (playerAP >= Balance.Get_BattlePlayerAPMAX()) {
+		if (playerAP >= playerAPMax) {
 			playerAP = 0f;
 			BattlePlayerAttack();
 		}
@@ -239,6 +239,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 
 	private void SetUpMonster(bool isBoss) {
 		rzkSlot.MobHP = mobHPMax;
+		playerAPMax = Balance.Get_BattlePlayerAPMAX();
 		rzkSlot.MobTarget = Balance.GetMob_Target(rzkSlot.MobLV, isBoss);
 		mobDodge = Balance.GetMob_Dodge(rzkSlot.MobLV, isBoss);
 		mobResist = Balance.GetMob_Resist(rzkSlot.MobLV, isBoss);
