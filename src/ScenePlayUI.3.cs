@@ -149,19 +149,14 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
     /// </summary>
     public void NPCWheelCommitRuby(int minClass, int priceIdx)
     {
-        int price = new[] { 30, 50 }[priceIdx];
-        if (rzkCommon.GEMSTONE < price)
-        {
-            Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NOT_ENOUGH_RUBY_F);
-            TogglePanelToast(true, RzConst.KOR_NOT_ENOUGH_RUBY, RzConst.ENG_NOT_ENOUGH_RUBY, RzConst.TH_NOT_ENOUGH_RUBY, RzConst.IND_NOT_ENOUGH_RUBY, RzConst.TW_NOT_ENOUGH_RUBY);
-            return;
-        }
         if (IsInventoryFull())
         {
             Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.INVENTORY_IS_FULL);
             return;
         }
-        AddRuby(-price);
-        AddGear(Balance.PickGear(minClass, true));
+        if (SpendRuby(new[] { 30, 50 }[priceIdx]))
+        {
+            AddGear(Balance.PickGear(minClass, true));
+        }
     }
 }

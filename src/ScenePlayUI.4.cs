@@ -71,6 +71,21 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 		return true;
 	}
 
+	/// <summary>
+	/// Pays rubies, or refuses with a message when they are short.
+	/// </summary>
+	private bool SpendRuby(int rubies)
+	{
+		if (rzkCommon.GEMSTONE < rubies)
+		{
+			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NOT_ENOUGH_RUBY_F);
+			TogglePanelToast(true, RzConst.KOR_NOT_ENOUGH_RUBY, RzConst.ENG_NOT_ENOUGH_RUBY, RzConst.TH_NOT_ENOUGH_RUBY, RzConst.IND_NOT_ENOUGH_RUBY, RzConst.TW_NOT_ENOUGH_RUBY);
+			return false;
+		}
+		AddRuby(-rubies);
+		return true;
+	}
+
 	private static string MaterialText(int[] materials)
 	{
 		string text = string.Empty;

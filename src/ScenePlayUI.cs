@@ -543,18 +543,9 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 			NPCTheDarkSelect(rzkSlot.CURRENT_DIFF_DD);
 			return;
 		}
-		if (bySoulstone ? !Spend(0, 6, 1) : rzkCommon.GEMSTONE < 10)
+		if (bySoulstone ? !Spend(0, 6, 1) : !SpendRuby(10))
 		{
-			if (!bySoulstone)
-			{
-				Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NOT_ENOUGH_RUBY_F);
-				TogglePanelToast(true, RzConst.KOR_NOT_ENOUGH_RUBY, RzConst.ENG_NOT_ENOUGH_RUBY, RzConst.TH_NOT_ENOUGH_RUBY, RzConst.IND_NOT_ENOUGH_RUBY, RzConst.TW_NOT_ENOUGH_RUBY);
-			}
 			return;
-		}
-		if (!bySoulstone)
-		{
-			AddRuby(-10);
 		}
 		TogglePanelLoading(true);
 		Singleton<RzSceneManager>.Instance.LoadSceneStage(6);
