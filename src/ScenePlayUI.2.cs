@@ -248,6 +248,13 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			btnBattleSkill[i].isEnabled = false;
 		}
 		UpdateMonsterHP();
+		UpdateCharacterBattleBars();
+	}
+
+	/// <summary>
+	/// The character's HP and MP bars and labels in the battle panel.
+	/// </summary>
+	private void UpdateCharacterBattleBars() {
 		sprCharacterHP.fillAmount = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
 		sprCharacterMP.fillAmount = (float)rzkSlot.MP / rzkSlot.MPMAX_FINAL;
 		lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
@@ -302,8 +309,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			return;
 		}
 		rzkSlot.MP -= mana;
-		sprCharacterMP.fillAmount = (float)rzkSlot.MP / rzkSlot.MPMAX_FINAL;
-		lblCharacterMP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.MP, rzkSlot.MPMAX_FINAL);
+		UpdateCharacterBattleBars();
 		int power = colour == 0 ? Balance.Get_BlueSkill(skillNo) : colour == 1 ? Balance.Get_GreenSkill(skillNo)
 			: colour == 2 ? Balance.Get_PurpleSkill(skillNo) : Balance.Get_RedSkill(skillNo);
 		long damage = Balance.GetDamageMagic(power, mobResist);
@@ -437,8 +443,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		// A potion restores 35% of the max HP, as the potion seller says.
 		AddPotion(-1);
 		rzkSlot.HP = Math.Min(rzkSlot.HPMAX_FINAL, rzkSlot.HP + (long)(rzkSlot.HPMAX_FINAL * 0.35f));
-		sprCharacterHP.fillAmount = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
-		lblCharacterHP.text = string.Format("{0:N0} / {1:N0}", rzkSlot.HP, rzkSlot.HPMAX_FINAL);
+		UpdateCharacterBattleBars();
 		EnableBloodSplatter(false);
 		UpdateCharacterHUD();
 	}

@@ -70,13 +70,13 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
     /// </summary>
     public EquipInInven NewGear(string eqCode, int requiredLv)
     {
-        int type = int.Parse(eqCode[2].ToString(), System.Globalization.NumberStyles.HexNumber);
-        int eClass = int.Parse(eqCode[3].ToString());
-        int statType = type == RzConst.EQUIP_TYPE.LEFT || type == RzConst.EQUIP_TYPE.RIGHT ? 0 : 1;
-        int statValue = (int)Balance.GetSuitableValue(RzConst.STAT_DROP_BEGIN[statType, eClass], RzConst.STAT_DROP_END[statType, eClass], requiredLv);
+        // The code gives the type and class, as SetItemDetails reads them.
         EquipInInven gear = new EquipInInven();
-        gear.SetItemDetails(eqCode, 0, Balance.GetGold_Sell(requiredLv, 0, eClass), statType, statValue, 0, 0, requiredLv,
-            atkspd: statType == 0 ? Balance.Get_AtkSpd_ByGearClass(eClass) : 0);
+        gear.SetItemDetails(eqCode, 0, 0, 0, 0, 0, 0, requiredLv);
+        gear.StatType = gear.Type == RzConst.EQUIP_TYPE.LEFT || gear.Type == RzConst.EQUIP_TYPE.RIGHT ? 0 : 1;
+        gear.StatValue = (int)Balance.GetSuitableValue(RzConst.STAT_DROP_BEGIN[gear.StatType, gear.Class], RzConst.STAT_DROP_END[gear.StatType, gear.Class], requiredLv);
+        gear.Price = Balance.GetGold_Sell(requiredLv, 0, gear.Class);
+        gear.AtkSpd = gear.StatType == 0 ? Balance.Get_AtkSpd_ByGearClass(gear.Class) : 0;
         RollAttributes(gear);
         return gear;
     }
