@@ -17,6 +17,7 @@ namespace Host
         private List<string> lastOfScene;
         private string scene;
         private bool quit;
+        private static GameHost active;
 
         public bool Ended
         {
@@ -26,8 +27,10 @@ namespace Host
         public void Start(string firstScene = "Scene Lobby")
         {
             Scenes.RegisterAll();
-            Engine.SceneEnding -= KeepLastScreen;
-            Engine.SceneEnding += KeepLastScreen;
+            // One host at a time keeps the last screen of a scene.
+            if (active == null)
+                Engine.SceneEnding += () => active.lastOfScene = Screen();
+            active = this;
             Engine.Start(firstScene);
             Engine.Step();
             Report();
@@ -212,11 +215,6 @@ namespace Host
                 shown = new List<string>();
             }
             PrintChanges(shown, Screen());
-        }
-
-        private void KeepLastScreen()
-        {
-            lastOfScene = Screen();
         }
 
         /// <summary>Lines are keyed by their panel or object name: "+" new, "-" gone, "~" changed.</summary>
