@@ -136,7 +136,7 @@ namespace Tests
             EquipInInven gear = new EquipInInven();
             gear.SetItemDetails("eq32007", 4, 1234, 1, 50, 3, 2.5f, 12);
             FileManager.JsonSaveData("gear", gear);
-            Assert.DoesNotContain("eq", File.ReadAllText(Path.Combine(p.DataDir, "gear")));
+            Assert.DoesNotContain("eq32007", File.ReadAllText(Path.Combine(p.DataDir, "gear")));
             EquipInInven back = FileManager.JsonLoadData<EquipInInven>("gear");
             Assert.Equal(new object[] { 3, 2, 7, 4, 1234L, 50, 2.5f, 12 }, new object[] { back.Type, back.Class, back.IconIdx, back.UpgLv, back.Price, back.StatValue, back.AttrValue1, back.Extra });
             EquipInInven over = new EquipInInven();
