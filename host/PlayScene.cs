@@ -128,6 +128,14 @@ namespace Host
             "NPC Skill", "NPC Artisan", "NPC Assassin", "NPC Weapon", "NPC WorldMap", "NPC Storage", "NPC Maze", "AREA 5", "GATE TEMP"
         };
 
+        // A sliding panel waits off the screen on the side its script slides it in from.
+        private static Vector3 Parked(Type slide)
+        {
+            string side = slide == null ? "" : slide.Name.Split('_')[1];
+            return side == "Left" ? new Vector3(-1400, 0, 0) : side == "Right" ? new Vector3(1400, 0, 0)
+                : side == "Top" ? new Vector3(0, 1400, 0) : side == "Bottom" ? new Vector3(0, -1400, 0) : Vector3.zero;
+        }
+
         public static void Create(int stage)
         {
             Build.Sound();
@@ -165,7 +173,8 @@ namespace Host
             int depth = 10;
             foreach ((string field, Type slide, string[] buttons) in Panels)
             {
-                GameObject panel = Build.Panel(field, root, false, slide == null ? 0f : -1400f);
+                GameObject panel = Build.Panel(field, root, false);
+                panel.transform.localPosition = Parked(slide);
                 panel.GetComponent<UIPanel>().depth = depth += 2;
                 if (slide != null)
                     panel.AddComponent(slide);
@@ -347,11 +356,21 @@ namespace Host
                     names.Add(item);
                 }
                 Build.Add<LandItemManager>("Land Items");
-                // A chest of the stage's class now and then.
-                GameObject box = Build.Obj("Box" + Math.Min(stage, 6));
+                // A chest of the stage's class now and then; in Act 1 the crystal to the hidden
+                // stage, in stage 6 the red chest.
+                Spawner("Chest Spawner", "Box" + Math.Min(stage, 6));
+                if (stage <= 5)
+                    Spawner("Crystal Spawner", "Crystal");
+                else if (stage == 6)
+                    Spawner("Red Chest Spawner", "BoxRed");
+            }
+
+            void Spawner(string name, string prefab)
+            {
+                GameObject box = Build.Obj(prefab);
                 box.AddComponent<BoxCollider2D>().isTrigger = true;
-                Build.Add<ChestSpawner>("Chest Spawner").goChest = Engine.Prefab(box);
-                names.Add("Chest Spawner");
+                Build.Add<ChestSpawner>(name).goChest = Engine.Prefab(box);
+                names.Add(name);
             }
             // Zones lie along the road (y 0) with a gap between them, after what stands beside it.
             names = names.OrderBy(n => n.StartsWith("ZONE")).ToList();

@@ -302,7 +302,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 	public void BattlePlayerSkill(RzConst.SKILL_CODE code) {
 		int colour = (code - RzConst.SKILL_CODE.BLUE1) / 4;
 		int skillNo = (code - RzConst.SKILL_CODE.BLUE1) % 4 + 1;
-		int mana = Balance.Get_SkillMana(colour * 4 + skillNo, 1);
+		int mana = Balance.Get_SkillMana(colour * 4 + skillNo, SkillLv ());
 		if (rzkSlot.MP < mana) {
 			Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
 			TogglePanelToast(true, "마나가 부족합니다", "Not enough MANA", "มานาไม่เพียงพอ", "Tidak cukup mana", "法力不夠");

@@ -81,9 +81,11 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
         return gear;
     }
 
+    private static readonly int[] FinalStatRows = { 2, 3, 4, 5, 8, 10, 11, 15, 16 };
+
     /// <summary>
-    /// One attribute per class step (up to five), each a row of the character info (2 to 16) with a
-    /// value by the gear's level.
+    /// One attribute per class step (up to five), each a row of the character info that a final
+    /// stat takes, with a value by the gear's level.
     /// </summary>
     public void RollAttributes(EquipInInven gear)
     {
@@ -91,7 +93,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
         float[] values = new float[5];
         for (int i = 0; i < System.Math.Min(gear.Class, 5); i++)
         {
-            types[i] = Random.Range(2, 17);
+            types[i] = FinalStatRows[Random.Range(0, FinalStatRows.Length)];
             values[i] = (int)Balance.GetSuitableValue(1, 20, gear.Extra);
         }
         gear.AttrType1 = types[0]; gear.AttrValue1 = values[0];

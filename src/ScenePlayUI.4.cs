@@ -56,7 +56,13 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 		}
 		for (int i = 0; i < materials.Length; i += 2)
 		{
-			if (rzkCommon.Material[materials[i]] < materials[i + 1])
+			// A material listed twice is checked for its whole amount.
+			int need = 0;
+			for (int j = i; j < materials.Length; j += 2)
+			{
+				need += materials[j] == materials[i] ? materials[j + 1] : 0;
+			}
+			if (rzkCommon.Material[materials[i]] < need)
 			{
 				Singleton<ScenePlaySFX>.Instance.Play_VOICE(RzConst.VOICE_TAG.NEGATIVE_F);
 				TogglePanelToast(true, "재료가 부족합니다", "Not enough MATERIALS", "วัสดุไม่เพียงพอ", "Tidak cukup bahan", "材料不夠");

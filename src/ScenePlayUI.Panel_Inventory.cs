@@ -141,7 +141,7 @@ public partial class ScenePlayUI
 
 
 	/// <summary>
-	/// These confirm dialogs hide other panels when opened but never set IsPanelOn themselves.
+	/// These confirm dialogs hide other panels when opened and hold the character until they close.
 	/// </summary>
 	public void TogglePanelSalvageAll(bool flag)
 	{
@@ -151,6 +151,7 @@ public partial class ScenePlayUI
 		}
 		
 		NGUITools.SetActive( panelSalvageAll, flag );
+		HoldCharacter( flag );
 	}
 
 
@@ -162,6 +163,7 @@ public partial class ScenePlayUI
 		}
 		
 		NGUITools.SetActive( panelSellAll, flag );
+		HoldCharacter( flag );
 	}
 
 
@@ -173,6 +175,7 @@ public partial class ScenePlayUI
 		}
 
 		NGUITools.SetActive( panelSellSalvageWarning, flag );
+		HoldCharacter( flag );
 	}
 
 	private const int INVEN_COMMON_MAX = 60;

@@ -115,7 +115,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 		rzIAP = Singleton<RzIAP>.Instance;
 	}
 
-	private void Start()
+	private IEnumerator Start()
 	{
 		current_stage_idx = Singleton<RzPlayerPrefs>.Instance.CURRENT_STAGE_IDX;
 		InitStats();
@@ -126,6 +126,9 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 			rzkSlot.HP = rzkSlot.HPMAX_FINAL;
 			rzkSlot.MP = rzkSlot.MPMAX_FINAL;
 		}
+		// Every scene starts outside every zone.
+		Singleton<RzPlayerPrefs>.Instance.CURRENT_ZONE_LEVEL = 0;
+		ApplyZone(0);
 		UpdateCharacterHUD();
 		UpdateSkinAndWeapon();
 		AddPotion(0);
@@ -140,7 +143,9 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 			SetCharacter_MazePosition(UnityEngine.Random.Range(1, 4));
 		}
 
-		// The town and the first stages give a hint the first time, Act 2 every time.
+		// The town and the first stages give a hint the first time, Act 2 every time; a frame
+		// later, once the character's Start has freed it, so that the hint holds it.
+		yield return null;
 		if (current_stage_idx < 4)
 		{
 			CheckTutorialArea(current_stage_idx);
@@ -179,6 +184,16 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 			NGUITools.SetActive(panel, false);
 		}
 		NGUITools.SetActive(goShadow, false);
+	}
+
+	/// <summary>
+	/// A dialog that hid every panel holds the character while it is open and lets it walk once it
+	/// closes.
+	/// </summary>
+	private void HoldCharacter(bool flag)
+	{
+		PhysicCharBehaviour.MonsterRadarLock = IsPanelOn = flag;
+		EnableJoystick(!flag);
 	}
 
 	/// <summary>
@@ -298,13 +313,14 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 	}
 
 	/// <summary>
-	/// The tutorial NPC says the hint it is given, or the one it last said.
+	/// The tutorial NPC says the hint it is given, or the hint of the area.
 	/// </summary>
 	public void TogglePanelNPCTutorial(bool flag, string message = null)
 	{
-		if (flag && !string.IsNullOrEmpty(message))
+		if (flag)
 		{
-			lblNPCTutorialNote.text = message;
+			lblNPCTutorialNote.text = message ?? (Application.systemLanguage != SystemLanguage.Catalan ? RzConst.TutorialEng
+				: RzConst.TutorialKor)[current_stage_idx == 10 ? 4 : current_stage_idx];
 		}
 		TogglePanelOverMap(panelNPCTutorial, flag);
 	}

@@ -47,6 +47,11 @@ namespace Tests
             Assert.True(panel.localPosition.y > -1f);
             p.Do("click Sprite NPC Hunter OK", "wait 0.2");
             Assert.True(panel.localPosition.y < -100f);
+
+            // The inventory's panels slide in from the sides, to the middle of the screen.
+            p.Do("wait 1", "press Sprite Inventory Frame", "wait 1.1");
+            Assert.Equal(Vector3.zero, GameObject.Find("panelInvenL").transform.localPosition);
+            Assert.Equal(Vector3.zero, GameObject.Find("panelInvenR").transform.localPosition);
         }
 
         [Fact]

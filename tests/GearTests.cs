@@ -75,13 +75,14 @@ namespace Tests
         }
 
         [Fact]
-        public void SellAll_OfAClass_EmptiesThatClass()
+        public void SellAll_OfAClass_EmptiesThatClass_AndTheCharacterWalksOnceItCloses()
         {
             Play p = WithBag("eq00000", "eq10001", "eq21000");
             p.Do("click Sprite SellAll", "click Sprite SellAllClassCommon");
             Assert.Single(Slot.lstEquipInvenR);
             Assert.All(Slot.lstEquipInvenR, g => Assert.Equal(1, g.Class));
             Assert.True(Common.GOLD > 0);
+            Assert.Contains("+ [panelWorldMap]", p.Do("click Sprite SellAll Close", "walk NPC WorldMap"));
         }
 
         // The first gear worn, its slot selected, with gold and every material.
@@ -111,6 +112,12 @@ namespace Tests
             helmet.UpgLv = 30;
             Assert.Contains("Upgrade failed", p.Do("click Sprite EQUpgrade", "click Sprite Upgrade Gear Confirm", "wait 1.5"));
             Assert.Equal(30, helmet.UpgLv);
+
+            // A Common gear's upgrade lists material 1 twice, 2 and 1: 2 in stock are not enough.
+            Common.Material[0] = 2;
+            helmet.UpgLv = 0;
+            Assert.Contains("Not enough MATERIALS", p.Do("click Sprite EQUpgrade", "click Sprite Upgrade Gear Confirm"));
+            Assert.Equal(2, Common.Material[0]);
 
             Common.GOLD = 0;
             Assert.Contains("Not enough GOLD", p.Do("click Sprite EQUpgrade", "click Sprite Upgrade Gear Confirm"));
@@ -145,6 +152,34 @@ namespace Tests
         }
 
         [Fact]
+        public void EveryAttributeAGearRolls_ChangesAFinalStat()
+        {
+            Play.InTown();
+            // A STR character, whose ATK comes from STR.
+            Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_STAT_TYPE = 0;
+            ScenePlayUI.Instance.CalcFinalStats();
+            string bare = FinalStats();
+            for (int i = 0; i < 100; i++)
+            {
+                EquipInInven gear = ScenePlayUI.Instance.NewGear("eqa1000", 1);
+                gear.StatValue = 0;
+                gear.AtkSpd = 0;
+                gear.AttrValue1 = 100;
+                EquipInInven none = Slot.lstEquipInvenL[RzConst.EQUIP_TYPE.LEFT];
+                Slot.lstEquipInvenL[RzConst.EQUIP_TYPE.LEFT] = gear;
+                ScenePlayUI.Instance.CalcFinalStats();
+                Assert.NotEqual(bare, FinalStats());
+                Slot.lstEquipInvenL[RzConst.EQUIP_TYPE.LEFT] = none;
+            }
+        }
+
+        private static string FinalStats()
+        {
+            return string.Join(" ", Slot.ATK_FINAL, Slot.DEF_FINAL, Slot.HPMAX_FINAL, Slot.MPMAX_FINAL, Slot.DODGE_FINAL,
+                Slot.LUCK_FINAL, Slot.ATTACK_SPEED_FINAL);
+        }
+
+        [Fact]
         public void AnItem_MovesToTheStorage_AndBack()
         {
             Play p = Play.InTown();
@@ -163,8 +198,7 @@ namespace Tests
         public void WalkingIntoAChest_AddsGear_AndAFullBagRefuses()
         {
             Play p = Play.InStage1();
-            while (GameObject.Find("Box1(Clone)") == null)
-                p.Do("wait 1");
+            p.WaitFor("Box1(Clone)");
             p.Do("walk Box1(Clone)");
             Assert.Single(Slot.lstEquipInvenR);
             Assert.True(Slot.lstEquipInvenR[0].Type >= 0);
@@ -172,8 +206,7 @@ namespace Tests
             while (Slot.lstEquipInvenR.Count < 60)
                 Slot.lstEquipInvenR.Add(new EquipInInven());
             p.Do("walk ZONE 1");
-            while (GameObject.Find("Box1(Clone)") == null)
-                p.Do("wait 1");
+            p.WaitFor("Box1(Clone)");
             p.Do("walk Box1(Clone)");
             Assert.Equal(60, Slot.lstEquipInvenR.Count);
             Assert.NotNull(GameObject.Find("Box1(Clone)"));

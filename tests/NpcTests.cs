@@ -102,8 +102,8 @@ namespace Tests
             p.Do("wait 5.1");
             long mp = Slot.MP;
             p.Do("click Sprite Battle Skill A");
-            Assert.Equal(mp - Balance.Get_SkillMana(6, 1), Slot.MP);
-            Assert.Equal(Balance.Get_SkillMana(6, 1), 35 - Slot.PASSIVE_MANA_REDUCE);
+            // Skill level 2 at Lv.20: 30 + 2 x 5, less the passive.
+            Assert.Equal(mp - (40 - Slot.PASSIVE_MANA_REDUCE), Slot.MP);
         }
 
         [Fact]

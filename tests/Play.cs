@@ -60,6 +60,14 @@ namespace Tests
             return p;
         }
 
+        /// <summary>Waits for a spawner's object, at most the 60 s a spawner waits.</summary>
+        public void WaitFor(string name)
+        {
+            for (int s = 0; s <= 60 && GameObject.Find(name) == null; s++)
+                Do("wait 1");
+            Assert.NotNull(GameObject.Find(name));
+        }
+
         public bool Ended
         {
             get { return host.Ended; }

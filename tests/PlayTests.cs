@@ -73,6 +73,50 @@ namespace Tests
         }
 
         [Fact]
+        public void BackInTheTownFromAZone_NoMonsterComes_AndTheTutorialNpcSaysTheTownsHint()
+        {
+            Play p = Play.InStage1();
+            p.Do("walk ZONE 2", "press Sprite Quit", "click Sprite BackToTown", "wait 1");
+            string storage = p.Do("walk NPC Storage", "wait 1");
+            Assert.Contains("+ [panelInvenCommon]", storage);
+            Assert.DoesNotContain("[panelBattle]", storage);
+            Assert.Equal(0, Singleton<RzkSlot>.Instance.ZoneLv);
+            Assert.Contains("lblNPCTutorialNote: Welcome to the town!",
+                p.Do("click Sprite Inventory Close", "wait 1", "walk NPC Tutorial", "wait 1"));
+        }
+
+        [Fact]
+        public void TheFirstHintOfAStage_HoldsTheCharacter_UntilItsOK()
+        {
+            Play p = Play.InTown();
+            p.Do("walk NPC WorldMap", "wait 1", "click Sprite Stage Prog 1", "click Sprite Difficulty Yes", "wait 1");
+            Vector3 start = GameObject.Find("Character").transform.position;
+            Assert.DoesNotContain("[panelBattle]", p.Do("walk ZONE 5", "wait 3"));
+            Assert.Equal(start, GameObject.Find("Character").transform.position);
+            Assert.Contains("+ lblWarning: WARNING", p.Do("click Sprite NPC Tutorial OK", "wait 1", "walk ZONE 1"));
+        }
+
+        [Fact]
+        public void TheCrystal_LeadsToTheHiddenStage()
+        {
+            Play p = Play.InStage1();
+            p.WaitFor("Crystal(Clone)");
+            Assert.Contains("scene Scene Stage 7", p.Do("walk Crystal(Clone)", "wait 1"));
+        }
+
+        [Fact]
+        public void TheDarksDungeon_SpawnsTheRedChest_OfTenRubies()
+        {
+            Play p = Play.InTown();
+            Singleton<RzkCommon>.Instance.THEDARK_OPEN[0] = true;
+            Singleton<RzkCommon>.Instance.Material[6] = 1;
+            p.Do("walk NPC The Dark", "wait 1", "click Sprite TheDark Frame 1", "click Sprite NPC TheDark OK", "wait 1");
+            p.WaitFor("BoxRed(Clone)");
+            p.Do("walk BoxRed(Clone)");
+            Assert.Equal(10, Singleton<RzkCommon>.Instance.GEMSTONE);
+        }
+
+        [Fact]
         public void AGate_LoadsItsStageThroughTheLoadingScreen()
         {
             Play p = Play.InTown();
@@ -83,7 +127,7 @@ namespace Tests
             string act2 = p.Do("click Sprite Act2 Diff 1", "wait 1");
             Assert.Contains("scene Scene Loading", act2);
             Assert.Contains("scene Scene Stage 10", act2);
-            string gate = p.Do("walk GATE 45", "wait 1");
+            string gate = p.Do("click Sprite NPC Tutorial OK", "wait 1", "walk GATE 45", "wait 1");
             Assert.Contains("scene Scene Loading", gate);
             Assert.Contains("scene Scene Stage 45", gate);
             Assert.Equal(10, Singleton<RzPlayerPrefs>.Instance.PREV_STAGE_IDX);
