@@ -75,7 +75,7 @@ public class RzConst
         "Devil King I", "Devil King II", "Devil King III", "Fatal Ghost I", "Fatal Ghost II" };
 
     // Tiers of each of the 16 quests.
-    public static int[] QuestMaxLv = { 5, 1, 1, 7, 7, 7, 1, 5, 5, 7, 6, 4, 7, 5, 5, 3 };
+    public static int[] QuestMaxLv = { 5, 6, 6, 7, 7, 7, 1, 5, 5, 7, 6, 4, 7, 5, 5, 3 };
 
     // The seven difficulties of the world map: their names and what each adds.
     public static string[] difficulty_eng = { "Normal", "Hard", "Nightmare", "Hell", "Inferno", "Torment", "Abyss" };

@@ -386,6 +386,12 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		if (bossIdx == 5 && current_stage_idx == 6 && rzkSlot.CURRENT_DIFF_DD + 1 < rzkCommon.THEDARK_OPEN.Length) {
 			rzkCommon.THEDARK_OPEN[rzkSlot.CURRENT_DIFF_DD + 1] = true;
 		}
+		if (bossIdx == 5 && current_stage_idx == 6) {
+			ReachQuestStep(12, rzkSlot.CURRENT_DIFF_DD + 1);
+		}
+		if (bossIdx == 6) {
+			ReachQuestStep(9, rzkSlot.CURRENT_DIFF_HUNTER + 1);
+		}
 		if (bossIdx >= 7 && bossIdx <= 9) {
 			rzkSlot.DEVIL_HUNTED[bossIdx - 7] = true;
 			CheckAwakening();
@@ -397,6 +403,16 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 	}
 
 	private bool hunterHasWord;
+
+	/// <summary>
+	/// A quest whose target names a step (the hidden boss's difficulty, the character awakened, the
+	/// red dragon's tier) is met when that very step is reached.
+	/// </summary>
+	private void ReachQuestStep(int questIdx, int step) {
+		if (step == Balance.GetQuestMaxValueByIdx(questIdx, rzkCommon.QUEST_LV[questIdx])) {
+			AddQuestValue(questIdx, step);
+		}
+	}
 
 	/// <summary>
 	/// Each level reached raises the stats and refills HP and MP, and some open a new skill.

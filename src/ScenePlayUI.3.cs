@@ -103,12 +103,27 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
         gear.AttrType5 = types[4]; gear.AttrValue5 = values[4];
     }
 
+    // The parts that the part collector's levels name: main weapon, sub weapon, belt, gloves, ring,
+    // pendant.
+    private static readonly int[] QuestParts = { RzConst.EQUIP_TYPE.LEFT, RzConst.EQUIP_TYPE.RIGHT, RzConst.EQUIP_TYPE.PANTS,
+        RzConst.EQUIP_TYPE.GLOVES, RzConst.EQUIP_TYPE.RING, RzConst.EQUIP_TYPE.NECKLACE };
+
     /// <summary>
-    /// A new gear of the code goes to the bottom of the bag.
+    /// A new gear of the code goes to the bottom of the bag; it counts for the collector quests when
+    /// it is of the part and the class that their levels name.
     /// </summary>
     private void AddGear(string eqCode)
     {
-        rzkSlot.lstEquipInvenR.Add(NewGear(eqCode, rzkSlot.LV));
+        EquipInInven gear = NewGear(eqCode, rzkSlot.LV);
+        rzkSlot.lstEquipInvenR.Add(gear);
+        if (rzkCommon.QUEST_LV[1] < QuestParts.Length && gear.Type == QuestParts[rzkCommon.QUEST_LV[1]])
+        {
+            AddQuestValue(1, 1);
+        }
+        if (gear.Class == rzkCommon.QUEST_LV[2])
+        {
+            AddQuestValue(2, 1);
+        }
         ReloadInvenGears();
         EnableInventoryRNButton(true);
     }

@@ -528,6 +528,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI>
 			break;
 		}
 		rzkCommon.ANY_JOB = 7;
+		ReachQuestStep(11, Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_IDX + 1);
 		UpdateSkinAndWeapon();
 		Singleton<ScenePlaySFX>.Instance.Play_SFX(RzConst.SFX_TAG.LEVEL_UP);
 		TogglePanelToast(true, "각성했습니다!", "You are awakened!", "คุณตื่นขึ้นแล้ว!", "Anda telah bangkit!", "你覺醒了！");

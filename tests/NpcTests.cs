@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Tests.Play;
@@ -52,6 +53,7 @@ namespace Tests
             }
             Assert.Contains("you'll be awaken", word);
             Assert.Equal(1, Slot.CAT_JOB);
+            Assert.Equal(1, Common.QUEST_VALUE[11]);
             Assert.Equal(7, Common.ANY_JOB);
         }
 
@@ -123,6 +125,40 @@ namespace Tests
             Assert.Equal(gold + Balance.GetQuestRewardAmountByIdx(0, 0), Common.GOLD);
             Assert.Equal(1, Common.QUEST_LV[0]);
             Assert.Contains("'Sprite Reward 1' is disabled", p.Do("click Sprite Reward 1"));
+        }
+
+        [Fact]
+        public void TheGearsOfChests_CountForTheCollectorsOfTheirPartAndClass()
+        {
+            Play p = Play.InStage1();
+            Common.QUEST_VALUE[2] = 9;
+            // The next chests fall where the character stands.
+            p.WaitFor("Box1(Clone)");
+            p.Do("walk Box1(Clone)", "wait 120");
+            Assert.True(Slot.lstEquipInvenR.Count >= 3);
+            Assert.Equal(Slot.lstEquipInvenR.Count(g => g.Type == RzConst.EQUIP_TYPE.LEFT), Common.QUEST_VALUE[1]);
+            Assert.Equal(9 + Slot.lstEquipInvenR.Count(g => g.Class == 0), Common.QUEST_VALUE[2]);
+
+            Assert.Contains("lblQuestProg 3: Get Reward", p.Do("press Sprite Mission Frame", "wait 1"));
+            p.Do("click Sprite Reward 3");
+            Assert.Equal(5, Common.Material[5]);
+            Assert.Contains("lblQuestProg 3: Uncommon", p.Do("show"));
+        }
+
+        [Fact]
+        public void TheHiddenBoss_CountsForItsHunterAtItsDifficulty()
+        {
+            Play p = Play.InStage1();
+            p.WaitFor("Crystal(Clone)");
+            p.Do("walk Crystal(Clone)", "wait 1", "walk Boss 7");
+            Slot.DEF_FINAL = 1000000000;
+            Slot.ATK_FINAL = 100000000;
+            p.Do("wait 8", "click Sprite BattleResult OK", "wait 1");
+            Assert.Equal(1, Common.QUEST_VALUE[9]);
+            long gold = Common.GOLD;
+            p.Do("press Sprite Mission Frame", "wait 1", "click Sprite Reward 10");
+            Assert.Equal(gold + Balance.GetQuestRewardAmountByIdx(9, 0), Common.GOLD);
+            Assert.Equal(1, Common.QUEST_LV[9]);
         }
 
         [Fact]

@@ -114,6 +114,13 @@ namespace Tests
             p.WaitFor("BoxRed(Clone)");
             p.Do("walk BoxRed(Clone)");
             Assert.Equal(10, Singleton<RzkCommon>.Instance.GEMSTONE);
+
+            // Its red dragon, at the first tier, counts for the red dragon's hunter.
+            p.Do("walk Boss 6");
+            Singleton<RzkSlot>.Instance.DEF_FINAL = 1000000000;
+            Singleton<RzkSlot>.Instance.ATK_FINAL = 100000000;
+            p.Do("wait 8");
+            Assert.Equal(1, Singleton<RzkCommon>.Instance.QUEST_VALUE[12]);
         }
 
         [Fact]
