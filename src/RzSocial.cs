@@ -26,6 +26,7 @@ public class RzSocial
     /// </summary>
     public static void SaveToCloud(int cloudSlot, string data)
     {
+        SignIn();
         GameService.SaveGame("TH3D4RK_CLOUD_" + cloudSlot, data, success =>
         {
             Debug.LogFormat("[RzSocial] SaveToCloud: {0}", success);
@@ -44,12 +45,13 @@ public class RzSocial
     }
 
     /// <summary>
-    /// Replaces the common data and the saved slot with the ones in the cloud, and saves them here.
-    /// A restore started in play (CloudLoadNext) lifts the cover, blocks the next restore until a
-    /// save, and reloads the town.
+    /// Replaces the common data and the saved slot, with its character, with the ones in the cloud,
+    /// and saves them here. A restore started in play (CloudLoadNext) lifts the cover, blocks the
+    /// next restore until a save, and reloads the town; one that finds nothing says so.
     /// </summary>
     public static void LoadFromCloud(int cloudSlot)
     {
+        SignIn();
         GameService.LoadGame("TH3D4RK_CLOUD_" + cloudSlot, (success, json) =>
         {
             Debug.LogFormat("[RzSocial] LoadFromCloud: {0}", success && !string.IsNullOrEmpty(json));
@@ -61,13 +63,21 @@ public class RzSocial
             }
             if (!success || string.IsNullOrEmpty(json))
             {
+                if (inPlay)
+                {
+                    Singleton<ScenePlayUI>.Instance.TogglePanelToast(true, "불러오지 못했습니다", "Cloud load failed", "โหลดไม่สำเร็จ", "Gagal memuat", "載入失敗");
+                }
                 return;
             }
             RzkCommon.CloudData data = JsonUtility.FromJson<RzkCommon.CloudData>(json);
             JsonUtility.FromJsonOverwrite(data.COMMON, Singleton<RzkCommon>.Instance);
             Singleton<RzkCommon>.Instance.Save();
-            Singleton<RzPlayerPrefs>.Instance.CURRENT_SLOT = data.SLOT;
-            Singleton<RzPlayerPrefs>.Instance.SavePrefs();
+            // Each slot is its character's, as character select sets them.
+            RzPlayerPrefs prefs = Singleton<RzPlayerPrefs>.Instance;
+            prefs.CURRENT_SLOT = data.SLOT;
+            prefs.CURRENT_CHAR_IDX = data.SLOT - 1;
+            prefs.CURRENT_CHAR_STAT_TYPE = SceneLobbyUI.charStatType[data.SLOT - 1];
+            prefs.SavePrefs();
             JsonUtility.FromJsonOverwrite(data.SLOT_DATA, Singleton<RzkSlot>.Instance);
             Singleton<RzkSlot>.Instance.Save("TH3D4RK_SLOT_" + data.SLOT);
             if (inPlay)

@@ -29,7 +29,7 @@ public class SceneLobbyUI : Singleton<SceneLobbyUI>
     private string charName = string.Empty;
 
     // Stat type of each character: CatLady DEX, Knight STR, Wizard INT, Noble STR.
-    private readonly int[] charStatType = { 1, 0, 2, 0 };
+    public static readonly int[] charStatType = { 1, 0, 2, 0 };
 
     // Loaded before any Start of the lobby, since the lobby music reads the settings there.
     private void Awake()

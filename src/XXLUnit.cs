@@ -30,8 +30,16 @@ public class XXLUnit
         if(charResult == 0)
         {
             resultFloat = xxlFloatA + xxlFloatB;
-            // Same unit: the sum keeps it, with one decimal place, as XXLSub does.
-            resultNumber = string.Format("{0:###.0} {1}", resultFloat, charA);
+            // Same unit: the sum keeps it, with one decimal place, as XXLSub does; from 1000 it
+            // carries to the next unit, as the branches below give it.
+            if (resultFloat >= 1000f)
+            {
+                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, (char)(charA + 1));
+            }
+            else
+            {
+                resultNumber = string.Format("{0:###.0} {1}", resultFloat, charA);
+            }
         }
         else if(charResult < 0)
         {

@@ -160,14 +160,22 @@ namespace Tests
         }
 
         [Fact]
-        public void CloudSave_ThenLoad_BringsTheSavedDataBack()
+        public void CloudSave_ThenLoadOnAFreshDevice_BringsTheDataAndTheSlotsCharacterBack()
         {
-            Play p = new Play();
+            Play p = AtCharacterSelect();
+            p.Do("click Sprite Knight", "click Sprite CharName Frame", "click Sprite K", "click Sprite CharName OK");
+            p.Restart();
             Singleton<RzkCommon>.Instance.GEMSTONE = 11;
             Assert.Contains("saved", p.Do("click Sprite Recall Common Save"));
-            Singleton<RzkCommon>.Instance.GEMSTONE = 99;
-            p.Do("click Sprite Recall Common Load");
+
+            string fresh = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(fresh, "cloud"));
+            File.Copy(Path.Combine(p.DataDir, "cloud", "TH3D4RK_CLOUD_0"), Path.Combine(fresh, "cloud", "TH3D4RK_CLOUD_0"));
+            Play device = new Play(dataDir: fresh);
+            device.Do("click Sprite Recall Common Load");
             Assert.Equal(11, Singleton<RzkCommon>.Instance.GEMSTONE);
+            Assert.Contains("Label CharName: K", device.Do("click Sprite Start", "wait 10.1", "click Sprite Start"));
+            Assert.Equal(0, Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_STAT_TYPE);
         }
 
         [Fact]

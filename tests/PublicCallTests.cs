@@ -96,6 +96,8 @@ namespace Tests
         public void ShortFormAmounts_AddSubtractAndCompare()
         {
             Assert.Equal("3.5 B", XXLUnit.XXLAdd("1.5 B", "2 B"));
+            Assert.Equal("1.3 C", XXLUnit.XXLAdd("600 B", "700 B"));
+            Assert.True(XXLUnit.IsAffordable(XXLUnit.XXLAdd("600 B", "700 B"), "1 C"));
             Assert.Equal("2.5 C", XXLUnit.XXLAdd("500 B", "2 C"));
             Assert.Equal("2.9 C", XXLUnit.XXLAdd("2.46 C", "500 B"));
             Assert.Equal("1 D", XXLUnit.XXLAdd("1 B", "1 D"));

@@ -68,6 +68,7 @@ namespace Tests
         public void ACloudSave_ThenARestore_BringTheSavedStateBack_OncePerSave()
         {
             Play p = Play.InTown();
+            Assert.Contains("Cloud load failed", p.Do("press Sprite Quit", "click Sprite CloudRestore", "click Sprite RecoveryConfirm"));
             Common.GEMSTONE = 42;
             Slot.LV = 12;
             Assert.Contains("Saved to the cloud", p.Do("press Sprite Quit", "click Sprite CloudSave"));
