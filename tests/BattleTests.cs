@@ -62,7 +62,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ABossFight_ShowsItsName_AndItsFallOpensTheNextStage()
+        public void ABossFight_ShowsItsName_AndItsFallOpensTheNextStage_AndGetsTheHuntersWord()
         {
             Play p = Play.InStage1();
             Assert.Contains("lblBossName: Treant", p.Do("walk Boss 1"));
@@ -72,6 +72,9 @@ namespace Tests
             Assert.Equal(1, Slot.BOSS_HUNTER_QUEST[0]);
             Assert.True(Slot.WORLDMAP_UNLOCK[0]);
             Assert.Equal(4, Slot.LV);
+
+            Assert.Contains("You might be able to hunt other bosses too", p.Do("click Sprite BattleResult OK", "wait 1"));
+            Assert.Contains("scene Scene Stage Town", p.Do("click Sprite NPC Hunter Town", "wait 1"));
         }
 
         [Fact]

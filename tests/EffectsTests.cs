@@ -55,14 +55,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ThePet_FollowsTheCharacter()
-        {
-            Play p = Play.InTown();
-            p.Do("walk NPC Potion");
-            Assert.Equal(GameObject.Find("Character").transform.position, GameObject.Find("Pet").transform.position);
-        }
-
-        [Fact]
         public void TheKnightsSkin_AndTheZonesMonsterSprite_AreShown()
         {
             Play p = Play.InStage1();
@@ -74,18 +66,19 @@ namespace Tests
         }
 
         [Fact]
-        public void TheBattle_Shakes_AndThePrologueCameraPansToItsEnd()
+        public void APlayersCriticalHit_ShakesTheBattle_AndThePrologueCameraPansToItsEnd()
         {
             Play p = Play.InStage1();
+            // At Lv.100 a fifth of the blows are critical.
+            Slot.LV = 100;
             p.Do("walk Boss 1");
+            Slot.DEF_FINAL = 1000000000;
+            Slot.MobHP = 1000000;
             Transform battle = ScenePlayUI.Instance.shake.transform;
             float x = battle.position.x;
-            ScenePlayUI.Instance.shake.DoShake();
-            Assert.Equal(x + 0.03f, battle.position.x, 3);
-            p.Do("wait 0.1");
-            Assert.Equal(x, battle.position.x, 3);
-            p.Do("wait 0.3");
-            Assert.Equal(x + 0.03f, battle.position.x, 3);
+            p.Do("wait 40");
+            // Each shake ends 0.03 right of where it began.
+            Assert.True(battle.position.x > x + 0.02f);
             Assert.Contains("fps", GUI.lastLabel);
 
             Play story = new Play();

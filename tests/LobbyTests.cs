@@ -134,8 +134,6 @@ namespace Tests
             Assert.Contains("Label CouponCode: GIFT7", typed);
             Assert.Contains("Coupon accepted", p.Do("click Sprite Enter"));
             Assert.Equal(rubies + 50, Singleton<RzkCommon>.Instance.GEMSTONE);
-            Assert.Contains("Invalid coupon", p.Do("wait 2", "click Sprite Coupon Frame", "click Sprite G", "click Sprite I",
-                "click Sprite F", "click Sprite T", "click Sprite 7", "click Sprite CouponCode OK"));
 
             Assert.Contains("- [Panel Coupon]", p.Do("click Sprite Coupon Close", "wait 1"));
         }

@@ -78,17 +78,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AStageBoss_GetsTheHuntersWord()
-        {
-            Play p = Play.InStage1();
-            p.Do("walk Boss 1");
-            Slot.ATK_FINAL = 100000;
-            string word = p.Do("wait 8", "click Sprite BattleResult OK", "wait 1");
-            Assert.Contains("You might be able to hunt other bosses too", word);
-            Assert.Contains("scene Scene Stage Town", p.Do("click Sprite NPC Hunter Town", "wait 1"));
-        }
-
-        [Fact]
         public void TheSkillChosen_IsTheOneTheBattleCasts()
         {
             Play p = Play.InTown();
@@ -196,15 +185,5 @@ namespace Tests
             Assert.Contains("scene Scene Stage 2", p.Do("click Sprite Difficulty Yes", "wait 1"));
         }
 
-        [Fact]
-        public void TheAct2Difficulty_IsRefusedBelowItsLevel_AndLoadsStage10()
-        {
-            Play p = Play.InTown();
-            Slot.LV = 100;
-            p.Do("walk AREA 5", "wait 1");
-            Assert.Contains("Your LV is not allowed to go any further", p.Do("click Sprite Act2 Diff 2"));
-            Assert.Contains("scene Scene Stage 10", p.Do("click Sprite Act2 Diff 1", "wait 1"));
-            Assert.Equal(1f, Slot.DIFF_STAT_MOB_HP);
-        }
     }
 }

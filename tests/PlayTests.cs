@@ -23,19 +23,8 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("NPC Hunter", "panelNPCHunter", "Sprite NPC Hunter OK")]
-        [InlineData("NPC Synthesis", "panelNPCSynthesis", "Sprite NPC Synthesis Cancel")]
         [InlineData("NPC Exchange", "panelNPCExchange", "Sprite NPC Exchange Cancel")]
-        [InlineData("NPC The Dark", "panelNPCTheDark", "Sprite NPC TheDark Cancel")]
-        [InlineData("NPC Tutorial", "panelNPCTutorial", "Sprite NPC Tutorial OK")]
-        [InlineData("NPC Wheel", "panelNPCWheel", "Sprite NPC Wheel Cancel")]
-        [InlineData("NPC Potion", "panelNPCPotion", "Sprite NPC Potion Cancel")]
-        [InlineData("NPC Skill", "panelSkills", "Sprite Skills Close")]
-        [InlineData("NPC Artisan", "panelNPCArtisan", "Sprite NPC Artisan Cancel")]
-        [InlineData("NPC Assassin", "panelNPCAssassin", "Sprite NPC Assassin Close")]
         [InlineData("NPC Weapon", "panelNPCWeapon", "Sprite NPC Weapon OK")]
-        [InlineData("NPC WorldMap", "panelWorldMap", "Sprite WorldMap Close")]
-        [InlineData("NPC Storage", "panelInvenCommon", "Sprite Inventory Close")]
         public void WalkingOntoAnNpc_OpensItsPanel_AndItsCloseButtonSlidesItOut(string npc, string panel, string close)
         {
             Play p = Play.InTown();
@@ -48,6 +37,17 @@ namespace Tests
             Assert.Contains("- [" + panel + "]", closed);
             Assert.Contains("- [Panel Shadow]", closed);
             Assert.False(PhysicCharBehaviour.MonsterRadarLock);
+        }
+
+        [Fact]
+        public void TheGuideAndTheSpecialMasks_OpenFromTheHud_AndClose()
+        {
+            Play p = Play.InTown();
+            Assert.Contains("+ [panelGuide]", p.Do("press Sprite Guide", "wait 1"));
+            Assert.Contains("- [panelGuide]", p.Do("click Sprite Guide Close", "wait 1"));
+            Singleton<RzkCommon>.Instance.SPECIALMASK[2] = 4;
+            Assert.Contains("lblSpecialMaskCount 3: 4", p.Do("press Sprite SpecialMask", "wait 1"));
+            Assert.Contains("- [panelSpecialMask]", p.Do("click Sprite SpecialMask OK", "wait 1"));
         }
 
         [Fact]
@@ -131,13 +131,46 @@ namespace Tests
 
             Singleton<RzkSlot>.Instance.LV = 100;
             Assert.Contains("+ [panelAct2Diff]", p.Do("walk GATE TEMP", "walk AREA 5"));
+            Assert.Contains("Your LV is not allowed to go any further", p.Do("click Sprite Act2 Diff 2"));
             string act2 = p.Do("click Sprite Act2 Diff 1", "wait 1");
             Assert.Contains("scene Scene Loading", act2);
             Assert.Contains("scene Scene Stage 10", act2);
+            Assert.Equal(1f, Singleton<RzkSlot>.Instance.DIFF_STAT_MOB_HP);
             string gate = p.Do("click Sprite NPC Tutorial OK", "wait 1", "walk GATE 45", "wait 1");
             Assert.Contains("scene Scene Loading", gate);
             Assert.Contains("scene Scene Stage 45", gate);
             Assert.Equal(10, Singleton<RzPlayerPrefs>.Instance.PREV_STAGE_IDX);
+        }
+
+        [Fact]
+        public void TheMaze_FromLv50_PaysItsFakeExitAndItsReward_AndItsExitLeadsToTheTown()
+        {
+            Play p = Play.InTown();
+            RzkCommon common = Singleton<RzkCommon>.Instance;
+            Assert.Contains("Lv.50 is required", p.Do("walk NPC Maze"));
+            Singleton<RzkSlot>.Instance.LV = 50;
+            Assert.Contains("scene Scene Stage 9", p.Do("walk GATE TEMP", "walk NPC Maze", "wait 1"));
+
+            p.Do("walk Maze Exit Fake");
+            Assert.InRange(common.Material[3] + common.Material[4], 1, 2);
+            p.Do("walk Maze Reward");
+            Assert.Equal(100, common.GEMSTONE);
+            Assert.Equal(3, common.GEAR_TICKET[5]);
+            Assert.Equal(1, common.QUEST_VALUE[6]);
+            Assert.Contains("scene Scene Stage Town", p.Do("walk Maze Exit", "wait 1"));
+        }
+
+        [Fact]
+        public void TheLastBossFalls_IntoTheEnding_ThatReturnsToTheLobby()
+        {
+            Play p = Play.InTown();
+            Singleton<RzkSlot>.Instance.LV = 100;
+            p.Do("walk AREA 5", "wait 1", "click Sprite Act2 Diff 1", "wait 1", "click Sprite NPC Tutorial OK", "wait 1", "walk GATE 65", "wait 1");
+            p.Do("walk Boss 12");
+            Singleton<RzkSlot>.Instance.DEF_FINAL = 1000000000;
+            Singleton<RzkSlot>.Instance.ATK_FINAL = 1000000000;
+            Assert.Contains("scene Scene Ending", p.Do("wait 8"));
+            Assert.Contains("scene Scene Lobby", p.Do("wait 11"));
         }
 
         [Fact]

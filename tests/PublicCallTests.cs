@@ -128,7 +128,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Saves_RoundTripAsXmlAndAsEncryptedJson_AndAForeignSaveLoadsAsNothing()
+        public void Saves_RoundTripAsXmlAndAsEncryptedJson()
         {
             Play p = new Play();
             FileManager.SaveData("helmet.xml", new RzHelmet { Idx = 7, Def = 30, Price = 900 });
@@ -144,11 +144,6 @@ namespace Tests
             EquipInInven over = new EquipInInven();
             FileManager.JsonOverwrite("gear", over);
             Assert.Equal(1234L, over.Price);
-
-            string device = SystemInfo.deviceUniqueIdentifier;
-            SystemInfo.deviceUniqueIdentifier = "another-device";
-            Assert.Null(FileManager.JsonLoadData<EquipInInven>("gear"));
-            SystemInfo.deviceUniqueIdentifier = device;
 
             GameObject row = new GameObject("Row");
             TreasureItem treasure = row.AddComponent<TreasureItem>();

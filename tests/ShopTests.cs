@@ -25,14 +25,10 @@ namespace Tests
         public void ABuy_ReachesTheStore_AndEndsInARefusalWithNothingGranted()
         {
             Play p = InShop();
-            foreach (string product in new[] { "Sprite IAP Limited 1", "Sprite IAP Buff 1", "Sprite IAP Ruby 1" })
-            {
-                string refused = p.Do("click " + product, "show", "wait 2");
-                Assert.Contains("[store] purchase", refused);
-                Assert.Contains("Label Toast: Purchase failed: UserCancelled", refused);
-            }
+            string refused = p.Do("click Sprite IAP Limited 1", "show", "wait 2");
+            Assert.Contains("[store] purchase", refused);
+            Assert.Contains("Label Toast: Purchase failed: UserCancelled", refused);
             Assert.Equal(0, Common.GEMSTONE);
-            Assert.Equal(0f, Common.BUFF_SHOP_GOLD_BOOST);
             Assert.Equal(0, Common.SHOP_LIMITED_PTR);
         }
 

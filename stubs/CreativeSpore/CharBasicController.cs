@@ -12,13 +12,11 @@ namespace CreativeSpore.RpgMapEditor
 
     public class CharBasicController : MonoBehaviour
     {
-        public bool IsVisible = true;
         protected CharAnimationController m_animCtrl;
         private Vector3 m_prevPos;
 
         public virtual void SetVisible(bool value)
         {
-            IsVisible = value;
         }
 
         protected virtual void Start()

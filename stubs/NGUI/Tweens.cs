@@ -6,9 +6,7 @@ public class UITweener : MonoBehaviour
 {
     public enum Style
     {
-        Once,
-        Loop,
-        PingPong
+        Once
     }
 
     public Style style = Style.Once;
@@ -23,14 +21,13 @@ public class UITweener : MonoBehaviour
     {
         elapsed += Time.deltaTime;
         float t = duration <= 0 ? 1f : elapsed / duration;
-        if (style == Style.Once && t >= 1f)
+        if (t >= 1f)
         {
             Apply(1f);
             enabled = false;
             return;
         }
-        float cycle = t % 1f;
-        Apply(style == Style.PingPong && (int)t % 2 == 1 ? 1f - cycle : cycle);
+        Apply(t);
     }
 }
 

@@ -90,11 +90,7 @@ public class UIToggle : UIWidgetContainer
 
 public class UIGrid : UIWidgetContainer
 {
-    public float cellWidth = 200f;
-    public float cellHeight = 200f;
-    public int maxPerLine = 0;
-
-    /// <summary>Lays the active children out in rows of maxPerLine (one row when 0).</summary>
+    /// <summary>Lays the active children out in one row, 200 apart.</summary>
     public void Reposition()
     {
         int i = 0;
@@ -102,10 +98,7 @@ public class UIGrid : UIWidgetContainer
         {
             if (!child.gameObject.activeSelf)
                 continue;
-            int x = maxPerLine > 0 ? i % maxPerLine : i;
-            int y = maxPerLine > 0 ? i / maxPerLine : 0;
-            child.localPosition = new Vector3(x * cellWidth, -y * cellHeight, 0);
-            i++;
+            child.localPosition = new Vector3(200f * i++, 0, 0);
         }
     }
 }

@@ -8,10 +8,7 @@ namespace UnityEngine.Purchasing
 {
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable,
-        UserCancelled,
-        PaymentDeclined,
-        Unknown
+        UserCancelled
     }
 
     public interface IStoreListener

@@ -14,8 +14,7 @@ namespace UnityEngine
         Korean,
         Thai,
         ChineseSimplified,
-        ChineseTraditional,
-        Unknown
+        ChineseTraditional
     }
 
     public static class Application

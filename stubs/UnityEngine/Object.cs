@@ -53,18 +53,9 @@ namespace UnityEngine
             return name;
         }
 
-        public static T Instantiate<T>(T original) where T : Object
+        public static GameObject Instantiate(GameObject original)
         {
-            return (T)Instantiate((Object)original);
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            if (original is GameObject go)
-                return Cloner.Clone(go, null);
-            Component c = (Component)original;
-            GameObject copy = Cloner.Clone(c.gameObject, null);
-            return copy.components[c.gameObject.components.IndexOf(c)];
+            return Cloner.Clone(original, null);
         }
 
         public static void Destroy(Object obj)
@@ -104,10 +95,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
         public string tag { get; set; } = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {

@@ -1,6 +1,5 @@
-// Stand-in for Unity's renderers, Animator and immediate-mode GUI: they record what they were asked
-// to show or play; nothing is drawn.
-using System.Collections.Generic;
+// Stand-in for Unity's renderers, Animator and immediate-mode GUI: renderers and the GUI record what
+// they were asked to show, the Animator plays nothing; nothing is drawn.
 
 namespace UnityEngine
 {
@@ -15,12 +14,8 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        /// <summary>The triggers set so far, in order.</summary>
-        public readonly List<string> triggers = new List<string>();
-
         public void SetTrigger(string name)
         {
-            triggers.Add(name);
         }
     }
 
