@@ -34,7 +34,7 @@ public class XXLUnit
             // carries to the next unit, as the branches below give it.
             if (resultFloat >= 1000f)
             {
-                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, (char)(charA + 1));
+                resultNumber = InUnitAbove(resultFloat, (char)(charA + 1));
             }
             else
             {
@@ -54,9 +54,7 @@ public class XXLUnit
                 // B is one step larger, so it is rescaled into A's unit before adding. For
                 // example, 500 in B plus 2 in C becomes 2500 in B.
                 resultFloat = xxlFloatA + (1000f * xxlFloatB);
-                // Splits the scaled sum into whole units of the larger letter and a tenths digit,
-                // tagged with the larger unit.
-                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, charB);
+                resultNumber = InUnitAbove(resultFloat, charB);
             }
         }
         else if(charResult > 0)
@@ -69,11 +67,19 @@ public class XXLUnit
             {
                 // Mirror of the branch above, with A as the larger unit.
                 resultFloat = xxlFloatB + (1000f * xxlFloatA);
-                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, charA);
+                resultNumber = InUnitAbove(resultFloat, charA);
             }
         }
    
         return resultNumber;
+    }
+
+    /// <summary>
+    /// A sum counted in the unit below, shown in whole units of the one above and a tenths digit.
+    /// </summary>
+    private static string InUnitAbove(float sum, char unit)
+    {
+        return string.Format("{0}.{1} {2}", (int)(sum / 1000f), (int)(sum % 1000) / 100, unit);
     }
 
     /// <summary>
@@ -116,7 +122,7 @@ public class XXLUnit
                 // A is rescaled into B's smaller unit before subtracting. For example, 2 in C
                 // minus 500 in B gives 1500 in B.
                 resultFloat = (1000f * xxlFloatA) - xxlFloatB;
-                resultNumber = string.Format("{0}.{1} {2}", (int)(resultFloat / 1000f), (int)(resultFloat % 1000) / 100, charA);
+                resultNumber = InUnitAbove(resultFloat, charA);
             }
         }
 
