@@ -383,10 +383,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 		if (bossIdx < rzkSlot.WORLDMAP_UNLOCK.Length) {
 			rzkSlot.WORLDMAP_UNLOCK[bossIdx] = true;
 		}
-		if (bossIdx == 5 && current_stage_idx == 6 && rzkSlot.CURRENT_DIFF_DD + 1 < rzkCommon.THEDARK_OPEN.Length) {
-			rzkCommon.THEDARK_OPEN[rzkSlot.CURRENT_DIFF_DD + 1] = true;
-		}
 		if (bossIdx == 5 && current_stage_idx == 6) {
+			if (rzkSlot.CURRENT_DIFF_DD + 1 < rzkCommon.THEDARK_OPEN.Length) {
+				rzkCommon.THEDARK_OPEN[rzkSlot.CURRENT_DIFF_DD + 1] = true;
+			}
 			ReachQuestStep(12, rzkSlot.CURRENT_DIFF_DD + 1);
 		}
 		if (bossIdx == 6) {
