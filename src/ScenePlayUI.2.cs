@@ -858,7 +858,10 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 	public void ApplyZone(int zoneLv){
 		lastZoneLv = zoneLv;
 		int monsterLv = Balance.MonsterLvByZoneLv (zoneLv);
-		rzkSlot.MobLV = monsterLv;
+		// The monster met keeps its level until the fight ends.
+		if (!IsBattleOn) {
+			rzkSlot.MobLV = monsterLv;
+		}
 		rzkSlot.ZoneLv = zoneLv;
 		float characterHP = (float)rzkSlot.HP / rzkSlot.HPMAX_FINAL;
 		if (characterHP <= 0.15f) {

@@ -34,6 +34,24 @@ namespace Tests
         }
 
         [Fact]
+        public void AFightThatOpensAsTheCharacterLeavesAZone_KeepsItsMonstersLevel_AndPaysForIt()
+        {
+            Play p = Play.InStage1();
+            p.Do("walk ZONE 1");
+            // One step from the zone's edge (half of 2.5 and the character's 0.14), with the gauge one step from full.
+            GameObject.Find("Character").transform.position += new Vector3(1.35f, 0, 0);
+            PhysicCharBehaviour.MonsterRadarIndicator = 59;
+            int mobLv = Slot.MobLV;
+            long pay = Balance.GetGold_Hunt();
+            string met = p.Do("walk ZONE 5");
+            Assert.Contains("- lblWarning: WARNING", met);
+            Assert.Contains("+ lblMonsterHP: Lv." + mobLv + " ", met);
+
+            Assert.Contains("lblBattleResultGold: " + pay.ToString("N0"), p.Do("wait 25"));
+            Assert.Equal(mobLv, Slot.MobLV);
+        }
+
+        [Fact]
         public void ASkill_CastsOnlyWhenItsGaugeIsFull_AndForItsMana()
         {
             Play p = Play.InStage1();
