@@ -1497,8 +1497,8 @@ public class Balance
     }
 
     /// <summary>
-    /// A three-segment curve with a slope of 0.5, 1 and then 1.5 times (to − from)/100. Levels are
-    /// not clamped. For example, 0→100 at level 50 gives 50 − 8.5 = 41.5.
+    /// A three-segment curve with a slope of 0.5, 1 and then 1.5 times (to − from)/100, whose
+    /// segments meet. Levels are not clamped. For example, 0→100 at level 50 gives 50 − 17 = 33.
     /// </summary>
     public static float GetSuitableValueII(float from, float to, int requiredLv)
     {
@@ -1511,11 +1511,11 @@ public class Balance
         }
         else if (requiredLv < 67)
         {
-            value = 1f * standard * requiredLv + (from - standard * 0.17f * requiredLv);
+            value = 1f * standard * requiredLv + (from - standard * 17f);
         }
         else
         { // 67 ~ 100
-            value = 1.5f * standard * requiredLv + (from - standard * 0.5f * requiredLv);
+            value = 1.5f * standard * requiredLv + (from - standard * 50f);
         }
         return value;
     }

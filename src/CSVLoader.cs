@@ -20,17 +20,18 @@ public class CSVLoader : MonoBehaviour {
         else
             file = (TextAsset)Resources.Load("CSV/gears_eng");
 
-        // Empty lines are dropped, so a trailing newline adds no row; a '\r' from CRLF files stays
-        // on the name.
-        lines = file.text.Split(new char[] { '\n' },System.StringSplitOptions.RemoveEmptyEntries);
+        // Empty lines are dropped, so a trailing newline adds no row; CRLF files split the same.
+        lines = file.text.Split(new char[] { '\r', '\n' },System.StringSplitOptions.RemoveEmptyEntries);
         // Cleared first so a second load cannot hit duplicate-key Add.
         RzConst.hashEquipName.Clear();
         for(int i = 0; i < lines.Length; i++)
         {
             string[] strs = lines[i].Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
 
-            // Column one is the ID, column two the name; empty fields are removed, so a blank ID
-            // or name shifts columns.
+            // Column one is the ID, column two the name; empty fields are removed, so a row with a
+            // blank ID or name is skipped.
+            if (strs.Length < 2)
+                continue;
             RzConst.hashEquipName.Add(strs[0], strs[1]);
 
         }

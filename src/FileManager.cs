@@ -42,14 +42,14 @@ public static class FileManager
             return default(T);
         }
 
-        FileStream file = new FileStream(destination, FileMode.Open, FileAccess.Read, FileShare.Read);
+        using FileStream file = new FileStream(destination, FileMode.Open, FileAccess.Read, FileShare.Read);
         XmlSerializer deserializer = new XmlSerializer(typeof(T));
         XmlReaderSettings settings = new XmlReaderSettings();
         // DTDs are skipped and no resolver is set, so external entities in the file are never
         // fetched.
         settings.DtdProcessing = DtdProcessing.Ignore;
         settings.XmlResolver = null;
-        XmlReader reader = XmlReader.Create(file, settings);
+        using XmlReader reader = XmlReader.Create(file, settings);
         T obj = (T)deserializer.Deserialize(reader);
         reader.Close();
         file.Close();

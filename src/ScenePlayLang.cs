@@ -1028,7 +1028,8 @@ public class ScenePlayLang : MonoBehaviour
             lblRankings.text = "Rank";
             lblAct2Title.text = "Act.2 Gate";
         }
-        else if (Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseTraditional)
+        else if (Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseTraditional
+            || Application.systemLanguage == SystemLanguage.ChineseSimplified)
         {
             lblCurseNote.text = "你被詛咒了!!";
             lblCurseNoteII.text = "你需要升級才能打破它";

@@ -15,13 +15,12 @@ public partial class ScenePlayUI
 	/// </summary>
 	System.Collections.IEnumerator earnedGold(long earnedGold, long earnedXP)
 	{
-		float step = earnedGold * 0.02f;
-		float stepXP = earnedXP * 0.02f;
-		float goldReward = 0;
-		float xpReward = 0;
+		double step = earnedGold * 0.02;
+		double stepXP = earnedXP * 0.02;
+		double goldReward = 0;
+		double xpReward = 0;
 
-		// With zero earned gold the step is 0, so i never grows and this loop never ends.
-		for( float i = 0; i <= earnedGold; i+=step )
+		for( int i = 0; i < 50; i++ )
 		{
 			goldReward += step;
 			xpReward += stepXP;

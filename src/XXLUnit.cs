@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -21,10 +22,10 @@ public class XXLUnit
         int charResult = charA - charB;
 
 
-        // Only the text before the first space is parsed. float.Parse follows the current
-        // culture's decimal separator.
-        float xxlFloatA = float.Parse(numberA.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0]);
-        float xxlFloatB = float.Parse(numberB.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0]);
+        // Only the text before the first space is parsed, with a point as the decimal separator
+        // whatever the device's culture.
+        float xxlFloatA = float.Parse(numberA.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0], CultureInfo.InvariantCulture);
+        float xxlFloatB = float.Parse(numberB.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0], CultureInfo.InvariantCulture);
 
         float resultFloat = 0f;
         if(charResult == 0)
@@ -38,7 +39,7 @@ public class XXLUnit
             }
             else
             {
-                resultNumber = string.Format("{0:###.0} {1}", resultFloat, charA);
+                resultNumber = string.Format(CultureInfo.InvariantCulture, "{0:###.0} {1}", resultFloat, charA);
             }
         }
         else if(charResult < 0)
@@ -96,15 +97,15 @@ public class XXLUnit
         int charResult = charA - charB;
 
 
-        float xxlFloatA = float.Parse(numberA.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0]);
-        float xxlFloatB = float.Parse(numberB.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0]);
+        float xxlFloatA = float.Parse(numberA.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0], CultureInfo.InvariantCulture);
+        float xxlFloatB = float.Parse(numberB.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0], CultureInfo.InvariantCulture);
 
         float resultFloat = 0f;
         if (charResult == 0)
         {
             resultFloat = xxlFloatA - xxlFloatB;
             // The result keeps A's unit and shows one decimal place.
-            resultNumber = string.Format("{0:###.0} {1}", resultFloat, charA);
+            resultNumber = string.Format(CultureInfo.InvariantCulture, "{0:###.0} {1}", resultFloat, charA);
         }
         else if (charResult < 0)
         {
@@ -139,8 +140,8 @@ public class XXLUnit
         int charResult = charBalance - charCost;
 
 
-        float xxlBalance = float.Parse(currentBalance.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0]);
-        float xxlCost = float.Parse(cost.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0]);
+        float xxlBalance = float.Parse(currentBalance.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0], CultureInfo.InvariantCulture);
+        float xxlCost = float.Parse(cost.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)[0], CultureInfo.InvariantCulture);
 
         if(charResult < 0)
         {
@@ -170,9 +171,8 @@ public class XXLUnit
     {
         string resultXXLString = string.Empty;
 
-        // The digit count decides the unit, so any sign character in the ToString output would
-        // count toward the length.
-        string stringBigInteger = biNumber.ToString();
+        // The digit count decides the unit, so a minus sign is left out of it and put back in front.
+        string stringBigInteger = biNumber.ToString().TrimStart('-');
         int len = stringBigInteger.Length;
 
         switch(len)
@@ -303,7 +303,7 @@ public class XXLUnit
                 break;
         }
         // Lengths above 42 match no case and return an empty string.
-        return resultXXLString; 
+        return biNumber.ToString().StartsWith('-') ? "-" + resultXXLString : resultXXLString;
     }
 
     /// <summary>
@@ -322,65 +322,65 @@ public class XXLUnit
         switch (unit)
         {
             case 'A':
-                doubleTemp = float.Parse(numberFloat);
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture);
                 // The all-# pattern prints the float as a whole number with no group separators.
                 result = string.Format("{0:##############################################}", doubleTemp);
                 break;
             case 'B':
                 // B is multiplied by 1000 here so one decimal place of the short form stays in the
                 // integer string.
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp);
                 break;
             case 'C':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 // The scale past B comes from appending three zeros per extra step, keeping the
                 // digits out of float. For example, "1.5 C" gives 1500 followed by "000", which is
                 // 1500000.
                 result = string.Format("{0:##############################################}", doubleTemp) + "000";
                 break;
             case 'D':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000";
                 break;
             case 'E':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000";
                 break;
             case 'F':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000";
                 break;
             case 'G':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000";
                 break;
             case 'H':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000";
                 break;
             case 'I':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000";
                 break;
             case 'J':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000";
                 break;
             case 'K':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000";
                 break;
             case 'L':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000000";
                 break;
             case 'M':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000000000";
                 break;
             case 'N':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000000000000";
                 break;
 

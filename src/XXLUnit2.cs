@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -11,7 +12,8 @@ public class XXLUnit2
     {
         string resultXXLString = string.Empty;
 
-        string stringBigInteger = biNumber.ToString();
+        // A minus sign is left out of the digit count and put back in front.
+        string stringBigInteger = biNumber.ToString().TrimStart('-');
         int len = stringBigInteger.Length;
 
         // The language is read on every call, so the output can differ between devices for the
@@ -224,7 +226,7 @@ public class XXLUnit2
         }
         
         // Lengths with no matching case return an empty string.
-        return resultXXLString;
+        return biNumber.ToString().StartsWith('-') ? "-" + resultXXLString : resultXXLString;
     }
 
 
@@ -243,59 +245,59 @@ public class XXLUnit2
         switch (unit)
         {
             case 'A':
-                doubleTemp = float.Parse(numberFloat);
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture);
                 result = string.Format("{0:##############################################}", doubleTemp);
                 break;
             case 'B':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp);
                 break;
             case 'C':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000";
                 break;
             case 'D':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000";
                 break;
             case 'E':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000";
                 break;
             case 'F':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000";
                 break;
             case 'G':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000";
                 break;
             case 'H':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000";
                 break;
             case 'I':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000";
                 break;
             case 'J':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000";
                 break;
             case 'K':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000";
                 break;
             case 'L':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000000";
                 break;
             case 'M':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000000000";
                 break;
             case 'N':
-                doubleTemp = float.Parse(numberFloat) * 1000f;
+                doubleTemp = float.Parse(numberFloat, CultureInfo.InvariantCulture) * 1000f;
                 result = string.Format("{0:##############################################}", doubleTemp) + "000000000000000000000000000000000000";
                 break;
 

@@ -10,9 +10,8 @@ public class XXLUnit3
     {
         string resultXXLString = string.Empty;
 
-        // A long has at most 19 digits, plus one more character if a minus sign is present, so the
-        // cases only need to reach length 20.
-        string stringBigInteger = biNumber.ToString();
+        // A long has at most 19 digits; a minus sign is left out of the count and put back in front.
+        string stringBigInteger = biNumber.ToString().TrimStart('-');
         int len = stringBigInteger.Length;
 
         // Korean groups by four digits, so 만, 억 and 조 each cover four lengths.
@@ -150,6 +149,6 @@ public class XXLUnit3
             }
         }
         // Any length outside the cases returns an empty string.
-        return resultXXLString;
+        return biNumber < 0 ? "-" + resultXXLString : resultXXLString;
     }
 }

@@ -20,6 +20,8 @@ namespace Tests
             Assert.Contains("lblCharHP: 130 / 130", town);
             Assert.Contains("lblInventory: ช่องเก็บของ", town);
             Assert.Contains("[panelNPCTutorial]", town);
+            // A simplified-Chinese device gets the Chinese labels too.
+            Assert.Contains("lblGuide: 指南", Play.InTown(SystemLanguage.ChineseSimplified).Do("show"));
         }
 
         [Theory]

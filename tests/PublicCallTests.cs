@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -107,6 +108,19 @@ namespace Tests
             Assert.True(XXLUnit.IsAffordable("2 B", "2 B"));
             Assert.False(XXLUnit.IsAffordable("9 B", "1 C"));
             Assert.Equal("1500000", XXLUnit2.XXLToNumber("1.5 C").ToString());
+
+            // A device whose culture writes a decimal comma reads and writes the same amounts.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("3.5 B", XXLUnit.XXLAdd("1.5 B", "2 B"));
+                Assert.Equal("1500000", XXLUnit2.XXLToNumber("1.5 C").ToString());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Theory]
