@@ -51,8 +51,6 @@ public static class FileManager
         settings.XmlResolver = null;
         using XmlReader reader = XmlReader.Create(file, settings);
         T obj = (T)deserializer.Deserialize(reader);
-        reader.Close();
-        file.Close();
 
         return obj;
     }
