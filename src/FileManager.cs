@@ -159,8 +159,7 @@ public static class FileManager
     {
         // Inactive children are excluded by default, so their components are neither saved nor
         // loaded.
-        MonoBehaviour[] array = obj.GetComponentsInChildren<MonoBehaviour>();
-        foreach (MonoBehaviour comps in array)
+        foreach (MonoBehaviour comps in obj.GetComponentsInChildren<MonoBehaviour>())
         {
             // e.g. "save" and object "Player" give "save_Player"; components on objects sharing a
             // name write to the same file.
@@ -171,8 +170,7 @@ public static class FileManager
 
     public static void JsonLoadObject(this GameObject obj, string folder, string filename)
     {
-        MonoBehaviour[] array = obj.GetComponentsInChildren<MonoBehaviour>();
-        foreach (MonoBehaviour comps in array)
+        foreach (MonoBehaviour comps in obj.GetComponentsInChildren<MonoBehaviour>())
         {
             string file = filename + "_" + comps.gameObject.name;
             // Must build the file name exactly as JsonSaveObject does to find the saved data.

@@ -28,7 +28,7 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			atkMob = Balance.MonsterATK(rzkSlot.MobLV)*4;
 
 		if(isLocalBossMonster && localBossMonsterIdx < 7)
-			atkMob = (long)((float)atkMob*1.7f);
+			atkMob = (long)(atkMob*1.7f);
 
 		if(IsWorldBoss)
 			atkMob = (long)(Balance.MonsterATK(rzkSlot.MobLV)*3.5f);
