@@ -110,9 +110,9 @@ namespace UnityEngine
         private static void Tell(Collider2D to, string message, object arg)
         {
             if (!to.destroyed && !(arg is Collider2D c && c.destroyed))
-                foreach (Component c2 in to.gameObject.components.ToList())
-                    if (c2 is MonoBehaviour)
-                        Engine.Send(c2, message, arg);
+                foreach (Component component in to.gameObject.components.ToList())
+                    if (component is MonoBehaviour)
+                        Engine.Send(component, message, arg);
         }
     }
 }
