@@ -108,7 +108,7 @@ namespace Host
             if (t == typeof(Sprite))
                 return new Sprite { name = name };
             GameObject go = Obj(name, parent);
-            return t == typeof(GameObject) ? go : (UnityEngine.Object)go.AddComponent(t);
+            return t == typeof(GameObject) ? go : go.AddComponent(t);
         }
     }
 }

@@ -119,7 +119,7 @@ namespace Host
             if (go == null)
             {
                 bool hidden = Engine.Live().Any(g => g.name == name);
-                Console.WriteLine((hidden ? "'" + name + "' is hidden" : "no '" + name + "' in " + Engine.SceneName));
+                Console.WriteLine(hidden ? "'" + name + "' is hidden" : "no '" + name + "' in " + Engine.SceneName);
                 return;
             }
             UIButton button = go.GetComponent<UIButton>();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CreativeSpore;
 using CreativeSpore.RpgMapEditor;
 using UnityEngine;
@@ -110,11 +111,11 @@ namespace Host
         // Array sizes, as the code that reads each array needs them.
         private static readonly Dictionary<string, int> Sizes = new Dictionary<string, int>
         {
-            ["goNPCHunterButton"] = 3, ["lblNPCChangeMaterial"] = 7, ["btnQuestReward"] = 16, ["lblQuestProg"] = 16,
+            ["lblNPCChangeMaterial"] = 7, ["lblQuestProg"] = 16,
             ["lblQuestRewardAmount"] = 16, ["lblGoldResearchLv"] = 6, ["lblGoldResearchCurrent"] = 6, ["lblGoldResearchNext"] = 6,
             ["lblGoldResearchPrice"] = 6, ["lblRubyResearchLv"] = 6, ["lblRubyResearchCurrent"] = 6, ["lblRubyResearchNext"] = 6,
-            ["lblRubyResearchPrice"] = 6, ["togDifficulty"] = 7, ["goWorldMapLock"] = 5, ["goWorldMapCheck"] = 5,
-            ["btnShopLimited"] = 4, ["btnShopBuff"] = 7, ["lblInvenMaterial"] = 7, ["sprInvenLGearSetFX"] = 3,
+            ["lblRubyResearchPrice"] = 6, ["goWorldMapLock"] = 5, ["goWorldMapCheck"] = 5,
+            ["lblInvenMaterial"] = 7, ["sprInvenLGearSetFX"] = 3,
             ["sprSkillCoverInBattle"] = 5, ["lblInvenLAttr"] = 17, ["lblNPCWeaponType"] = 16, ["lblQuestTitle"] = 16,
             ["lblQuestContent"] = 16, ["lblGuideGearClass"] = 8, ["lblGuideStageName"] = 7, ["lblGuideStageFeature"] = 7,
             ["lblGuideStageLimit"] = 7, ["lblGuideNPCName"] = 12, ["lblGuideNPCLocation"] = 12, ["lblGuideNPCFeature"] = 12,
@@ -217,7 +218,7 @@ namespace Host
             ahl.panelTopMost.GetComponent<UIPanel>().depth = 100;
             ahl.goCharacter = ui.CharacterAnim;
             ahl.goMonster = ui.MonsterAnim;
-            foreach (var f in typeof(AHL).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(ahl) == null))
+            foreach (FieldInfo f in typeof(AHL).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(ahl) == null))
                 f.SetValue(ahl, Popup(f.Name));
             ahl.goFX = Enumerable.Range(0, Sizes["goFX"]).Select(i => Popup("FX " + (RzConst.SKILL_CODE)i)).ToArray();
             // The skills' effects fly off as projectiles, each colour its own way.
