@@ -138,7 +138,7 @@ namespace Tests
             Assert.Contains("- [panelWorldBoss]", p.Do("click Sprite BattleResult OK", "wait 1"));
             Assert.False(ScenePlayUI.Instance.IsWorldBoss);
         }
-    
+
         [Fact]
         public void TheMonster_MissesAPlayerWhoseDodgeIsBeyondItsAim()
         {
@@ -161,5 +161,5 @@ namespace Tests
             Assert.Contains("+ [panelBattleResult]", p.Do("wait 8"));
             Assert.Equal(60, Slot.lstEquipInvenR.Count);
         }
-}
+    }
 }

@@ -3,6 +3,7 @@ using CreativeSpore;
 using GameServices;
 using UnityEngine;
 using Xunit;
+using static Tests.Play;
 
 namespace Tests
 {
@@ -29,7 +30,7 @@ namespace Tests
             Assert.False(Singleton<RzPlayerPrefs>.Instance.IS_BGM_ON);
             Assert.False(Singleton<RzPlayerPrefs>.Instance.IS_TO_SHOW_PROLOGUE);
             Assert.Equal(3, Singleton<RzPlayerPrefs>.Instance.CURRENT_SLOT);
-            Assert.Equal("ZO", Singleton<RzkSlot>.Instance.NAME);
+            Assert.Equal("ZO", Slot.NAME);
         }
 
         [Fact]
@@ -42,7 +43,7 @@ namespace Tests
             try
             {
                 p.Restart();
-                Assert.Equal("", Singleton<RzkSlot>.Instance.NAME);
+                Assert.Equal("", Slot.NAME);
             }
             finally
             {
@@ -90,7 +91,7 @@ namespace Tests
             Assert.Contains("You are not allowed to play King Albino", p.Do("click Sprite Noble"));
             Assert.DoesNotContain("scene", p.Do("click Sprite CharOK"));
 
-            Singleton<RzkCommon>.Instance.ANY_JOB = 7;
+            Common.ANY_JOB = 7;
             Assert.Contains("scene Scene Loading", p.Do("click Sprite Noble", "click Sprite CharOK"));
         }
 
@@ -128,12 +129,12 @@ namespace Tests
             Assert.Contains("Invalid coupon", p.Do("click Sprite Coupon Frame", "click Sprite X", "click Sprite Enter"));
 
             CouponService.AddCode("GIFT7", 2, 50);
-            int rubies = Singleton<RzkCommon>.Instance.GEMSTONE;
+            int rubies = Common.GEMSTONE;
             string typed = p.Do("click Sprite Coupon Frame", "click Sprite G", "click Sprite I", "click Sprite F", "click Sprite 1",
                 "click Sprite Backspace", "click Sprite T", "click Sprite 7");
             Assert.Contains("Label CouponCode: GIFT7", typed);
             Assert.Contains("Coupon accepted", p.Do("click Sprite Enter"));
-            Assert.Equal(rubies + 50, Singleton<RzkCommon>.Instance.GEMSTONE);
+            Assert.Equal(rubies + 50, Common.GEMSTONE);
 
             Assert.Contains("- [Panel Coupon]", p.Do("click Sprite Coupon Close", "wait 1"));
         }
@@ -150,11 +151,11 @@ namespace Tests
         public void Uncurse_ClearsTheCurseOnTheFifthTapOnly()
         {
             Play p = new Play();
-            Singleton<RzkCommon>.Instance.CURSE = 2;
+            Common.CURSE = 2;
             p.Do("click Sprite Uncurse", "click Sprite Uncurse", "click Sprite Uncurse", "click Sprite Uncurse");
-            Assert.Equal(2, Singleton<RzkCommon>.Instance.CURSE);
+            Assert.Equal(2, Common.CURSE);
             Assert.Contains("Broke the curse", p.Do("click Sprite Uncurse"));
-            Assert.Equal(0, Singleton<RzkCommon>.Instance.CURSE);
+            Assert.Equal(0, Common.CURSE);
         }
 
         [Fact]
@@ -163,7 +164,7 @@ namespace Tests
             Play p = AtCharacterSelect();
             p.Do("click Sprite Knight", "click Sprite CharName Frame", "click Sprite K", "click Sprite CharName OK");
             p.Restart();
-            Singleton<RzkCommon>.Instance.GEMSTONE = 11;
+            Common.GEMSTONE = 11;
             Assert.Contains("saved", p.Do("click Sprite Recall Common Save"));
 
             string fresh = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N"));
@@ -171,7 +172,7 @@ namespace Tests
             File.Copy(Path.Combine(p.DataDir, "cloud", "TH3D4RK_CLOUD_0"), Path.Combine(fresh, "cloud", "TH3D4RK_CLOUD_0"));
             Play device = new Play(dataDir: fresh);
             device.Do("click Sprite Recall Common Load");
-            Assert.Equal(11, Singleton<RzkCommon>.Instance.GEMSTONE);
+            Assert.Equal(11, Common.GEMSTONE);
             Assert.Contains("Label CharName: K", device.Do("click Sprite Start", "wait 10.1", "click Sprite Start"));
             Assert.Equal(0, Singleton<RzPlayerPrefs>.Instance.CURRENT_CHAR_STAT_TYPE);
         }

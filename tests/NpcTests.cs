@@ -184,6 +184,5 @@ namespace Tests
             p.Do("click Sprite Stage Prog 2");
             Assert.Contains("scene Scene Stage 2", p.Do("click Sprite Difficulty Yes", "wait 1"));
         }
-
     }
 }

@@ -2,6 +2,7 @@ using System.IO;
 using CreativeSpore;
 using UnityEngine;
 using Xunit;
+using static Tests.Play;
 
 namespace Tests
 {
@@ -47,7 +48,7 @@ namespace Tests
             Play p = Play.InTown();
             Assert.Contains("+ [panelGuide]", p.Do("press Sprite Guide", "wait 1"));
             Assert.Contains("- [panelGuide]", p.Do("click Sprite Guide Close", "wait 1"));
-            Singleton<RzkCommon>.Instance.SPECIALMASK[2] = 4;
+            Common.SPECIALMASK[2] = 4;
             Assert.Contains("lblSpecialMaskCount 3: 4", p.Do("press Sprite SpecialMask", "wait 1"));
             Assert.Contains("- [panelSpecialMask]", p.Do("click Sprite SpecialMask OK", "wait 1"));
         }
@@ -65,11 +66,9 @@ namespace Tests
         [Fact]
         public void WalkingIntoAZone_ShowsTheWarning_AndLeavingItClearsIt()
         {
-            Play p = Play.InTown();
-            p.Do("walk NPC WorldMap", "wait 1", "click Sprite Stage Prog 1", "click Sprite Difficulty Yes", "wait 1",
-                "click Sprite NPC Tutorial OK", "wait 1");
+            Play p = Play.InStage1();
             Assert.Contains("+ lblWarning: WARNING", p.Do("walk ZONE 1"));
-            Assert.Equal(1, Singleton<RzkSlot>.Instance.ZoneLv);
+            Assert.Equal(1, Slot.ZoneLv);
             Assert.Contains("- lblWarning: WARNING", p.Do("walk Boss 1"));
             Assert.Equal(0, Singleton<RzPlayerPrefs>.Instance.CURRENT_ZONE_LEVEL);
         }
@@ -82,7 +81,7 @@ namespace Tests
             string storage = p.Do("walk NPC Storage", "wait 1");
             Assert.Contains("+ [panelInvenCommon]", storage);
             Assert.DoesNotContain("[panelBattle]", storage);
-            Assert.Equal(0, Singleton<RzkSlot>.Instance.ZoneLv);
+            Assert.Equal(0, Slot.ZoneLv);
             Assert.Contains("lblNPCTutorialNote: Welcome to the town!",
                 p.Do("click Sprite Inventory Close", "wait 1", "walk NPC Tutorial", "wait 1"));
         }
@@ -110,19 +109,19 @@ namespace Tests
         public void TheDarksDungeon_SpawnsTheRedChest_OfTenRubies()
         {
             Play p = Play.InTown();
-            Singleton<RzkCommon>.Instance.THEDARK_OPEN[0] = true;
-            Singleton<RzkCommon>.Instance.Material[6] = 1;
+            Common.THEDARK_OPEN[0] = true;
+            Common.Material[6] = 1;
             p.Do("walk NPC The Dark", "wait 1", "click Sprite TheDark Frame 1", "click Sprite NPC TheDark OK", "wait 1");
             p.WaitFor("BoxRed(Clone)");
             p.Do("walk BoxRed(Clone)");
-            Assert.Equal(10, Singleton<RzkCommon>.Instance.GEMSTONE);
+            Assert.Equal(10, Common.GEMSTONE);
 
             // Its red dragon, at the first tier, counts for the red dragon's hunter.
             p.Do("walk Boss 6");
-            Singleton<RzkSlot>.Instance.DEF_FINAL = 1000000000;
-            Singleton<RzkSlot>.Instance.ATK_FINAL = 100000000;
+            Slot.DEF_FINAL = 1000000000;
+            Slot.ATK_FINAL = 100000000;
             p.Do("wait 8");
-            Assert.Equal(1, Singleton<RzkCommon>.Instance.QUEST_VALUE[12]);
+            Assert.Equal(1, Common.QUEST_VALUE[12]);
         }
 
         [Fact]
@@ -131,13 +130,13 @@ namespace Tests
             Play p = Play.InTown();
             Assert.Contains("Lv.100 is required", p.Do("walk AREA 5"));
 
-            Singleton<RzkSlot>.Instance.LV = 100;
+            Slot.LV = 100;
             Assert.Contains("+ [panelAct2Diff]", p.Do("walk GATE TEMP", "walk AREA 5"));
             Assert.Contains("Your LV is not allowed to go any further", p.Do("click Sprite Act2 Diff 2"));
             string act2 = p.Do("click Sprite Act2 Diff 1", "wait 1");
             Assert.Contains("scene Scene Loading", act2);
             Assert.Contains("scene Scene Stage 10", act2);
-            Assert.Equal(1f, Singleton<RzkSlot>.Instance.DIFF_STAT_MOB_HP);
+            Assert.Equal(1f, Slot.DIFF_STAT_MOB_HP);
             string gate = p.Do("click Sprite NPC Tutorial OK", "wait 1", "walk GATE 45", "wait 1");
             Assert.Contains("scene Scene Loading", gate);
             Assert.Contains("scene Scene Stage 45", gate);
@@ -148,17 +147,16 @@ namespace Tests
         public void TheMaze_FromLv50_PaysItsFakeExitAndItsReward_AndItsExitLeadsToTheTown()
         {
             Play p = Play.InTown();
-            RzkCommon common = Singleton<RzkCommon>.Instance;
-            Assert.Contains("Lv.50 is required", p.Do("walk NPC Maze"));
-            Singleton<RzkSlot>.Instance.LV = 50;
+                        Assert.Contains("Lv.50 is required", p.Do("walk NPC Maze"));
+            Slot.LV = 50;
             Assert.Contains("scene Scene Stage 9", p.Do("walk GATE TEMP", "walk NPC Maze", "wait 1"));
 
             p.Do("walk Maze Exit Fake");
-            Assert.InRange(common.Material[3] + common.Material[4], 1, 2);
+            Assert.InRange(Common.Material[3] + Common.Material[4], 1, 2);
             p.Do("walk Maze Reward");
-            Assert.Equal(100, common.GEMSTONE);
-            Assert.Equal(3, common.GEAR_TICKET[5]);
-            Assert.Equal(1, common.QUEST_VALUE[6]);
+            Assert.Equal(100, Common.GEMSTONE);
+            Assert.Equal(3, Common.GEAR_TICKET[5]);
+            Assert.Equal(1, Common.QUEST_VALUE[6]);
             Assert.Contains("scene Scene Stage Town", p.Do("walk Maze Exit", "wait 1"));
         }
 
@@ -166,11 +164,11 @@ namespace Tests
         public void TheLastBossFalls_IntoTheEnding_ThatReturnsToTheLobby()
         {
             Play p = Play.InTown();
-            Singleton<RzkSlot>.Instance.LV = 100;
+            Slot.LV = 100;
             p.Do("walk AREA 5", "wait 1", "click Sprite Act2 Diff 1", "wait 1", "click Sprite NPC Tutorial OK", "wait 1", "walk GATE 65", "wait 1");
             p.Do("walk Boss 12");
-            Singleton<RzkSlot>.Instance.DEF_FINAL = 1000000000;
-            Singleton<RzkSlot>.Instance.ATK_FINAL = 1000000000;
+            Slot.DEF_FINAL = 1000000000;
+            Slot.ATK_FINAL = 1000000000;
             Assert.Contains("scene Scene Ending", p.Do("wait 8"));
             Assert.Contains("scene Scene Lobby", p.Do("wait 11"));
         }
@@ -179,13 +177,13 @@ namespace Tests
         public void QuitThenBackOK_ReturnsToTheLobby_WithTheSlotSaved()
         {
             Play p = Play.InTown();
-            Singleton<RzkSlot>.Instance.LV = 7;
+            Slot.LV = 7;
             p.Do("press Sprite Quit");
             Assert.Contains("scene Scene Lobby", p.Do("click Sprite BackOK"));
 
             p.Restart();
             p.Do("click Sprite Start");
-            Assert.Equal(7, Singleton<RzkSlot>.Instance.LV);
+            Assert.Equal(7, Slot.LV);
             Assert.True(File.Exists(Path.Combine(p.DataDir, "TH3D4RK_SLOT_1")));
         }
     }
