@@ -71,15 +71,15 @@ public partial class ScenePlayUI : Singleton<ScenePlayUI> {
 			}
 		}
 
-		int iskill = 0;
+		int atkType = 0;
 		int skillPower = UnityEngine.Random.Range(0,2);
 		if(skillPower == 0)
-			iskill = 5;
+			atkType = 5;
 		
 		if(isCrit)
-			iskill = 4;
+			atkType = 4;
 
-		myAHL.showDMG_CharacterGot (damageFinal, iskill);
+		myAHL.showDMG_CharacterGot (damageFinal, atkType);
 
 		rzkSlot.HP -= damageFinal;
 		if (rzkSlot.HP < 0) {
